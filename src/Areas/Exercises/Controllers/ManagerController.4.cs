@@ -1,0 +1,73 @@
+#region Usings
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using ZendaLio.Web.Hopscotch.DataModels;
+using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
+using ZendaLio.Web.Hopscotch.ActionFilters;
+using ZendaLio.Web.Hopscotch.Common;
+using System.Web.Security;
+using LinqKit;
+using System.Data;
+#endregion
+namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
+{
+    public partial class ManagerController : ZendaLio.Web.PdfGenerator.PdfViewController
+    {
+        #region Json
+
+        [Authorize(Roles = "Admins,Teachers")]
+        public ActionResult ExercisesForScheduleJson(Guid id)
+        {
+            var admins = Roles.GetUsersInRole("Admins");
+            var teacher = getTeacher();
+            var predicate = PredicateBuilder.True<Exercise>();
+
+            foreach (var admin in admins) {
+                predicate = predicate.Or(x => x.CreatedBy == (Guid)Membership.GetUser(admin).ProviderUserKey);
+            }
+
+            if (teacher != null) {
+                predicate = predicate.Or(x => x.CreatedBy == teacher.UserID);
+            }
+            // Deleted exercises are excluded whoever created them.
+            predicate = predicate.And(x => x.DelFlg.Equals(false));
+
+            var exes = new List<Exercise>();
+
+            var s = _repository.First<Schedule>(x => x.ScheduleID == id);
+            // For every exercise placed on each day of this schedule, add one entry per time that
+            // exercise is placed on any other day, so the same exercise can be added many times.
+            s.ScheduleDays.ToList().ForEach(x => x.ExerciseTimes.Where(y => y.ExerciseID != null)
+            .ToList().ForEach(z => z.Exercise.ExerciseTimes.Where(n => n.ScheduleDayID != x.ScheduleDayID).ToList().ForEach(n => exes.Add(n.Exercise))));
+
+            // Only exercises linked to the schedule's class are offered.
+            predicate = predicate.And(x => x.Classes.Any(z => z.ClassID == s.SchoolClassID));
+
+            var list =
+                _repository.Search<Exercise>(predicate).OrderBy(x => x.Name).Select(
+                    x =>
+                    new
+                        {
+                            id =x.ExercisesID,
+                            name = x.Name,
+                            estimatedTime = x.EstimatedTime.Value.TotalMinutes,
+                            scopes = x.Scope.Select(y => y.Name).ToList(),
+                            used = exes.Count(z => z.ExercisesID == x.ExercisesID)   
+                        }).ToList();
+
+       
+            // TempData survives only into the next request, so these values are read by the
+            // request that follows this one.
+            TempData["FromScheduleDaysController"] = true;
+            TempData["ScheduleID"] = id; 
+
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+
+        
+        #endregion
+    }
+}
