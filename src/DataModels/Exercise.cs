@@ -5,9 +5,9 @@ namespace ZendaLio.Web.Hopscotch.DataModels
     using System;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.EntityClient;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
 

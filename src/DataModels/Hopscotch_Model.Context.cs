@@ -1,7 +1,7 @@
 namespace ZendaLio.Web.Hopscotch.DataModels
 {
-    using System.Data.EntityClient;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.EntityClient;
+    using System.Data.Entity.Core.Objects;
 
     #region Contexts
     

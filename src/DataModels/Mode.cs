@@ -3,7 +3,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
     using System;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
 	using System.Runtime.Serialization;
 	using System.Xml.Serialization;
     using ZendaLio.Web.Hopscotch.DataModels;

@@ -8,9 +8,9 @@ namespace ZendaLio.Web.Hopscotch.DataModels
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="ScheduleDaysHour")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="ScheduleDaysHour")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class ScheduleDaysHour : global::System.Data.Objects.DataClasses.EntityObject
+    public class ScheduleDaysHour : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -48,7 +48,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ScheduleDaysHourID
         {
@@ -67,7 +67,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                     ReportPropertyChanging("ScheduleDaysHourID");
                     // Guid.Empty passes through unchanged. Nothing here checks that a key was
                     // actually generated.
-                    _ScheduleDaysHourID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ScheduleDaysHourID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ScheduleDaysHourID");
                 }
             }
@@ -77,7 +77,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Name
         {
@@ -91,7 +91,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // The false argument marks Name as non-nullable. A null value throws a constraint
                 // exception here, before any database call, even though the change notification
                 // has already been raised.
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Name");
             }
         }
@@ -100,7 +100,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Guid> ScheduleDayID
         {
@@ -113,7 +113,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("ScheduleDayID");
-                _ScheduleDayID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ScheduleDayID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ScheduleDayID");
             }
         }
@@ -122,7 +122,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 EstimatedTime
         {
@@ -135,7 +135,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("EstimatedTime");
-                _EstimatedTime = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _EstimatedTime = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("EstimatedTime");
             }
         }
@@ -144,7 +144,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean IsDone
         {
@@ -157,7 +157,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("IsDone");
-                _IsDone = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsDone = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsDone");
             }
         }
@@ -166,7 +166,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreateDate
         {
@@ -179,7 +179,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("CreateDate");
-                _CreateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreateDate");
             }
         }
@@ -188,7 +188,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid CreatedBy
         {
@@ -199,7 +199,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedBy");
             }
         }
@@ -208,7 +208,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> UpdateDate
         {
@@ -221,7 +221,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("UpdateDate");
-                _UpdateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdateDate");
             }
         }
@@ -230,7 +230,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Guid> UpdatedBy
         {
@@ -242,7 +242,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("UpdatedBy");
-                _UpdatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdatedBy");
             }
         }
@@ -251,7 +251,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean DelFlg
         {
@@ -264,7 +264,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             set
             {
                 ReportPropertyChanging("DelFlg");
-                _DelFlg = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DelFlg = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DelFlg");
             }
         }
@@ -278,7 +278,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public User CreatedByUser
         {
@@ -290,11 +290,11 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // The relationship name and role must match the model exactly, or the lookup
                 // throws at run time. Value is null when the user has not been loaded into the
                 // context and lazy loading does not fetch it.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User").Value = value;
             }
         }
         /// <summary>
@@ -302,13 +302,13 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> CreatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> CreatedByUserReference
         {
             get
             {
                 // This returns the live reference object, which can be used to check IsLoaded or
                 // call Load explicitly.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User");
             }
             set
             {
@@ -318,7 +318,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // CreatedByUser to null instead.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Create", "User", value);
                 }
             }
         }
@@ -327,7 +327,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public User UpdatedByUser
         {
@@ -335,11 +335,11 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 // UpdatedBy is nullable, so a null Value here can mean either that the hour was
                 // never edited or that the user is not loaded.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User").Value = value;
             }
         }
         /// <summary>
@@ -347,12 +347,12 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
         {
             get
             {
                 // This returns the live reference for the update relationship.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User");
             }
             set
             {
@@ -360,7 +360,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // the link.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_aspnet_Users_Update", "User", value);
                 }
             }
         }
@@ -369,7 +369,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public ScheduleDay ScheduleDays
         {
@@ -377,11 +377,11 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 // This navigates the same relationship that ScheduleDayID stores as a raw column.
                 // Null covers both an hour with no day and a day that has not been loaded.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days").Value = value;
             }
         }
         /// <summary>
@@ -389,13 +389,13 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ScheduleDay> ScheduleDaysReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ScheduleDay> ScheduleDaysReference
         {
             get
             {
                 // This returns the live reference to the day, used to load or inspect the link
                 // without touching ScheduleDayID directly.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days");
             }
             set
             {
@@ -403,7 +403,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // Set ScheduleDays to null to clear the relationship instead.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Days_Hours_Schedule_Days", "hopscotch_Schedule_Days", value);
                 }
             }
         }
@@ -412,15 +412,15 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<ScheduleEvent> hopscotch_Schedule_Events
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<ScheduleEvent> hopscotch_Schedule_Events
         {
             get
             {
                 // The getter always returns the relationship manager's collection for this entity.
                 // It is never null, though it may be empty until loaded.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent");
             }
             set
             {
@@ -429,7 +429,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // path deserialization takes.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleEvent", value);
                 }
             }
         }
@@ -438,17 +438,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
             "HoursToExercises")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<HoursToExercises> Exercises
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<HoursToExercises> Exercises
         {
             get
             {
                 // The role name is split across two literals, which the compiler joins into one
                 // constant. Any edit must keep the joined text identical to the role name in the
                 // model and in the attribute above.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<HoursToExercises>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<HoursToExercises>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
                         "HoursToExercises");
             }
             set
@@ -457,7 +457,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // through the relationship manager.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<HoursToExercises>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<HoursToExercises>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "hopscotch_Schedule_Day_" +
                             "HoursToExercises", value);
                 }
             }

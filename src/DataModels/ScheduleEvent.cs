@@ -1,9 +1,9 @@
 namespace ZendaLio.Web.Hopscotch.DataModels
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="ScheduleEvent")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="ScheduleEvent")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class ScheduleEvent : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class ScheduleEvent : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
         #region Factory Method
         /// <summary>
@@ -44,7 +44,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// ScheduleEventID is the entity key; together with the entity set it identifies this
         /// object in the context's change tracker.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ScheduleEventID
         {
@@ -69,7 +69,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                     ReportPropertyChanging("ScheduleEventID");
                     // SetValidValue on a non-nullable value type returns the value unchanged; it
                     // keeps every property setter on the same validation path.
-                    _ScheduleEventID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ScheduleEventID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ScheduleEventID");
                     OnScheduleEventIDChanged();
                 }
@@ -83,7 +83,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         partial void OnScheduleEventIDChanging(global::System.Guid value);
         partial void OnScheduleEventIDChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime StartDate
         {
@@ -98,7 +98,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // even when nothing differs.
                 OnStartDateChanging(value);
                 ReportPropertyChanging("StartDate");
-                _StartDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StartDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StartDate");
                 OnStartDateChanged();
             }
@@ -111,7 +111,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// EndDate is stored independently of StartDate; nothing here requires EndDate to be after
         /// StartDate, so any ordering rule has to be enforced by callers or a partial hook.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime EndDate
         {
@@ -123,7 +123,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnEndDateChanging(value);
                 ReportPropertyChanging("EndDate");
-                _EndDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _EndDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("EndDate");
                 OnEndDateChanged();
             }
@@ -136,7 +136,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// ScheduleDayID is the scalar side of the ScheduleDay relationship below. Set either the
         /// ID or the navigation property, not conflicting values in both.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ScheduleDayID
         {
@@ -148,7 +148,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnScheduleDayIDChanging(value);
                 ReportPropertyChanging("ScheduleDayID");
-                _ScheduleDayID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ScheduleDayID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ScheduleDayID");
                 OnScheduleDayIDChanged();
             }
@@ -157,7 +157,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         partial void OnScheduleDayIDChanging(global::System.Guid value);
         partial void OnScheduleDayIDChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreateDate
         {
@@ -169,7 +169,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnCreateDateChanging(value);
                 ReportPropertyChanging("CreateDate");
-                _CreateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreateDate");
                 OnCreateDateChanged();
             }
@@ -182,7 +182,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// CreatedBy is required and pairs with the CreatedByUser relationship; it is set once by
         /// the factory and normally not changed afterwards.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid CreatedBy
         {
@@ -194,7 +194,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnCreatedByChanging(value);
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedBy");
                 OnCreatedByChanged();
             }
@@ -207,7 +207,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// UpdateDate is nullable because a record that was never edited has no edit time; null
         /// means "not updated since creation".
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> UpdateDate
         {
@@ -219,7 +219,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnUpdateDateChanging(value);
                 ReportPropertyChanging("UpdateDate");
-                _UpdateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdateDate");
                 OnUpdateDateChanged();
             }
@@ -232,7 +232,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// UpdatedBy is nullable for the same reason, and it stays null exactly when no editor is
         /// recorded.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> UpdatedBy
         {
@@ -244,7 +244,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnUpdatedByChanging(value);
                 ReportPropertyChanging("UpdatedBy");
-                _UpdatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdatedBy");
                 OnUpdatedByChanged();
             }
@@ -257,7 +257,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// DelFlg marks a soft delete. The row stays in the table and queries have to filter on
         /// this flag themselves.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public bool DelFlg
         {
@@ -269,7 +269,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnDelFlgChanging(value);
                 ReportPropertyChanging("DelFlg");
-                _DelFlg = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DelFlg = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DelFlg");
                 OnDelFlgChanged();
             }
@@ -282,7 +282,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// ScheduleDaysHourID ties the event to an hour slot and must refer to an existing
         /// ScheduleDaysHour row.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ScheduleDaysHourID
         {
@@ -294,7 +294,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnScheduleDaysHourIDChanging(value);
                 ReportPropertyChanging("ScheduleDaysHourID");
-                _ScheduleDaysHourID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ScheduleDaysHourID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ScheduleDaysHourID");
                 OnScheduleDaysHourIDChanged();
             }
@@ -307,7 +307,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// StudentClassID must refer to an existing StudentClass. The matching navigation property
         /// is named StudentClasses despite holding a single class.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid StudentClassID
         {
@@ -319,7 +319,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnStudentClassIDChanging(value);
                 ReportPropertyChanging("StudentClassID");
-                _StudentClassID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StudentClassID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StudentClassID");
                 OnStudentClassIDChanged();
             }
@@ -331,7 +331,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// TeacherID is required; every event has exactly one teacher.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid TeacherID
         {
@@ -343,7 +343,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnTeacherIDChanging(value);
                 ReportPropertyChanging("TeacherID");
-                _TeacherID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _TeacherID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("TeacherID");
                 OnTeacherIDChanged();
             }
@@ -361,7 +361,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// contract serialization. The data contract uses IsReference=true, so shared or circular
         /// references are written once instead of recursing.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -372,11 +372,11 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             // Load on the reference or use Include first.
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User").Value = value;
             }
         }
         /// <summary>
@@ -385,11 +385,11 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> CreatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> CreatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User");
             }
             set
             {
@@ -398,7 +398,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // yet tracked, such as one just deserialized.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Create", "User", value);
                 }
             }
         }
@@ -407,7 +407,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// UpdatedByUser uses a separate relationship from CreatedByUser, so both can point at
         /// different users, or at the same one, without conflict.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -415,26 +415,26 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Schedule_Events_aspnet_Users_Update", "User", value);
                 }
             }
         }
@@ -443,7 +443,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// Setting ScheduleDay to an entity in the same context also sets ScheduleDayID when
         /// changes are saved or detected, and setting it to null removes the relationship.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -451,27 +451,27 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<ScheduleDay> ScheduleDayReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ScheduleDay> ScheduleDayReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay");
             }
             set
             {
                 // As with the other references, null is ignored here.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDay>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDay", "ScheduleDay", value);
                 }
             }
         }
@@ -480,7 +480,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// The relationship and role names must match the model's metadata exactly; a mismatch
         /// fails at runtime, not at compile time.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -488,26 +488,26 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<ScheduleDaysHour> ScheduleDaysHourReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ScheduleDaysHour> ScheduleDaysHourReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Events_ScheduleDayHour", "ScheduleDaysHour", value);
                 }
             }
         }
@@ -516,7 +516,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// The role name is StudentClass while the property is called StudentClasses; the string,
         /// not the property name, is what the model resolves.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_StudentClass", "StudentClass")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_StudentClass", "StudentClass")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -524,26 +524,26 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<StudentClass> StudentClassesReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<StudentClass> StudentClassesReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<StudentClass>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "StudentClass", value);
                 }
             }
         }
@@ -552,7 +552,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// The related type is Teachers (plural) as declared in the model; the role string
         /// "Teachers" must match it.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_Teacher", "Teachers")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_Teacher", "Teachers")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -560,26 +560,26 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Teachers> TeacherReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Teachers> TeacherReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Teachers>("Hopscotch_Model.FK_hopscotch_Schedule_Events_Teacher", "Teachers", value);
                 }
             }
         }

@@ -2,11 +2,11 @@ using System.ComponentModel.DataAnnotations;
 
 namespace ZendaLio.Web.Hopscotch.DataModels
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="SchoolClass")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="SchoolClass")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
     [MetadataType(typeof(SchoolClassDbo))]
-    public partial class SchoolClass : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class SchoolClass : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
         #region Factory Method
         /// <summary>
@@ -36,7 +36,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// ClassID is the entity key; the equality check in its setter keeps reassigning the same
         /// key harmless on an attached entity.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ClassID
         {
@@ -52,7 +52,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 {
                     OnClassIDChanging(value);
                     ReportPropertyChanging("ClassID");
-                    _ClassID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ClassID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ClassID");
                     OnClassIDChanged();
                 }
@@ -66,7 +66,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// Validation attributes for this class come from SchoolClassDbo through MetadataType, so
         /// data-annotation rules on Name live there and not here.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Name
         {
@@ -80,7 +80,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 ReportPropertyChanging("Name");
                 // The false argument marks Name as non-nullable. SetValidValue throws for null
                 // here, so a null name fails at assignment instead of at save.
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Name");
                 OnNameChanged();
             }
@@ -92,7 +92,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// CreateDate and CreatedBy are required audit values supplied by the factory.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreateDate
         {
@@ -104,7 +104,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnCreateDateChanging(value);
                 ReportPropertyChanging("CreateDate");
-                _CreateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreateDate");
                 OnCreateDateChanged();
             }
@@ -113,7 +113,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         partial void OnCreateDateChanging(global::System.DateTime value);
         partial void OnCreateDateChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid CreatedBy
         {
@@ -125,7 +125,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnCreatedByChanging(value);
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedBy");
                 OnCreatedByChanged();
             }
@@ -137,7 +137,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// <summary>
         /// UpdateDate and UpdatedBy are both null for a class that has never been edited.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> UpdateDate
         {
@@ -149,7 +149,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnUpdateDateChanging(value);
                 ReportPropertyChanging("UpdateDate");
-                _UpdateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdateDate");
                 OnUpdateDateChanged();
             }
@@ -158,7 +158,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         partial void OnUpdateDateChanging(global::System.Nullable<global::System.DateTime> value);
         partial void OnUpdateDateChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> UpdatedBy
         {
@@ -170,7 +170,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnUpdatedByChanging(value);
                 ReportPropertyChanging("UpdatedBy");
-                _UpdatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdatedBy");
                 OnUpdatedByChanged();
             }
@@ -183,7 +183,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// DelFlg is a soft-delete marker. Related exercises and achievements are not touched when
         /// it is set.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public bool DelFlg
         {
@@ -195,7 +195,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 OnDelFlgChanging(value);
                 ReportPropertyChanging("DelFlg");
-                _DelFlg = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DelFlg = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DelFlg");
                 OnDelFlgChanged();
             }
@@ -212,7 +212,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// This reference uses the role name "aspnet_Users", unlike ScheduleEvent's "User". Each
         /// string has to match its own association in the model.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -222,32 +222,32 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             // CreatedBy is set.
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> CreatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> CreatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users");
             }
             set
             {
                 // A null assignment leaves the existing reference in place.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Create", "aspnet_Users", value);
                 }
             }
         }
     
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -255,26 +255,26 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users").Value = value;
             }
         }
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<User> UpdatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<User>("Hopscotch_Model.FK_hopscotch_Classes_aspnet_Users_Update", "aspnet_Users", value);
                 }
             }
         }
@@ -283,17 +283,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// Exercises are a many-to-many collection through the ExercisesToClasses association.
         /// Adding or removing items changes only link rows, not the Exercise records.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_ExercisesToClasses", "hopscotch_Exercises")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_ExercisesToClasses", "hopscotch_Exercises")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Exercise> hopscotch_Exercises
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Exercise> hopscotch_Exercises
         {
             get
             {
                 // The collection is empty until it is loaded, for example with Load or Include; an
                 // empty result does not prove that no exercises are linked.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Exercise>("Hopscotch_Model.hopscotch_ExercisesToClasses", "hopscotch_Exercises");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Exercise>("Hopscotch_Model.hopscotch_ExercisesToClasses", "hopscotch_Exercises");
             }
             set
             {
@@ -301,7 +301,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // Clear to remove links.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Exercise>("Hopscotch_Model.hopscotch_ExercisesToClasses", "hopscotch_Exercises", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Exercise>("Hopscotch_Model.hopscotch_ExercisesToClasses", "hopscotch_Exercises", value);
                 }
             }
         }
@@ -310,15 +310,15 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// Achievements follow the same many-to-many pattern, and their link rows are managed
         /// through this collection.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK")]
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<AchievementGWK> hopscotch_AchievementsGWK
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<AchievementGWK> hopscotch_AchievementsGWK
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<AchievementGWK>("Hopscotch_Model.hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<AchievementGWK>("Hopscotch_Model.hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK");
             }
             set
             {
@@ -326,7 +326,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 // another owner; reusing one from another entity raises an error.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<AchievementGWK>("Hopscotch_Model.hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<AchievementGWK>("Hopscotch_Model.hopscotch_AchievementsGWKToClasses", "hopscotch_AchievementsGWK", value);
                 }
             }
         }

@@ -10,8 +10,8 @@ namespace ZendaLio.Web.Hopscotch.DataModels
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.ComponentModel.DataAnnotations.MetadataType(typeof(global::ZendaLio.Web.Hopscotch.DataModels.StudentClassDbo))]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="StudentClass")]
-    public partial class StudentClass : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Hopscotch_Model", Name="StudentClass")]
+    public partial class StudentClass : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new StudentClass object.
@@ -37,7 +37,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Guid StudentClassID
         {
             get
@@ -50,7 +50,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
                 {
                     this.OnStudentClassIDChanging(value);
                     this.ReportPropertyChanging("StudentClassID");
-                    _StudentClassID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _StudentClassID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("StudentClassID");
                     this.OnStudentClassIDChanged();
                 }
@@ -64,7 +64,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Name
         {
             get
@@ -75,7 +75,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnNameChanging(value);
                 this.ReportPropertyChanging("Name");
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Name");
                 this.OnNameChanged();
             }
@@ -88,7 +88,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.DateTime CreateDate
         {
             get
@@ -99,7 +99,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnCreateDateChanging(value);
                 this.ReportPropertyChanging("CreateDate");
-                _CreateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("CreateDate");
                 this.OnCreateDateChanged();
             }
@@ -112,7 +112,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Guid CreatedBy
         {
             get
@@ -123,7 +123,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnCreatedByChanging(value);
                 this.ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("CreatedBy");
                 this.OnCreatedByChanged();
             }
@@ -136,7 +136,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Nullable<global::System.DateTime> UpdateDate
         {
             get
@@ -147,7 +147,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnUpdateDateChanging(value);
                 this.ReportPropertyChanging("UpdateDate");
-                _UpdateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UpdateDate");
                 this.OnUpdateDateChanged();
             }
@@ -160,7 +160,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Nullable<global::System.Guid> UpdatedBy
         {
             get
@@ -171,7 +171,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnUpdatedByChanging(value);
                 this.ReportPropertyChanging("UpdatedBy");
-                _UpdatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UpdatedBy");
                 this.OnUpdatedByChanged();
             }
@@ -184,7 +184,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Boolean DelFlg
         {
             get
@@ -195,7 +195,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnDelFlgChanging(value);
                 this.ReportPropertyChanging("DelFlg");
-                _DelFlg = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DelFlg = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DelFlg");
                 this.OnDelFlgChanged();
             }
@@ -208,7 +208,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Guid SchoolClassID
         {
             get
@@ -219,7 +219,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnSchoolClassIDChanging(value);
                 this.ReportPropertyChanging("SchoolClassID");
-                _SchoolClassID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _SchoolClassID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("SchoolClassID");
                 this.OnSchoolClassIDChanged();
             }
@@ -232,7 +232,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Nullable<global::System.Guid> Tutor
         {
             get
@@ -243,7 +243,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 this.OnTutorChanging(value);
                 this.ReportPropertyChanging("Tutor");
-                _Tutor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Tutor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Tutor");
                 this.OnTutorChanged();
             }
@@ -257,17 +257,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_aspnet_Users_Create", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_aspnet_Users_Create", "User")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::ZendaLio.Web.Hopscotch.DataModels.User CreatedByUser
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User").Value = value;
             }
         }
         /// <summary>
@@ -275,17 +275,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.User> CreatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.User> CreatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Create", "User", value);
                 }
             }
         }
@@ -294,17 +294,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_aspnet_Users_Update", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_aspnet_Users_Update", "User")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::ZendaLio.Web.Hopscotch.DataModels.User UpdatedByUser
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User").Value = value;
             }
         }
         /// <summary>
@@ -312,17 +312,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.User> UpdatedByUserReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.User> UpdatedByUserReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_StudentClasses_aspnet_Users_Update", "User", value);
                 }
             }
         }
@@ -331,19 +331,19 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_StudentClassesToTeacher", "hopscotch_Teachers")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "hopscotch_StudentClassesToTeacher", "hopscotch_Teachers")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers> Teachers
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers> Teachers
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.hopscotch_StudentClassesToTeacher", "hopscotch_Teachers");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.hopscotch_StudentClassesToTeacher", "hopscotch_Teachers");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.hopscotch_StudentClassesToTeacher", "hopscotch_Teachers", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.hopscotch_StudentClassesToTeacher", "hopscotch_Teachers", value);
                 }
             }
         }
@@ -352,19 +352,19 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student> Students
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student> Students
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student>("Hopscotch_Model.FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student>("Hopscotch_Model.FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student>("Hopscotch_Model.FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.Student>("Hopscotch_Model.FK_hopscotch_Student_hopscotch_StudentClass", "hopscotch_Students", value);
                 }
             }
         }
@@ -373,17 +373,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_Teachers", "Teachers")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_StudentClasses_Teachers", "Teachers")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::ZendaLio.Web.Hopscotch.DataModels.Teachers hopscotch_Teachers
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers").Value = value;
             }
         }
         /// <summary>
@@ -391,17 +391,17 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers> hopscotch_TeachersReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers> hopscotch_TeachersReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.FK_hopscotch_StudentClasses_Teachers", "Teachers", value);
                 }
             }
         }
@@ -410,19 +410,19 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent> hopscotch_Schedule_Events
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent> hopscotch_Schedule_Events
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.ScheduleEvent>("Hopscotch_Model.FK_hopscotch_Schedule_Events_StudentClass", "ScheduleEvent", value);
                 }
             }
         }
@@ -431,19 +431,19 @@ namespace ZendaLio.Web.Hopscotch.DataModels
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Hopscotch_Model", "FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor> TeacherToClassStudentColors
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor> TeacherToClassStudentColors
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor>("Hopscotch_Model.FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor>("Hopscotch_Model.FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor>("Hopscotch_Model.FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ZendaLio.Web.Hopscotch.DataModels.TeacherToClassStudentColor>("Hopscotch_Model.FK_hopscotch_TeacherToClassStudentColor_hopscotch_StudentClasses", "hopscotch_TeacherToClassStudentColor", value);
                 }
             }
         }

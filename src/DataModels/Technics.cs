@@ -1,11 +1,11 @@
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Script.Serialization;
 using System.Web.Mvc;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Web;
 using ZendaLio.Web.Hopscotch.ViewModels;
 using ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Linq.Expressions;
 
@@ -109,20 +109,20 @@ namespace ZendaLio.Web.Hopscotch.Repositories
         /// </summary>
         public TEntity Update<TEntity>(TEntity entity) where TEntity : class
         {
-            _context.ObjectStateManager.ChangeObjectState(entity, System.Data.EntityState.Modified);
+            _context.ObjectStateManager.ChangeObjectState(entity, System.Data.Entity.EntityState.Modified);
             LogHelper.GetLog().Info(String.Format("Edycja: {0}", GetEntityName<TEntity>()));
             return entity;
         }
 		
         /// <summary>
-        /// Matches by the short CLR type name against store entity sets. A type with no matching
-        /// set has no name to return.
+        /// Matches by the short CLR type name against the conceptual entity sets. A type with no
+        /// matching set has no name to return.
         /// </summary>
         private string GetEntityName<TEntity>()
              where TEntity : class
         {
             return _context.MetadataWorkspace
-                .GetEntityContainer(_context.DefaultContainerName, System.Data.Metadata.Edm.DataSpace.SSpace)
+                .GetEntityContainer(_context.DefaultContainerName, System.Data.Entity.Core.Metadata.Edm.DataSpace.CSpace)
                 .BaseEntitySets
                 .Where(item => item.ElementType.Name.Equals(typeof(TEntity).Name))
                 .FirstOrDefault().Name;

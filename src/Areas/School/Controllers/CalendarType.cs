@@ -3,7 +3,7 @@ using Ninject;
 using Newtonsoft.Json;
 using System.Web;
 
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 
 using ZendaLio.Web.Hopscotch.Controllers;
 using ZendaLio.Web.Hopscotch.Helpers;

@@ -16,7 +16,7 @@ using ZendaLio.Web.Hopscotch.Areas.School.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.Helpers.Filters;
 using System.Data;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using ZendaLio.Web.Hopscotch.Areas.SchoolClasses.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.PdfGenerator;

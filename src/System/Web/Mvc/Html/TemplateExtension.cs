@@ -10,7 +10,7 @@ namespace System.Web.Mvc.Html {
         /// </summary>
         public static bool ShouldShow(this HtmlHelper html, ModelMetadata metadata, ViewDataDictionary viewData) {
             return metadata.ShowForDisplay
-                      && metadata.ModelType != typeof(System.Data.EntityState)
+                      && metadata.ModelType != typeof(System.Data.Entity.EntityState)
                       && !metadata.IsComplexType
                       && !viewData.TemplateInfo.Visited(metadata);
         }
