@@ -4,7 +4,6 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using ZendaLio.Web.Hopscotch.Attribures.Validators;
 using System.ComponentModel.DataAnnotations;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
 

@@ -35,7 +35,7 @@ namespace ZendaLio.Web.Hopscotch.Models
         /// </summary>
         [Display(Name = "Potwierdź hasło")]
         [DataType(DataType.Password)]
-        [Compare("NewPassword", ErrorMessage = "Stare i nowe hasło nie są takie same")]
+        [System.ComponentModel.DataAnnotations.Compare("NewPassword", ErrorMessage = "Stare i nowe hasło nie są takie same")]
         public string ConfirmPassword { get; set; }
     }
     #endregion

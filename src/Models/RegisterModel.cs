@@ -32,7 +32,7 @@ namespace ZendaLio.Web.Hopscotch.Models
         /// </summary>
         [DataType(DataType.Password)]
         [Display(Name = "Potwierdź hasło")]
-        [Compare("RegisterPassword", ErrorMessage = "Stare i nowe hasło nie są takie same")]
+        [System.ComponentModel.DataAnnotations.Compare("RegisterPassword", ErrorMessage = "Stare i nowe hasło nie są takie same")]
         public string ConfirmPassword { get; set; }
     }
 

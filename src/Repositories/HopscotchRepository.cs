@@ -7,6 +7,7 @@ using System.Linq.Expressions;
 
 using Newtonsoft.Json;
 using LinqKit;
+using LinqKit.Core;
 
 using ZendaLio.Web.Hopscotch.DataModels;
 using System.Web.Mvc;

@@ -2,6 +2,7 @@ using ZendaLio.Web.Hopscotch.DataModels;
 using System;
 using System.IO;
 using System.Web;
+using Path = System.IO.Path;
 
 namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
 {

@@ -58,7 +58,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
             predicate = predicate.And(x => x.DelFlg == false);
             int displayResult = _repository.Search(predicate).Count();
-            var orderType = sortDirection == "asc" ? OrderType.Ascending : OrderType.Descending;
+            var orderType = sortDirection == "asc" ? OrderType.Asc : OrderType.Desc;
 
             var classes = _repository.DataTable(predicate, orderType, orderingFunction, param.iDisplayStart, param.iDisplayLength);
 

@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.Models.Repositories;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.Models.Validators.Tags;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.TemplatesViewModels;
-using ZendaLio.Web.Hopscotch.Attributes;
 using ZendaLio.Web.Hopscotch.Controllers;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.Models.Repositories.Exercises;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.UploadFilesViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
-using ZendaLio.Web.Hopscotch.Properties;
 using ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels;
 using ZendaLio.Web.PdfGenerator;
 

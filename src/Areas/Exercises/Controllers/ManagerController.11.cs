@@ -5,17 +5,11 @@ using System.Web.Script.Serialization;
 using System.Web.Mvc;
 using System.Web;
 using ZendaLio.Web.PdfGenerator;
-using ZendaLio.Web.Hopscotch.Core.Helpers;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.Models.JSonModels;
 using ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels;
-using ZendaLio.Web.Hopscotch.Core.Interfaces;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.TemplatesViewModels;
-using ZendaLio.Web.Hopscotch.DataModels.Enums;
-using ZendaLio.Web.Hopscotch.Core.Exceptions;
-using ZendaLio.Web.Hopscotch.Models.Interfaces;
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 {

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.Mvc;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
-using ZendaLio.Web.Hopscotch.Filters;
 using LinqKit;
 using log4net;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
@@ -135,7 +134,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 			        	var ach = _repository.First<AchievementGWK>(x => x.GwkID == guid);
 			        	// The achievement filter is added only when a linking row with this id is
 			        	// found, yet hasParams is still set when none is found.
-			        	var exesAch = ach.ExercisesToAchievementsGWK.FirstOrDefault(x => x.ExesAchID != null && x.ExesAchID == guid);
+			        	var exesAch = ach.ExercisesToAchievementsGWK.FirstOrDefault(x => x.GwkID != null && x.GwkID == guid);
 			        	if (exesAch != null)
 			            	predicate = predicate.And(x => x.ExercisesToAchievementsGWK.Contains(exesAch));
 			            hasParams = true;
@@ -189,8 +188,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 				TempData["ScheduleID"] = id;
 				var schedule = _repository.First<Schedule>(x => x.ScheduleID == id);
 				schedule.ScheduleDays.ToList().ForEach(x => {
-					x.Exercises.ToList().ForEach(y => {
-						exes.Add(y);
+					x.ScheduleDaysHours.SelectMany(h => h.Exercises).ToList().ForEach(y => {
+						exes.Add(y.Exercises);
 					});
 				});
 				// Literal "<br>" is removed before "^" is turned into a line break, so "Run^Jump"
@@ -200,9 +199,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 					guid = x.ExercisesID,
 					name = x.Name != null ? x.Name.Replace("<br>", "").Replace("^", "<br>") : "",
 					erc = 0,
-					scopes = x.Scope.Select(y => y.Value).ToList(),
-					primaryScopeWeight = x.PrimalScope.Zone.Zoom,
-					duration = x.ExecutionTime,
+					scopes = x.Scope.Select(y => y.Name).ToList(),
+					primaryScopeWeight = x.PrimalScope.Name,
+					duration = x.EstimatedTime,
 				}).OrderBy(x => x.name).ToList()});
 			} 
 			var newResult = refreshTable(result);

@@ -8,8 +8,6 @@ using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.TemplatesViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Helpers;
-using ZendaLio.Web.Hopscotch.Helpers.Constants;
-using ZendaLio.Web.Hopscotch.Helpers.Resharper;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.PdfGenerator;
 using DataTable = System.Data.DataTable;

@@ -8,25 +8,17 @@ using System.Web.Security;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Repositories;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
-using ZendaLio.Web.Hopscotch.Services.Interfaces;
 using ZendaLio.Web.PdfGenerator;
-using Ninject;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.Manager;
 using System.Data.Entity;
 using DataAnnotationsExtensions;
-using ZendaLio.Web.Hopscotch.Infrastructure.Resources;
-using ZendaLio.Web.Hopscotch.Filters;
-using ZendaLio.Web.Hopscotch.Utilities;
 using ZendaLio.Web.Hopscotch.Helpers;
 
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 {
-    public class ManagerController : PdfViewController
+    public partial class ManagerController : PdfViewController
      {
-         private readonly IRepository _repository;
- 
-         public JsonResult ExercisesList(ZendaLio.Web.Hopscotch.Controllers.DataTableParams data)
+         public JsonResult ExercisesList(ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers.DataTableParams data)
          {
              var logedInUser = Membership.GetUser();
 
@@ -143,15 +135,15 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
              var result = from c in exercisesList.ToList()
                           select new
                           {
-                              Id = c.Id,
-                              PlayedTimes = c.Attempts == null ? 0 : c.Attempts.Count,
+                              Id = c.ExercisesID,
+                              PlayedTimes = c.hopscotch_Schedule_Day_HoursToExercises.Count,
                               Classes = c.Classes.Where(x => x.DelFlg == false).Select(x => x.Name),
                               Code = c.Code,
                               Name = c.Name,
-                              IsOwner = (User.IsInRole("Teachers") && Membership.GetUser().ProviderUserKey.Equals(c.CreatedById)),
-                              CanBeEdited = this.checkIfCanBeEdit(c.CreatedById),
-                              Image = (c.Image == null) ? "none" : (c.Image.FileName + c.Image.Extension),
-                              IdAssets = (c.Image == null) ? (Guid?)null : (c.Image.Id),
+                              IsOwner = (User.IsInRole("Teachers") && Membership.GetUser().ProviderUserKey.Equals(c.CreatedBy)),
+                              CanBeEdited = this.checkIfCanBeEdit(c.CreatedBy),
+                              Image = (c.UploadFiles.Count == 0) ? "none" : c.UploadFiles.First().Name,
+                              IdAssets = (c.UploadFiles.Count == 0) ? (Guid?)null : c.UploadFiles.First().FileID,
                               IsDeleted = c.DelFlg
                           };
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Objects.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Web.Mvc;
@@ -9,18 +8,9 @@ using ZendaLio.Web.Hopscotch.Areas.Exercises.Models;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.Hopscotch.Controllers;
-using ZendaLio.Web.Hopscotch.HopscotchGrid.Grid;
-using ZendaLio.Web.Hopscotch.Services;
-using ZendaLio.Web.Hopscotch.Utilities.Helpers;
 using Exercise = ZendaLio.Web.Hopscotch.DataModels.Exercise;
 using LinqKit;
-using ZendaLio.Web.Hopscotch.ViewModels.ExcersiceViewModels;
-using ZendaLio.Web.Hopscotch.ViewModels.ScheduleDayViewModels;
-using ZendaLio.Web.Hopscotch.Controllers.Converters.Exercises;
 using ZendaLio.Web.PdfGenerator;
-using ZendaLio.Web.Hopscotch.Utilities.MiscListsAndVariables;
-using ZendaLio.Web.Hopscotch.Controllers.Converters.ScheduleDays;
-using ZendaLio.Web.Hopscotch.Controllers.Converters.Accounts;
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 {
@@ -52,7 +42,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var exes = new List<Exercise>();
             // First is expected to find the schedule; the id comes straight from the route.
             var scheduleDay = _repository.First<Schedule>(x => x.ScheduleID == id);
-            scheduleDay.ScheduleDays.ToList().ForEach(x => exes.Add(x.Exercise));
+            scheduleDay.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises).ToList().ForEach(h => exes.Add(h.Exercises)));
             var realExs = _repository.Search<Exercise>(predicate);
             // HowManyUses counts entries in exes, so an exercise placed on three schedule days of
             // this schedule shows 3, and one not on the schedule shows 0.

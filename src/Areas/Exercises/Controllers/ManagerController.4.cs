@@ -6,8 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
-using ZendaLio.Web.Hopscotch.ActionFilters;
-using ZendaLio.Web.Hopscotch.Common;
 using System.Web.Security;
 using LinqKit;
 using System.Data;
@@ -40,8 +38,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var s = _repository.First<Schedule>(x => x.ScheduleID == id);
             // For every exercise placed on each day of this schedule, add one entry per time that
             // exercise is placed on any other day, so the same exercise can be added many times.
-            s.ScheduleDays.ToList().ForEach(x => x.ExerciseTimes.Where(y => y.ExerciseID != null)
-            .ToList().ForEach(z => z.Exercise.ExerciseTimes.Where(n => n.ScheduleDayID != x.ScheduleDayID).ToList().ForEach(n => exes.Add(n.Exercise))));
+            s.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises)
+            .ToList().ForEach(z => z.Exercises.hopscotch_Schedule_Day_HoursToExercises.Where(n => n.Schedule_Days_Hours.ScheduleDayID != x.ScheduleDayID).ToList().ForEach(n => exes.Add(n.Exercises))));
 
             // Only exercises linked to the schedule's class are offered.
             predicate = predicate.And(x => x.Classes.Any(z => z.ClassID == s.SchoolClassID));

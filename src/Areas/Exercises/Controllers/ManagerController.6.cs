@@ -7,20 +7,11 @@ using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.Hopscotch.DataModels;
 using System.Web.Security;
 using ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels;
-using ZendaLio.Web.Hopscotch.Extensions;
-using ZendaLio.Web.Hopscotch.Globalization;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.TemplatesViewModels;
-using ZendaLio.Web.Hopscotch.PrintQuality;
-using ZendaLio.Web.Hopscotch.Extensions.PDFFile;
-using ZendaLio.Web.Hopscotch.Exceptions;
-using ZendaLio.Web.Hopscotch.Areas.Exercises.Filters;
 using LinqKit;
-using DataAnnotationsExtensions.ClientValidation;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.UploadFilesViewModels;
-using ZendaLio.Web.Hopscotch.Areas.PrintSchedule.ViewModels;
-using ZendaLio.Web.Hopscotch.Filters;
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 {

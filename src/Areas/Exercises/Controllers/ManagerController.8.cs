@@ -18,13 +18,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web.Security;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
-using Ninject;
 using ZendaLio.Web.Hopscotch.Repositories;
-using ZendaLio.Web.Hopscotch.Repositories.Implementation;
-using ZendaLio.Web.Hopscotch.Helpers.MembershipAbstract;
-using ZendaLio.Web.Hopscotch.Areas.Schools.ViewModels;
-using ZendaLio.Web.Hopscotch.FilterAttributes;
-using ZendaLio.Web.Hopscotch.ViewModels.LoginViewModels;
 using ZendaLio.Web.Hopscotch;
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
@@ -467,8 +461,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 /* Achiwements ******************************************** */
 
-                var listAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.DelFlg == false).Select(x => x.ID.ToString()).ToList();
-                var listExercisetoAchievementGWK = exercise.ExercisesToAchievementsGWK.Where(x => x.DelFlg == false).Select(x => x.ID.ToString()).ToList();
+                var listAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false).Select(x => x.ID.ToString()).ToList();
+                var listExercisetoAchievementGWK = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false).Select(x => x.ID.ToString()).ToList();
 
                 List<string> listGWK = new List<string>();
                 List<ExerciseToAchievementGWKViewModel> toAdd = new List<ExerciseToAchievementGWKViewModel>();

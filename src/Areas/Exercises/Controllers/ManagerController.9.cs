@@ -4,8 +4,6 @@ using System.Web.Mvc;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.Hopscotch.Areas.School.Controllers;
-using ZendaLio.Web.Hopscotch.Utilities;
-using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.LessonViewModels;
 using ZendaLio.Web.PdfGenerator;
 using ZendaLio.Web.Hopscotch.DataModels;
 

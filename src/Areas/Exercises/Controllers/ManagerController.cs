@@ -9,10 +9,7 @@ using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.UploadFilesViewModels;
 using ZendaLio.Web.Hopscotch.Areas.School.Controllers;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
-using ZendaLio.Web.Hopscotch.Services;
-using ZendaLio.Web.Hopscotch.Services.PdfGenerator;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
-using ZendaLio.Web.Hopscotch.Resources;
 using ZendaLio.Web.PdfGenerator;
 using LinqKit;
 

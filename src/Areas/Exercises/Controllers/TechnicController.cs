@@ -65,7 +65,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             TechnicsDbo model = new TechnicsDbo();
             model.Name = technics.Name;
             model.Description = technics.Description;
-            model.MethodsDetails = new ViewModels.TemplatesViewModels.CheckboxListViewModel
+            model.MethodsDetails = new Hopscotch.ViewModels.TemplatesViewModels.CheckboxListViewModel
             {
                 AccordionID = Guid.NewGuid().ToString(),
                 Name = "SelectedMethods",
@@ -335,7 +335,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             mod.ID = item.TechnicID;
             mod.Name = item.Name;
             mod.Description = item.Description;
-            mod.Methods = new ViewModels.TemplatesViewModels.CheckboxListViewModel
+            mod.Methods = new Hopscotch.ViewModels.TemplatesViewModels.CheckboxListViewModel
             {
                 AccordionID = Guid.NewGuid().ToString(),
                 Name = "SelectedMethods",

@@ -8,6 +8,7 @@ using System.IO;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Helpers;
+using Path = System.IO.Path;
 
 namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 {

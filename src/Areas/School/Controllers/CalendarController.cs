@@ -11,12 +11,10 @@ using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.School.Models;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.CalendarViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
-using ZendaLio.Web.Hopscotch.Filters;
 using ZendaLio.Web.Hopscotch.Helpers;
 using ZendaLio.Web.Hopscotch.Repositories;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 using ZendaLio.Web.PdfGenerator;
-using ZendaLio.Web.Hopscotch.Areas.School.CustomActionResult;
 using System.Drawing;
 
 namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers

@@ -1,5 +1,4 @@
 using System.Web.Mvc;
-using Ninject;
 using Newtonsoft.Json;
 using System.Web;
 
@@ -10,10 +9,8 @@ using ZendaLio.Web.Hopscotch.Helpers;
 using ZendaLio.Web.Hopscotch.DataModels;
 
 using ZendaLio.Web.Hopscotch.Repositories;
-using ZendaLio.Web.Hopscotch.Repositories.Calendar;
 
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.CalendarViewModels;
-using ZendaLio.Web.Hopscotch.Helpers.Auth.Enums;
 
 namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 {

@@ -6,7 +6,6 @@ using System.Web.Security;
 using ZendaLio.Web.Hopscotch.Areas.School.Models;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.Schedules;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
-using ZendaLio.Web.Hopscotch.CustomAttributes;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Repositories.Interfaces;
 

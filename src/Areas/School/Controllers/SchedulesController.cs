@@ -14,10 +14,8 @@ using System.Web.Security;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.Schedules;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
-using ZendaLio.Web.Hopscotch.Helpers.Filters;
 using System.Data;
 using System.Data.Entity.Core.Objects.DataClasses;
-using ZendaLio.Web.Hopscotch.Areas.SchoolClasses.ViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels;
 using ZendaLio.Web.PdfGenerator;
 using ZendaLio.Web.Hopscotch.Helpers.UploadFiles;
@@ -26,6 +24,8 @@ using System.Text.RegularExpressions;
 using ZendaLio.Web.Hopscotch.Helpers.Logs;
 using ZendaLio.Web.Hopscotch.Areas.School.Models;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.Models;
+using Path = System.IO.Path;
+using TeacherViewModels = ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 
 namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 {

@@ -161,7 +161,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             // it being null.
             if (memberUser != null)
             {
-                model.ChangePassword = new Models.ChangePasswordModel();
+                model.ChangePassword = new Hopscotch.Models.ChangePasswordModel();
                 model.ChangePassword.UserName = memberUser.UserName;
                 model.ChangePassword.Email = memberUser.Email;
             }

@@ -9,7 +9,6 @@ using ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels;
 using System.Web.Security;
 using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.Helpers.Error;
-using ZendaLio.Web.Hopscotch.Helpers.Extensions;
 using ZendaLio.Web.Hopscotch.Areas.School.Models;
 using ZendaLio.Web.Hopscotch.Models;
 

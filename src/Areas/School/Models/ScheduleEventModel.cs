@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZendaLio.Web.Hopscotch.Attribures.Validators;
 using ZendaLio.Web.Hopscotch.DataModels;
 
 namespace ZendaLio.Web.Hopscotch.Areas.School.Models

@@ -14,7 +14,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.ViewModels
     /// Filled by ShareGameBinder, which Application_Start registers. School here refers to the
     /// Exercises entity, not the School area namespace.
     /// </summary>
-    public class ShareGamesViewModel
+    public partial class ShareGamesViewModel
     {
         public string Subject { get; set; }
 

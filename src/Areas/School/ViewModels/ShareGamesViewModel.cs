@@ -8,7 +8,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.ViewModels
     /// Lists classes with their students so a game can be shared; the class list starts empty
     /// rather than null.
     /// </summary>
-    public class ShareGamesViewModel
+    public partial class ShareGamesViewModel
     {
         public Guid GameID { get; set; }
 
