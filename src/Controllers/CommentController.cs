@@ -97,7 +97,7 @@ namespace ZendaLio.Web.Hopscotch.Controllers
 
                     //empowerment checking
                     if (user == null || user.ProviderUserKey == null ||
-                        !(Roles.IsUserInRole("Admin") || (Guid)user.ProviderUserKey == item.CreatedBy))
+                        !(Roles.IsUserInRole("Admins") || (Guid)user.ProviderUserKey == item.CreatedBy))
                         return Json(null);
 
                     item.Text = model.Text;
@@ -139,7 +139,7 @@ namespace ZendaLio.Web.Hopscotch.Controllers
                 if (user != null && user.ProviderUserKey != null)
                 {
                     //empowerment checking
-                    if (Roles.IsUserInRole("Admin") || (Guid)user.ProviderUserKey == item.CreatedBy)
+                    if (Roles.IsUserInRole("Admins") || (Guid)user.ProviderUserKey == item.CreatedBy)
                     {
                         item.DelFlg = true;
                         _repository.Update(item);

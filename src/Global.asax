@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="ZendaLio.Web.Hopscotch.MvcApplication" Language="C#" %>

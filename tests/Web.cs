@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Security.Principal;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using System.Web.Security;
+
+namespace ZendaLio.Web.Hopscotch.Tests
+{
+    /// <summary>
+    /// Runs controllers as the program does for one request: an HttpContext with the signed-in
+    /// user (Membership.GetUser() reads it), the routes, and a ControllerContext.
+    /// </summary>
+    public static class Web
+    {
+        static Web()
+        {
+            if (RouteTable.Routes.Count == 0)
+            {
+                AreaRegistration.RegisterAllAreas();
+                MvcApplication.RegisterRoutes(RouteTable.Routes);
+            }
+        }
+
+        /// <summary>
+        /// Creates a user with a password "secret1" in the given role (none when null).
+        /// </summary>
+        public static MembershipUser CreateUser(string role = null, string name = null)
+        {
+            name = name ?? "user" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var user = Membership.CreateUser(name, "secret1", name + "@example.com");
+            if (role != null) Roles.AddUserToRole(name, role);
+            return user;
+        }
+
+        /// <summary>
+        /// Prepares the controller for a request by userName (anonymous when null), with the form
+        /// values given as name, value pairs.
+        /// </summary>
+        public static T As<T>(this T controller, string userName, params string[] form) where T : Controller
+        {
+            var request = new HttpRequest("", "http://127.0.0.1/", "");
+            var context = new HttpContext(request, new HttpResponse(new StringWriter()));
+            var identity = new GenericIdentity(userName ?? "", userName == null ? "" : "Forms");
+            context.User = userName == null ? new GenericPrincipal(identity, new string[0]) : new GenericPrincipal(identity, Roles.GetRolesForUser(userName));
+            HttpContext.Current = context;
+            var wrapper = new HttpContextWrapper(context);
+            controller.ControllerContext = new ControllerContext(new RequestContext(wrapper, new RouteData()), controller);
+            controller.Url = new UrlHelper(controller.ControllerContext.RequestContext, RouteTable.Routes);
+            var values = new System.Collections.Specialized.NameValueCollection();
+            for (int i = 0; i + 1 < form.Length; i += 2) values.Add(form[i], form[i + 1]);
+            controller.ValueProvider = new NameValueCollectionValueProvider(values, System.Globalization.CultureInfo.InvariantCulture);
+            return controller;
+        }
+    }
+}
