@@ -17,7 +17,7 @@ db="$1"
 [ -z "$db" ] && exit 0
 export PGPASSWORD=hopscotch
 if [ "$2" = "fresh" ]; then
-    psql -qtA -h 127.0.0.1 -U hopscotch -d postgres -c "DROP DATABASE IF EXISTS $db" >/dev/null
+    psql -qtA -h 127.0.0.1 -U hopscotch -d postgres -c "DROP DATABASE IF EXISTS $db WITH (FORCE)" >/dev/null
 fi
 if [ "$(psql -qtA -h 127.0.0.1 -U hopscotch -d postgres -c "SELECT 1 FROM pg_database WHERE datname='$db'")" != "1" ]; then
     psql -qtA -h 127.0.0.1 -U hopscotch -d postgres -c "CREATE DATABASE $db" >/dev/null

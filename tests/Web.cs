@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Security;
+using Xunit;
 
 namespace ZendaLio.Web.Hopscotch.Tests
 {
@@ -16,6 +17,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
     {
         static Web()
         {
+            // The test database is made before any provider connects to it.
+            Assert.NotNull(Database.ConnectionString);
             if (RouteTable.Routes.Count == 0)
             {
                 AreaRegistration.RegisterAllAreas();
