@@ -20,19 +20,17 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Run("bash", Path.Combine(Root, "scripts", "db.sh") + " hopscotch_test fresh");
         }
 
-        public static string ConnectionString
-        {
-            get { return ConfigurationManager.ConnectionStrings["HopscotchDb"].ConnectionString; }
-        }
+        /// <summary>
+        /// Read once: under Mono, configuration can't be read while HttpContext.Current is set
+        /// outside a web host (Web.As sets it).
+        /// </summary>
+        public static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["HopscotchDb"].ConnectionString;
 
-        public static string EntityConnectionString
-        {
-            get { return ConfigurationManager.ConnectionStrings["Hopscotch_Entities"].ConnectionString; }
-        }
+        public static readonly string EntityConnectionString = ConfigurationManager.ConnectionStrings["Hopscotch_Entities"].ConnectionString;
 
         public static Hopscotch_Entities NewContext()
         {
-            return new Hopscotch_Entities();
+            return new Hopscotch_Entities(EntityConnectionString);
         }
 
         public static HopscotchRepository NewRepository()

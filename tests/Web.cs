@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
@@ -17,8 +18,16 @@ namespace ZendaLio.Web.Hopscotch.Tests
     {
         static Web()
         {
-            // The test database is made before any provider connects to it.
+            // The test database is made before any provider connects to it, and what reads the
+            // configuration is started before HttpContext.Current is set (see Database).
             Assert.NotNull(Database.ConnectionString);
+            Helpers.Logs.LogHelper.GetLog();
+            Assert.NotNull(Membership.Provider);
+            Assert.NotNull(Roles.Provider);
+            using (var repository = Database.NewRepository())
+            {
+                repository.GetAll<DataModels.Tag>().Count();
+            }
             if (RouteTable.Routes.Count == 0)
             {
                 AreaRegistration.RegisterAllAreas();
@@ -43,6 +52,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         /// </summary>
         public static T As<T>(this T controller, string userName, params string[] form) where T : Controller
         {
+            HttpContext.Current = null;
             var request = new HttpRequest("", "http://127.0.0.1/", "");
             var context = new HttpContext(request, new HttpResponse(new StringWriter()));
             var identity = new GenericIdentity(userName ?? "", userName == null ? "" : "Forms");

@@ -19,6 +19,8 @@ namespace Hopscotch.Stubs.EntityFramework
 
         private NpgsqlServices()
         {
+            AddDependencyResolver(new System.Data.Entity.Infrastructure.DependencyResolution.ExecutionStrategyResolver<System.Data.Entity.Infrastructure.IDbExecutionStrategy>(
+                "Npgsql", null, () => new BufferingStrategy()));
         }
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
