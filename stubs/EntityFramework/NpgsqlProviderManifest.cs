@@ -47,7 +47,11 @@ namespace Hopscotch.Stubs.EntityFramework
         <Precision Minimum='0' Maximum='6' DefaultValue='6' Constant='false' />
       </FacetDescriptions>
     </Type>
-    <Type Name='date' PrimitiveTypeKind='DateTime' />
+    <Type Name='date' PrimitiveTypeKind='DateTime'>
+      <FacetDescriptions>
+        <Precision DefaultValue='0' Constant='true' />
+      </FacetDescriptions>
+    </Type>
     <Type Name='time' PrimitiveTypeKind='Time'>
       <FacetDescriptions>
         <Precision Minimum='0' Maximum='6' DefaultValue='6' Constant='false' />

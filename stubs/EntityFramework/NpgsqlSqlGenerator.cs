@@ -41,6 +41,7 @@ namespace Hopscotch.Stubs.EntityFramework
         {
             public string Sql;
             public bool IsTable;
+            /// <summary>The SELECT ends with its ORDER BY (or OFFSET), so a LIMIT may be appended to it.</summary>
             public bool Sorted;
             public List<Leaf> Columns;
         }
@@ -228,6 +229,14 @@ namespace Hopscotch.Stubs.EntityFramework
             };
         }
 
+        /// <summary>All columns of the input, unchanged (a subquery's columns already have their names and order).</summary>
+        private static Relation SelectAll(Relation input, string alias, string rest, bool distinct = false, bool sorted = false)
+        {
+            if (input.IsTable)
+                return Select(Bind(input, alias), rest, distinct, sorted);
+            return new Relation { Sql = "SELECT " + (distinct ? "DISTINCT " : "") + Quote(alias) + ".* " + rest, Columns = input.Columns, Sorted = sorted };
+        }
+
         /// <summary>The primitive members of a type, in order, with their types.</summary>
         private static IEnumerable<KeyValuePair<string[], TypeUsage>> Flatten(TypeUsage type)
         {
@@ -260,7 +269,10 @@ namespace Hopscotch.Stubs.EntityFramework
             var set = e.Target;
             var columns = ((EntityType)set.ElementType).Properties.Select(p => new Leaf(new[] { p.Name }, p.Name)).ToList();
             if (!string.IsNullOrEmpty(set.DefiningQuery))
-                return new Relation { Sql = set.DefiningQuery, Columns = columns };
+            {
+                var query = new Relation { Sql = set.DefiningQuery, Columns = columns };
+                return Select(Bind(query, "DefiningQuery"), "FROM " + From(query, "DefiningQuery"));
+            }
             string table = Quote(set.Table ?? set.Name);
             if (!string.IsNullOrEmpty(set.Schema))
                 table = Quote(set.Schema) + "." + table;
@@ -270,11 +282,10 @@ namespace Hopscotch.Stubs.EntityFramework
         public override Fragment Visit(DbFilterExpression e)
         {
             var input = Rel(e.Input.Expression);
-            var bound = Bind(input, e.Input.VariableName);
-            Push(e.Input.VariableName, bound);
+            Push(e.Input.VariableName, Bind(input, e.Input.VariableName));
             string predicate = Scalar(e.Predicate);
             Pop();
-            return Select(bound, "FROM " + From(input, e.Input.VariableName) + " WHERE " + predicate);
+            return SelectAll(input, e.Input.VariableName, "FROM " + From(input, e.Input.VariableName) + " WHERE " + predicate);
         }
 
         public override Fragment Visit(DbProjectExpression e)
@@ -299,8 +310,7 @@ namespace Hopscotch.Stubs.EntityFramework
         private Relation Sorted(DbExpressionBinding binding, IList<DbSortClause> keys, string offset)
         {
             var input = Rel(binding.Expression);
-            var bound = Bind(input, binding.VariableName);
-            Push(binding.VariableName, bound);
+            Push(binding.VariableName, Bind(input, binding.VariableName));
             // NULLs sort first, as in .NET and SQL Server; constant keys are no-ops (and would read as ordinals).
             var order = keys.Where(k => !(k.Expression is DbConstantExpression))
                 .Select(k => Scalar(k.Expression) + (k.Ascending ? " ASC NULLS FIRST" : " DESC NULLS LAST")).ToList();
@@ -308,7 +318,7 @@ namespace Hopscotch.Stubs.EntityFramework
             string rest = "FROM " + From(input, binding.VariableName);
             if (order.Count > 0)
                 rest += " ORDER BY " + string.Join(", ", order);
-            return Select(bound, rest + offset, sorted: order.Count > 0 || offset != null);
+            return SelectAll(input, binding.VariableName, rest + offset, sorted: order.Count > 0 || offset != null);
         }
 
         public override Fragment Visit(DbLimitExpression e)
@@ -324,14 +334,14 @@ namespace Hopscotch.Stubs.EntityFramework
                 return input;
             }
             string alias = NewAlias();
-            return Select(Bind(input, alias), "FROM " + From(input, alias) + (e.WithTies ? " LIMIT " + limit : clause));
+            return SelectAll(input, alias, "FROM " + From(input, alias) + (e.WithTies ? " LIMIT " + limit : clause));
         }
 
         public override Fragment Visit(DbDistinctExpression e)
         {
             var input = Rel(e.Argument);
             string alias = NewAlias();
-            return Select(Bind(input, alias), "FROM " + From(input, alias), distinct: true);
+            return SelectAll(input, alias, "FROM " + From(input, alias), distinct: true);
         }
 
         public override Fragment Visit(DbJoinExpression e)
@@ -441,7 +451,9 @@ namespace Hopscotch.Stubs.EntityFramework
         {
             var input = Rel(e.Argument);
             string alias = NewAlias();
-            return new Value(input.Columns.Select(c => new Leaf(c.Path,
+            // A scalar subquery over one-column rows gives the column's value, not the row.
+            bool unwrap = !(e.ResultType.EdmType is StructuralType);
+            return new Value(input.Columns.Select(c => new Leaf(unwrap ? new string[0] : c.Path,
                 "(SELECT " + Quote(alias) + "." + Quote(c.Sql) + " FROM " + From(input, alias) + ")")).ToList());
         }
 
@@ -619,7 +631,11 @@ namespace Hopscotch.Stubs.EntityFramework
 
         public override Fragment Visit(DbCastExpression e)
         {
-            return Scalar("CAST(" + Scalar(e.Argument) + " AS " + SqlType(e.ResultType) + ")");
+            string argument = Scalar(e.Argument), type = SqlType(e.ResultType);
+            // To an integer, fractions are cut off (as in .NET and SQL Server), not rounded.
+            if (type.StartsWith("int", StringComparison.Ordinal) && "numeric float4 float8".Contains(SqlType(e.Argument.ResultType)))
+                argument = "trunc(" + argument + ")";
+            return Scalar("CAST(" + argument + " AS " + type + ")");
         }
 
         public override Fragment Visit(DbTreatExpression e)
@@ -653,7 +669,7 @@ namespace Hopscotch.Stubs.EntityFramework
                 case "Contains": return "(strpos(" + a[0] + ", " + a[1] + ") > 0)";
                 case "StartsWith": return "starts_with(" + a[0] + ", " + a[1] + ")";
                 case "EndsWith": return "(right(" + a[0] + ", length(" + a[1] + ")) = " + a[1] + ")";
-                case "IndexOf": return "strpos(" + a[0] + ", " + a[1] + ")";
+                case "IndexOf": return "strpos(" + a[1] + ", " + a[0] + ")";
                 case "ToLower": return "lower(" + a[0] + ")";
                 case "ToUpper": return "upper(" + a[0] + ")";
                 case "Trim": return "btrim(" + a[0] + ")";
