@@ -151,7 +151,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             int procent = 0;
             var events = day.hopscotch_Schedule_Events.Where(x => !x.DelFlg && x.StartDate.Date < DateTime.Now.Date && x.ScheduleDaysHour.Exercises.Where(z => !z.Exercises.DelFlg).Any(z => z.Exercises.ExercisesToAchievementsGWK.Contains(a)));
             if (events.Count() > 0)
-                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Sum(z => z.Exercises.ExercisesToAchievementsGWK.Sum(p => p.Percent.Value))));
+                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Sum(z => z.Exercises.ExercisesToAchievementsGWK.Where(p => p.GwkID == a.GwkID).Sum(p => p.Percent.Value))));
 
             return procent;
         }
@@ -256,7 +256,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return RedirectToAction("Index");
             }
 
-            return View();
+            return View(InsertDataIntoModel(null));
         }
 
         [Authorize(Roles = "Admins")]
@@ -395,7 +395,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 TempData["Message"] = "Osiągnięcie zostało pomyślnie edytowane";
                 return RedirectToAction("Index");
             }
-            return View();
+            return View(InsertDataIntoModel(_repository.First<AchievementGWK>(x => x.GwkID == model.ID)));
         }
 
         [Authorize(Roles = "Admins")]
@@ -628,7 +628,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else if (i == string.Empty)
                     {
-                        predicate = predicate.And(x => !x.Scopes.Contains(i));
+                        predicate = predicate.And(x => x.Scopes == string.Empty);
                         addPredicate = true;
                     }
                 }
@@ -654,7 +654,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             model = achievements.Select(x => new AchivementPercentModel
             {
                 ID = x.GwkID,
-                Percent = Convert.ToInt32(x.ExercisesToAchievementsGWK.ToList().Sum(p => p.Percent * (p.Exercises.NumberOfRepetitions > 0 && p.Exercises.NumberOfRepetitions != null ? p.Exercises.NumberOfRepetitions : 1)))
+                Percent = Convert.ToInt32(x.ExercisesToAchievementsGWK.Where(z => z.Exercises.DelFlg == false).ToList().Sum(p => p.Percent * (p.Exercises.NumberOfRepetitions > 0 && p.Exercises.NumberOfRepetitions != null ? p.Exercises.NumberOfRepetitions : 1)))
             }).ToList();
 
             return model;

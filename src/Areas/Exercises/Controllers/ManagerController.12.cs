@@ -136,7 +136,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 			        	// found, yet hasParams is still set when none is found.
 			        	var exesAch = ach.ExercisesToAchievementsGWK.FirstOrDefault(x => x.GwkID != null && x.GwkID == guid);
 			        	if (exesAch != null)
-			            	predicate = predicate.And(x => x.ExercisesToAchievementsGWK.Contains(exesAch));
+			            	predicate = predicate.And(x => x.ExercisesToAchievementsGWK.Any(e => e.GwkID == ach.GwkID));
 			            hasParams = true;
 			        }
 			        else

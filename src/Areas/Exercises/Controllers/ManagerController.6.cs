@@ -461,7 +461,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return RedirectToAction("Edit", new { id = toCreate.ExercisesID });
             }
 
-            return View();
+            return View(UpdateVieModel(new Exercise()));
         }
     }
 }

@@ -461,8 +461,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 /* Achiwements ******************************************** */
 
-                var listAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false).Select(x => x.ID.ToString()).ToList();
-                var listExercisetoAchievementGWK = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false).Select(x => x.ID.ToString()).ToList();
+                var listAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false && x.AchievementsGWK.IsAdditional).Select(x => x.ID.ToString()).ToList();
+                var listExercisetoAchievementGWK = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false && !x.AchievementsGWK.IsAdditional).Select(x => x.ID.ToString()).ToList();
 
                 List<string> listGWK = new List<string>();
                 List<ExerciseToAchievementGWKViewModel> toAdd = new List<ExerciseToAchievementGWKViewModel>();
@@ -743,7 +743,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 if (isBackButton.HasValue && isBackButton.Value) {
                     return RedirectToAction("Index");
                 }
-                return RedirectToAction("Edit", exercise.ExercisesID);
+                return RedirectToAction("Edit", new { id = exercise.ExercisesID });
             }
             else
             {

@@ -183,6 +183,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 ViewData["TeacherMenu"] = TeachersController.SetTeacherMenuViewModel(teacher, School.ViewModels.TeacherViewModels.TeacherMenuType.Schedules);
             }
             var prev = _repository.First<Method>(x => x.MethodID == id);
+            _repository.Detach(prev);
             var e = ZendaLio.Web.Hopscotch.Helpers.Utilities.DataContractSerialization(prev);
             e.EntityKey = null;
             e.MethodID = Guid.NewGuid();

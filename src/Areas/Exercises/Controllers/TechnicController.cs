@@ -124,9 +124,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return RedirectToAction("Index");
             }
 
-            // The view gets no model here, so the entered values and the method list are not sent
-            // back with the errors.
-            return View();
+            return View(this.updateModel(null));
         }
 
         [Authorize(Roles = "Admins, Teachers")]
@@ -221,7 +219,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return RedirectToAction("Index");
             }
 
-            return View();
+            return View(this.updateModel(_repository.First<Technics>(x => x.TechnicID == model.ID)));
         }
 
         [Authorize(Roles = "Admins, Teachers")]
@@ -270,6 +268,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
 
             Technics oldTechnics = _repository.First<Technics>(x => x.TechnicID == id);
+            var oldMethods = oldTechnics.Methods.ToList();
+            _repository.Detach(oldTechnics);
           
             // The serialized copy is detached from the context; EntityKey is cleared so it is
             // stored as a new entity and not taken for the original.
@@ -284,7 +284,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
             // Methods are reloaded through the repository so the copy links to the existing Method
             // rows, deleted ones included.
-            foreach (var method in oldTechnics.Methods)
+            foreach (var method in oldMethods)
             {
                 newTechnics.Methods.Add(_repository.First<Method>(x => x.MethodID == method.MethodID));
             }
