@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
@@ -18,16 +17,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
     {
         static Web()
         {
-            // The test database is made before any provider connects to it, and what reads the
-            // configuration is started before HttpContext.Current is set (see Database).
+            // The test database is made before any provider connects to it.
             Assert.NotNull(Database.ConnectionString);
-            Helpers.Logs.LogHelper.GetLog();
-            Assert.NotNull(Membership.Provider);
-            Assert.NotNull(Roles.Provider);
-            using (var repository = Database.NewRepository())
-            {
-                repository.GetAll<DataModels.Tag>().Count();
-            }
+            // An application path, as a web host gives, lets System.Web read the configuration
+            // (and FormsAuthentication work) while HttpContext.Current is set.
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             if (RouteTable.Routes.Count == 0)
             {
                 AreaRegistration.RegisterAllAreas();
