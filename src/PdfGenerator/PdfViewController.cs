@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web.Mvc;
 
 namespace ZendaLio.Web.PdfGenerator
@@ -12,6 +13,16 @@ namespace ZendaLio.Web.PdfGenerator
     /// </summary>
     public class PdfViewController : Controller
     {
+        // Debian's wkhtmltopdf (Qt without the wkhtmltopdf patches) has no headers or footers and
+        // paints each page's text area white. So the numbers and the background are printed on
+        // "paper" pages of their own (no margins) laid under the text with qpdf, and the background
+        // is repeated under the text in its own HTML, cut to the text area. Sizes (tried): the body
+        // is PageWidth CSS px wide and WebKit fits it to the A4 width, so a page is PageHeight px
+        // high, the text area between the 15 mm margins TextHeight px, the top margin TopMargin px.
+        private const int PageWidth = 1050, PageHeight = 1486, TextHeight = 1336, TopMargin = 75;
+        private const string TextMargins = "-T 15mm -B 15mm", PaperMargins = "-T 0 -B 0";
+        private const string Page = "<div class=\"pdf-page\" style=\"top: {0}px; height: {1}px; background-position: 0 {2}px\">{3}</div>";
+
         /// <summary>
         /// Renders viewName with the model and returns it as a PDF named fileName. The font and the
         /// background image are used when their files exist; the background stands on every page.
@@ -21,8 +32,40 @@ namespace ZendaLio.Web.PdfGenerator
         protected ActionResult ViewPdf(string pageTitle, string viewName, object model, string fileName,
             string fontPath, string backgroundImagePath, bool printPageNumbers, bool exerciseOnNextPage)
         {
-            string html = RenderHtml(pageTitle, viewName, model, MapExisting(fontPath), MapExisting(backgroundImagePath), exerciseOnNextPage);
-            return File(HtmlToPdf(html, printPageNumbers), "application/pdf", fileName);
+            string background = MapExisting(backgroundImagePath);
+            string head = Head(pageTitle, MapExisting(fontPath), background, exerciseOnNextPage);
+            string body = RenderView(viewName, model);
+            string dir = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string pdf = HtmlToPdf(dir, "text", head + body, TextMargins);
+                if (background != null || printPageNumbers)
+                {
+                    // The pages are known once the text is printed: each gets its block of paper.
+                    int pages = Regex.Matches(System.IO.File.ReadAllText(pdf, Encoding.ASCII), @"/Type\s*/Page[^s]").Count;
+                    var text = new StringBuilder(head + body);
+                    var paper = new StringBuilder(head);
+                    for (int i = 0; i < pages; i++)
+                    {
+                        // The blocks stop 2 px short of the page so that they never add a page.
+                        text.AppendFormat(Page, i * TextHeight, TextHeight - 2, -TopMargin, "");
+                        paper.AppendFormat(Page, i * PageHeight, PageHeight - 2, 0, printPageNumbers ? "<span>" + (i + 1) + "</span>" : "");
+                    }
+                    if (background != null)
+                    {
+                        pdf = HtmlToPdf(dir, "text-on-paper", text.ToString(), TextMargins);
+                    }
+                    string output = Path.Combine(dir, "output.pdf");
+                    Run("qpdf", Quote(pdf) + " --underlay " + Quote(HtmlToPdf(dir, "paper", paper.ToString(), PaperMargins)) + " -- " + Quote(output));
+                    pdf = output;
+                }
+                return File(System.IO.File.ReadAllBytes(pdf), "application/pdf", fileName);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
 
         private string MapExisting(string virtualPath)
@@ -32,7 +75,7 @@ namespace ZendaLio.Web.PdfGenerator
             return System.IO.File.Exists(path) ? path : null;
         }
 
-        private string RenderHtml(string pageTitle, string viewName, object model, string font, string background, bool exerciseOnNextPage)
+        private string RenderView(string viewName, object model)
         {
             ViewData.Model = model;
             var view = ViewEngines.Engines.FindPartialView(ControllerContext, viewName);
@@ -43,68 +86,39 @@ namespace ZendaLio.Web.PdfGenerator
             var body = new StringWriter();
             view.View.Render(new ViewContext(ControllerContext, view.View, ViewData, TempData, body), body);
             view.ViewEngine.ReleaseView(ControllerContext, view.View);
+            return body.ToString();
+        }
 
-            var style = new StringBuilder("body { margin: 0; padding: 10mm; }");
+        /// <summary>
+        /// The document up to the start of the body's content; HtmlToPdf closes it.
+        /// </summary>
+        private static string Head(string pageTitle, string font, string background, bool exerciseOnNextPage)
+        {
+            var style = new StringBuilder();
+            style.AppendFormat("body {{ margin: 0; padding: 0 90px; width: {0}px; box-sizing: border-box; font-size: 20px; word-wrap: break-word; }} img {{ max-width: 100%; }}", PageWidth);
+            style.AppendFormat(" .pdf-page {{ position: absolute; left: 0; width: {0}px; z-index: -1; }} .pdf-page span {{ position: absolute; bottom: 35px; width: 100%; text-align: center; }}", PageWidth);
             if (font != null)
             {
                 style.AppendFormat(" @font-face {{ font-family: 'PdfFont'; src: url('{0}'); }} body {{ font-family: 'PdfFont', serif; }}", new Uri(font).AbsoluteUri);
             }
             if (background != null)
             {
-                // One A4 page is 1123 CSS pixels high at the zoom wkhtmltopdf is run with.
-                style.AppendFormat(" html {{ background: url('{0}') repeat-y; background-size: 794px 1123px; }}", new Uri(background).AbsoluteUri);
+                style.AppendFormat(" .pdf-page {{ background: url('{0}') no-repeat; background-size: {1}px {2}px; }}", new Uri(background).AbsoluteUri, PageWidth, PageHeight);
             }
             if (exerciseOnNextPage)
             {
-                style.Append(" .exercise + .exercise { page-break-before: always; }");
+                style.Append(" .exercise ~ .exercise { page-break-before: always; }");
             }
-            return string.Format("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>{0}</title><style>{1}</style></head><body>{2}</body></html>",
-                System.Web.HttpUtility.HtmlEncode(pageTitle), style, body);
+            return string.Format("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>{0}</title><style>{1}</style></head><body>",
+                System.Web.HttpUtility.HtmlEncode(pageTitle), style);
         }
 
-        private static byte[] HtmlToPdf(string html, bool printPageNumbers)
+        private static string HtmlToPdf(string dir, string name, string html, string margins)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string input = Path.Combine(dir, "page.html"), output = Path.Combine(dir, "page.pdf");
-                System.IO.File.WriteAllText(input, html, Encoding.UTF8);
-                Run("--quiet --encoding utf-8 --page-size A4 -B 0 -L 0 -R 0 -T 0 --enable-local-file-access " + Quote(input) + " " + Quote(output));
-                byte[] pdf = System.IO.File.ReadAllBytes(output);
-                return printPageNumbers ? NumberPages(pdf, dir) : pdf;
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        /// <summary>
-        /// The Debian build of wkhtmltopdf has no footers, so the numbers are printed on pages of
-        /// their own and laid over the document with qpdf.
-        /// </summary>
-        private static byte[] NumberPages(byte[] pdf, string dir)
-        {
-            string document = Path.Combine(dir, "document.pdf"), numbers = Path.Combine(dir, "numbers.html");
-            string numbersPdf = Path.Combine(dir, "numbers.pdf"), output = Path.Combine(dir, "numbered.pdf");
-            System.IO.File.WriteAllBytes(document, pdf);
-            int pages = CountPages(pdf);
-            var html = new StringBuilder("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><style>body { margin: 0; } div { position: relative; height: 1122px; page-break-after: always; } span { position: absolute; bottom: 30px; width: 100%; text-align: center; font-size: 12px; }</style></head><body>");
-            for (int i = 1; i <= pages; i++)
-            {
-                html.AppendFormat("<div><span>{0}</span></div>", i);
-            }
-            System.IO.File.WriteAllText(numbers, html.Append("</body></html>").ToString(), Encoding.UTF8);
-            Run("--quiet --encoding utf-8 --page-size A4 -B 0 -L 0 -R 0 -T 0 " + Quote(numbers) + " " + Quote(numbersPdf));
-            Run(Quote(document) + " --overlay " + Quote(numbersPdf) + " --to=1-" + pages + " -- " + Quote(output), "qpdf");
-            return System.IO.File.ReadAllBytes(output);
-        }
-
-        private static int CountPages(byte[] pdf)
-        {
-            string text = Encoding.ASCII.GetString(pdf);
-            return Math.Max(1, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page[^s]").Count);
+            string input = Path.Combine(dir, name + ".html"), output = Path.Combine(dir, name + ".pdf");
+            System.IO.File.WriteAllText(input, html + "</body></html>", Encoding.UTF8);
+            Run("wkhtmltopdf", "--quiet --encoding utf-8 --page-size A4 -L 0 -R 0 " + margins + " --enable-local-file-access " + Quote(input) + " " + Quote(output));
+            return output;
         }
 
         private static string Quote(string path)
@@ -112,7 +126,7 @@ namespace ZendaLio.Web.PdfGenerator
             return "\"" + path + "\"";
         }
 
-        private static void Run(string arguments, string program = "wkhtmltopdf")
+        private static void Run(string program, string arguments)
         {
             var start = new ProcessStartInfo(program, arguments)
             {
@@ -123,9 +137,10 @@ namespace ZendaLio.Web.PdfGenerator
             start.EnvironmentVariables["QT_QPA_PLATFORM"] = "offscreen";
             using (var process = Process.Start(start))
             {
+                process.StandardOutput.ReadToEndAsync();
                 string errors = process.StandardError.ReadToEnd();
-                process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                // qpdf ends with 3 when it only warns.
                 if (process.ExitCode != 0 && !(program == "qpdf" && process.ExitCode == 3))
                 {
                     throw new InvalidOperationException(program + " failed: " + errors);
