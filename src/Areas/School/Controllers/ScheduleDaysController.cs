@@ -70,7 +70,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         {
                             ExercisesID = y.ExercisesID.ToString(),
                             ExercisesName = y.Exercises.Name,
-                            EstimatedTime = y.Exercises.EstimatedTime.Value.TotalMinutes
+                            EstimatedTime = y.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes
                         })
                     }).ToList()
 
@@ -153,7 +153,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                             htoe.CreateDate = DateTime.Now;
                             scheduleDaysHour.Exercises.Add(htoe);
                         }
-
+                        scheduleDaysHour.EstimatedTime = estimatedTime;
 
 
                         scheduleDaysHour.Exercises.Clear();

@@ -669,7 +669,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
             //obliczanie minut ćwiczeń
 
-            totalEstimatedTime = (int)Math.Ceiling(exercises.Sum(x => ((decimal)x.EstimatedTime.Value.TotalMinutes)) / 45);
+            totalEstimatedTime = (int)Math.Ceiling(exercises.Sum(x => ((decimal)x.EstimatedTime.GetValueOrDefault().TotalMinutes)) / 45);
 
             result.ID = s.ScheduleID;
             result.Name = s.Name;
@@ -692,14 +692,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             if (scopes.Any(x => x.ID == s.ScopeID))
             {
                 scopes.Find(x => x.ID == s.ScopeID).ExercisesCount += 1;
-                scopes.Find(x => x.ID == s.ScopeID).TotalMinutes += (int)e.EstimatedTime.Value.TotalMinutes;
+                scopes.Find(x => x.ID == s.ScopeID).TotalMinutes += (int)e.EstimatedTime.GetValueOrDefault().TotalMinutes;
             }
             else
             {
                 result.ID = s.ScopeID;
                 result.Name = s.Name;
                 result.ExercisesCount = 1;
-                result.TotalMinutes = (int)e.EstimatedTime.Value.TotalMinutes;
+                result.TotalMinutes = (int)e.EstimatedTime.GetValueOrDefault().TotalMinutes;
                 scopes.Add(result);
             }
         }
