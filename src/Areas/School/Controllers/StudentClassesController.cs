@@ -118,7 +118,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             }
             else
             {
-                return View();
+                return Create();
             }
         }
 
@@ -300,6 +300,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                     Text = x.LastName + " " + x.FirstName,
                     Value = x.StudentID.ToString()
                 });
+                model.SchoolClassList = _repository.GetAll<SchoolClass>(x => x.DelFlg == false).ToList().Select(x => new SelectListItem { Text = x.Name, Value = x.ClassID.ToString() });
                 return View(model);
             }
         }

@@ -183,7 +183,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 {
                     Text = x.Name,
                     Value = Convert.ToString(x.StudentClassID),
-                    Selected = x.StudentClassID == classes.StudentClassID
+                    Selected = classes != null && x.StudentClassID == classes.StudentClassID
                 };
             });
             ViewData["IsCreate"] = false;
@@ -222,8 +222,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
                     if (checkEmail)
                     {
-                        user.Email = model.ChangePassword.Email;
-
                         if (model.ChangePassword.NewPassword != null)
                         {
                             // ResetPassword returns a generated password, which is then used as
@@ -232,6 +230,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                             var resetPass = user.ResetPassword();
                             user.ChangePassword(resetPass, model.ChangePassword.NewPassword);
                         }
+                        // Set after the password change, which reloads the user from the provider.
+                        user.Email = model.ChangePassword.Email;
                         // Membership is updated before the Student row; the student fields are
                         // saved only when the email check passes.
                         Membership.UpdateUser(user);
@@ -464,7 +464,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
             // Games are grouped per teacher in viewModel, but only the flat list is passed to the
             // view.
-            var sharedGames = student.ShareFlashGames;
+            // A soft-deleted game is no longer shown.
+            var sharedGames = student.ShareFlashGames.Where(x => x.FlashGame.DelFlg == false);
             var viewModel = new SharedStudentGamesViewModel();
 
             List<SharedGameModel> allSharedGames = new List<SharedGameModel>();

@@ -215,12 +215,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
                     if (isEmailChange)
                     {
-                        mUser.Email = model.ChangePassword.Email;
                         if (model.ChangePassword.NewPassword != null)
                         {
                             string oldPassword = mUser.ResetPassword();
                             mUser.ChangePassword(oldPassword, model.ChangePassword.NewPassword);
                         }
+                        mUser.Email = model.ChangePassword.Email;
 
                         Membership.UpdateUser(mUser);
 
