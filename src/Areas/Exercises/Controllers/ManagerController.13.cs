@@ -56,8 +56,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
 
                 // The serialized copy keeps the scalar values, but it needs a null EntityKey and a
-                // new ID so it is added as a new row and not tied to the source exercise.
+                // new ID so it is added as a new row and not tied to the source exercise. It is
+                // serialized detached, so lazy loading does not copy the related rows along.
+                _repository.Detach(exercise);
                 var newExercise = Utilities.DataContractSerialization(exercise);
+                _repository.Attach(exercise);
                 newExercise.EntityKey = null;
                 newExercise.ExercisesID = Guid.NewGuid();
                 // Names longer than 55 characters are cut to 55 before " KOPIA" is appended, so a
