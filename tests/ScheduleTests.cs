@@ -305,37 +305,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
             return Database.NewRepository();
         }
 
-        /// <summary>
-        /// ~/Files, as FileManager maps it in a request to an application rooted in the test output.
-        /// </summary>
         private static string FilesPath()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(Path.Combine(root, "Files"));
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
-            HttpContext.Current = new HttpContext(new RootedRequest(root));
-            try
-            {
-                return MainPath();
-            }
-            finally
-            {
-                AppDomain.CurrentDomain.SetData(".appVPath", null);
-            }
-        }
-
-        // Apart, so that FileManager is first used (Mono may do it when a method using it is
-        // compiled) in the request above.
-        private static string MainPath()
-        {
             return FileManager.UPLOAD_MAIN_PATH;
-        }
-
-        private class RootedRequest : SimpleWorkerRequest
-        {
-            private readonly string root;
-            public RootedRequest(string root) : base("/", root, "", "", new StringWriter()) { this.root = root; }
-            public override string MapPath(string path) { return Path.Combine(root, path.TrimStart('/')); }
         }
 
         private static Guid UserId(string name)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Path = System.IO.Path;
 using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
@@ -23,6 +24,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
             // (and FormsAuthentication work) while HttpContext.Current is set.
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            // FileManager maps ~/Files once, in the first request that uses it: this one, rooted
+            // in the test output.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Files", "Temp"));
+            HttpContext.Current = new HttpContext(new RootedRequest());
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Helpers.UploadFiles.FileManager).TypeHandle);
+            HttpContext.Current = null;
             if (RouteTable.Routes.Count == 0)
             {
                 AreaRegistration.RegisterAllAreas();
@@ -60,6 +67,16 @@ namespace ZendaLio.Web.Hopscotch.Tests
             for (int i = 0; i + 1 < form.Length; i += 2) values.Add(form[i], form[i + 1]);
             controller.ValueProvider = new NameValueCollectionValueProvider(values, System.Globalization.CultureInfo.InvariantCulture);
             return controller;
+        }
+
+        private class RootedRequest : System.Web.Hosting.SimpleWorkerRequest
+        {
+            public RootedRequest() : base("/", AppDomain.CurrentDomain.BaseDirectory, "", "", new StringWriter()) { }
+
+            public override string MapPath(string path)
+            {
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('/'));
+            }
         }
     }
 }
