@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Path = System.IO.Path;
 using System.Security.Principal;
 using System.Web;
@@ -30,11 +31,15 @@ namespace ZendaLio.Web.Hopscotch.Tests
             HttpContext.Current = new HttpContext(new RootedRequest());
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Helpers.UploadFiles.FileManager).TypeHandle);
             HttpContext.Current = null;
-            if (RouteTable.Routes.Count == 0)
+            // As Application_Start, but RegisterAllAreas finds no areas outside a web host.
+            foreach (var type in typeof(MvcApplication).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(AreaRegistration))))
             {
-                AreaRegistration.RegisterAllAreas();
-                MvcApplication.RegisterRoutes(RouteTable.Routes);
+                var area = (AreaRegistration)Activator.CreateInstance(type);
+                var context = new AreaRegistrationContext(area.AreaName, RouteTable.Routes);
+                context.Namespaces.Add(type.Namespace + ".*");
+                area.RegisterArea(context);
             }
+            MvcApplication.RegisterRoutes(RouteTable.Routes);
         }
 
         /// <summary>

@@ -361,7 +361,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                                          ID = z.FileID,
                                          Name = z.Name + z.Url.Substring(z.Url.LastIndexOf('.')),
                                          Link = Url.Action("Download", "UploadFile",
-                                                        new { controller = "Exercises", id = z.FileID })
+                                                        new { area = "Exercises", id = z.FileID })
                                      }).ToList()
                                  }).ToList()
                 });
@@ -428,7 +428,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                                          ID = z.FileID,
                                          Name = z.Name + z.Url.Substring(z.Url.LastIndexOf('.')),
                                          Link = Url.Action("Download", "UploadFile",
-                                                        new { controller = "Exercises", id = z.FileID })
+                                                        new { area = "Exercises", id = z.FileID })
                                      }).ToList()
                                  }).ToList()
                     }).ToList();
