@@ -11,7 +11,6 @@ using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.Controllers;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Models;
-using ZendaLio.Web.Hopscotch.Repositories;
 
 namespace ZendaLio.Web.Hopscotch.Tests
 {
@@ -55,7 +54,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var model = new RegisterModel { RegisterUserName = "r" + Guid.NewGuid().ToString("N").Substring(0, 10), RegisterPassword = "secret1", ConfirmPassword = "secret1" };
 
             Assert.IsType<RedirectToRouteResult>(Account(null).Register(model));
-            HttpContext.Current = null;
             Assert.True(Membership.ValidateUser(model.RegisterUserName, "secret1"));
             Assert.Empty(Roles.GetRolesForUser(model.RegisterUserName));
 
@@ -75,7 +73,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             var right = (RedirectToRouteResult)Account(user).ChangePassword(new ChangePasswordModel { OldPassword = "secret1", NewPassword = "secret2", ConfirmPassword = "secret2" });
             Assert.Equal("ChangePasswordSuccess", right.RouteValues["action"]);
-            HttpContext.Current = null;
             Assert.False(Membership.ValidateUser(user, "secret1"));
             Assert.True(Membership.ValidateUser(user, "secret2"));
         }
@@ -94,13 +91,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
         [Fact]
         public void TeacherMenu_HasTheTeachersClasses_AndOnlyATeacherGetsIt()
         {
-            var repository = Fresh();
+            var repository = Database.NewRepository();
             Guid creator = (Guid)Membership.GetUser(admin).ProviderUserKey;
             var schoolClass = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), "Klasa " + admin, DateTime.Now, creator, false));
             var studentClass = repository.Create(StudentClass.CreateStudentClass(Guid.NewGuid(), "1" + admin, DateTime.Now, creator, false, schoolClass.ClassID));
             repository.SaveChanges();
             string teacher = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var create = new TeachersController(Fresh()).As(admin).Create(new TeacherCoEViewModel
+            var create = new TeachersController(Database.NewRepository()).As(admin).Create(new TeacherCoEViewModel
             {
                 TeachertModel = new Teachers { FirstName = "Jan", LastName = "Nowak" },
                 RegisterUser = new RegisterModel { RegisterUserName = teacher, RegisterEmail = teacher + "@example.com", RegisterPassword = "secret1", ConfirmPassword = "secret1" },
@@ -121,7 +118,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private static AccountController Account(string userName)
         {
-            return new AccountController(Fresh()).As(userName);
+            return new AccountController(Database.NewRepository()).As(userName);
         }
 
         /// <summary>
@@ -129,22 +126,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
         /// </summary>
         private static MenuController Menu(string userName, string controller, string action, object id)
         {
-            var menu = new MenuController(Fresh()).As(userName);
+            var menu = new MenuController(Database.NewRepository()).As(userName);
             var parent = new RouteData();
             parent.Values["controller"] = controller;
             parent.Values["action"] = action;
             if (id != null) parent.Values["id"] = id;
             menu.ControllerContext.RouteData.DataTokens["ParentActionViewContext"] = new ViewContext { RouteData = parent };
             return menu;
-        }
-
-        /// <summary>
-        /// A new repository, made without the request a controller call left set (see the constructor).
-        /// </summary>
-        private static HopscotchRepository Fresh()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
         }
     }
 }

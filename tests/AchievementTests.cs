@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using System.Web.Routing;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers;
@@ -26,10 +24,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public AchievementTests()
         {
-            // Model binding first reads the configuration (MemoryCache.Default) through
-            // HttpContext.Current, which Mono can't do outside a hosted application: done here without one.
-            HttpContext.Current = null;
-            ModelMetadataProviders.Current.GetMetadataForType(null, typeof(AchievementSearchModel));
             var user = Web.CreateUser("Admins");
             admin = user.UserName;
             adminId = (Guid)user.ProviderUserKey;
@@ -39,7 +33,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void Admin_CreatesAnAchievementForClassesAndScopes_EditsAndDeletesIt()
         {
             Guid c1, c2, scope, type;
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 c1 = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K1", DateTime.Now, adminId, false)).ClassID;
                 c2 = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K2", DateTime.Now, adminId, false)).ClassID;
@@ -47,59 +41,59 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 type = repository.Create(AchievementsType.CreateAchievementsType(Guid.NewGuid(), prefix + "T", DateTime.Now, adminId, false)).AchivementTypeID;
                 repository.SaveChanges();
             }
-            var form = new AchievementGWKController(Fresh()).As(admin);
+            var form = new AchievementGWKController(Database.NewRepository()).As(admin);
             var model = (AchievementGWKCoEViewModel)((ViewResult)form.Create()).Model;
             Assert.Contains(model.Classes.ListOfItems, x => x.Value == c2.ToString());
             Assert.Contains(model.SelectedAchivementType.Items, x => x.Value == type.ToString());
 
-            var create = new AchievementGWKController(Fresh()).As(admin, "Code", prefix, "Name", "Czyta ze zrozumieniem",
+            var create = new AchievementGWKController(Database.NewRepository()).As(admin, "Code", prefix, "Name", "Czyta ze zrozumieniem",
                 "SelectedAchivementType.ItemGuid", type.ToString(), "IsAdditional", "true",
                 "SelectedClasses", c1.ToString(), "SelectedClasses", c2.ToString(), "SelectedScopes", scope.ToString());
-            Assert.IsType<RedirectToRouteResult>(create.Create(Bind<AchievementGWKCoEViewModel>(create)));
-            var gwk = Fresh().First<AchievementGWK>(x => x.Code == prefix);
+            Assert.IsType<RedirectToRouteResult>(create.Create(Web.Bind<AchievementGWKCoEViewModel>(create)));
+            var gwk = Database.NewRepository().First<AchievementGWK>(x => x.Code == prefix);
             Assert.Equal(new[] { c1, c2 }.OrderBy(x => x), gwk.Classes.Select(x => x.ClassID).OrderBy(x => x));
             Assert.Equal(new[] { scope }, gwk.Scopes.Select(x => x.ScopeID));
             Assert.Equal(type, gwk.AchivementTypeID);
             Assert.True(gwk.IsAdditional);
             Assert.Equal(adminId, gwk.CreatedBy);
 
-            var edit = new AchievementGWKController(Fresh()).As(admin, "ID", gwk.GwkID.ToString(), "Code", prefix,
+            var edit = new AchievementGWKController(Database.NewRepository()).As(admin, "ID", gwk.GwkID.ToString(), "Code", prefix,
                 "Name", "Czyta płynnie", "SelectedAchivementType.ItemGuid", "", "IsAdditional", "false", "SelectedClasses", c2.ToString());
-            Assert.IsType<RedirectToRouteResult>(edit.Edit(Bind<AchievementGWKCoEViewModel>(edit)));
-            var edited = Fresh().First<AchievementGWK>(x => x.GwkID == gwk.GwkID);
+            Assert.IsType<RedirectToRouteResult>(edit.Edit(Web.Bind<AchievementGWKCoEViewModel>(edit)));
+            var edited = Database.NewRepository().First<AchievementGWK>(x => x.GwkID == gwk.GwkID);
             Assert.Equal("Czyta płynnie", edited.Name);
             Assert.Equal(new[] { c2 }, edited.Classes.Select(x => x.ClassID));
             Assert.Empty(edited.Scopes);
             Assert.Null(edited.AchivementTypeID);
 
-            var details = (AchievementGWKViewModel)((ViewResult)new AchievementGWKController(Fresh()).As(admin).Details(gwk.GwkID)).Model;
+            var details = (AchievementGWKViewModel)((ViewResult)new AchievementGWKController(Database.NewRepository()).As(admin).Details(gwk.GwkID)).Model;
             Assert.Equal(new[] { prefix + "K2" }, details.Classes.ListOfItems.Select(x => x.Text));
-            new AchievementGWKController(Fresh()).As(admin).DeleteConfirmed(gwk.GwkID);
-            Assert.True(Fresh().First<AchievementGWK>(x => x.GwkID == gwk.GwkID).DelFlg);
+            new AchievementGWKController(Database.NewRepository()).As(admin).DeleteConfirmed(gwk.GwkID);
+            Assert.True(Database.NewRepository().First<AchievementGWK>(x => x.GwkID == gwk.GwkID).DelFlg);
         }
 
         [Fact]
         public void AnEmptyCodeOrName_IsRefused_AndTheFormComesBackWithItsLists()
         {
-            var create = new AchievementGWKController(Fresh()).As(admin, "Code", "", "Name", prefix, "SelectedAchivementType.ItemGuid", "");
-            var created = (ViewResult)create.Create(Bind<AchievementGWKCoEViewModel>(create));
+            var create = new AchievementGWKController(Database.NewRepository()).As(admin, "Code", "", "Name", prefix, "SelectedAchivementType.ItemGuid", "");
+            var created = (ViewResult)create.Create(Web.Bind<AchievementGWKCoEViewModel>(create));
             Assert.False(create.ModelState.IsValid);
             Assert.NotNull(((AchievementGWKCoEViewModel)created.Model).Classes.ListOfItems);
-            Assert.Null(Fresh().First<AchievementGWK>(x => x.Name == prefix));
+            Assert.Null(Database.NewRepository().First<AchievementGWK>(x => x.Name == prefix));
 
             Guid id = NewAchievement(prefix, "Opis", null).GwkID;
-            var edit = new AchievementGWKController(Fresh()).As(admin, "ID", id.ToString(), "Code", prefix, "Name", "", "SelectedAchivementType.ItemGuid", "");
-            var edited = (ViewResult)edit.Edit(Bind<AchievementGWKCoEViewModel>(edit));
+            var edit = new AchievementGWKController(Database.NewRepository()).As(admin, "ID", id.ToString(), "Code", prefix, "Name", "", "SelectedAchivementType.ItemGuid", "");
+            var edited = (ViewResult)edit.Edit(Web.Bind<AchievementGWKCoEViewModel>(edit));
             Assert.False(edit.ModelState.IsValid);
             Assert.Equal(id, ((AchievementGWKCoEViewModel)edited.Model).ID);
-            Assert.Equal("Opis", Fresh().First<AchievementGWK>(x => x.GwkID == id).Name);
+            Assert.Equal("Opis", Database.NewRepository().First<AchievementGWK>(x => x.GwkID == id).Name);
         }
 
         [Fact]
         public void PagedList_SearchesSortsAndPages_WithTheTotals()
         {
             SchoolClass klasa;
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 klasa = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K", DateTime.Now, adminId, false));
                 repository.SaveChanges();
@@ -108,12 +102,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
             NewAchievement(prefix + "a", "Pisze", null);
             NewAchievement(prefix + "c", "Śpiewa", klasa.ClassID);
             Guid deleted = NewAchievement(prefix + "d", "Usunięte", null).GwkID;
-            new AchievementGWKController(Fresh()).As(admin).DeleteConfirmed(deleted);
+            new AchievementGWKController(Database.NewRepository()).As(admin).DeleteConfirmed(deleted);
 
             var all = List("sEcho=1&sSearch=" + prefix + "&iDisplayStart=0&iDisplayLength=10&iSortCol_0=1&sSortDir_0=asc");
             Assert.Equal("1", (string)all["sEcho"]);
             Assert.Equal(3, (int)all["iTotalDisplayRecords"]);
-            Assert.Equal(Fresh().GetAll<AchievementGWK>(x => x.DelFlg == false).Count(), (int)all["iTotalRecords"]);
+            Assert.Equal(Database.NewRepository().GetAll<AchievementGWK>(x => x.DelFlg == false).Count(), (int)all["iTotalRecords"]);
             Assert.Equal(new[] { "a", "b", "c" }, all["data"].Select(x => ((string)x["Code"]).Substring(prefix.Length)));
             Assert.Equal(prefix + "K<br/>", (string)all["data"][1]["Classes"]);
 
@@ -129,7 +123,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             var gwk = NewAchievement(prefix, "Skacze", null);
             var other = NewAchievement(prefix + "x", "Inne", null);
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 NewExercise(repository, prefix + "E1", 3, false, gwk.GwkID, 20);
                 NewExercise(repository, prefix + "E2", null, false, gwk.GwkID, 10);
@@ -141,12 +135,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(70, (int)row["Procent"]);
             Assert.Equal(2, (int)row["ExercisesCount"]);
 
-            var exercises = (PartialViewResult)new AchievementGWKController(Fresh()).As(admin).GwkInExercise(gwk.GwkID);
+            var exercises = (PartialViewResult)new AchievementGWKController(Database.NewRepository()).As(admin).GwkInExercise(gwk.GwkID);
             Assert.Equal(new[] { prefix + "E1", prefix + "E2" }, ((List<string>)exercises.Model).OrderBy(x => x));
 
             // Neither a class nor a type chosen: every achievement, with the same percents as the list.
-            var search = Ajax(new AchievementGWKController(Fresh()).As(admin, "SchoolClasses.ItemGuid", "", "AchievementsTypes.ItemGuid", ""));
-            var found = (PartialViewResult)search.Search(Bind<AchievementSearchModel>(search));
+            var search = Web.Ajax(new AchievementGWKController(Database.NewRepository()).As(admin, "SchoolClasses.ItemGuid", "", "AchievementsTypes.ItemGuid", ""));
+            var found = (PartialViewResult)search.Search(Web.Bind<AchievementSearchModel>(search));
             Assert.Equal("_Search", found.ViewName);
             Assert.Contains((List<AchievementGWK>)found.Model, x => x.GwkID == gwk.GwkID);
             Assert.Equal(70, ((List<AchivementPercentModel>)found.ViewBag.Percents).Single(x => x.ID == gwk.GwkID).Percent);
@@ -156,7 +150,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void Search_FiltersByClassAndByNoScope()
         {
             Guid klasa, scope;
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 klasa = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K", DateTime.Now, adminId, false)).ClassID;
                 scope = repository.Create(Scope.CreateScope(Guid.NewGuid(), prefix + "Z", DateTime.Now, adminId, false)).ScopeID;
@@ -166,12 +160,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Guid noScope = NewAchievement(prefix + "2", "Bez zakresu", klasa).GwkID;
             NewAchievement(prefix + "3", "Bez klasy", null);
 
-            var search = Ajax(new AchievementGWKController(Fresh()).As(admin, "SchoolClasses.ItemGuid", klasa.ToString(), "AchievementsTypes.ItemGuid", ""));
-            var found = (List<AchievementGWK>)((PartialViewResult)search.Search(Bind<AchievementSearchModel>(search))).Model;
+            var search = Web.Ajax(new AchievementGWKController(Database.NewRepository()).As(admin, "SchoolClasses.ItemGuid", klasa.ToString(), "AchievementsTypes.ItemGuid", ""));
+            var found = (List<AchievementGWK>)((PartialViewResult)search.Search(Web.Bind<AchievementSearchModel>(search))).Model;
             Assert.Equal(new[] { withScope, noScope }.OrderBy(x => x), found.Select(x => x.GwkID).OrderBy(x => x));
 
-            search = Ajax(new AchievementGWKController(Fresh()).As(admin, "SchoolClasses.ItemGuid", klasa.ToString(), "AchievementsTypes.ItemGuid", "", "Scopes.ItemGuids", ""));
-            found = (List<AchievementGWK>)((PartialViewResult)search.Search(Bind<AchievementSearchModel>(search))).Model;
+            search = Web.Ajax(new AchievementGWKController(Database.NewRepository()).As(admin, "SchoolClasses.ItemGuid", klasa.ToString(), "AchievementsTypes.ItemGuid", "", "Scopes.ItemGuids", ""));
+            found = (List<AchievementGWK>)((PartialViewResult)search.Search(Web.Bind<AchievementSearchModel>(search))).Model;
             Assert.Equal(new[] { noScope }, found.Select(x => x.GwkID));
         }
 
@@ -183,7 +177,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var reached = NewAchievement(prefix + "r", "Osiągnięte", null);
             var scoped = NewAchievement(prefix + "s", "Ze zakresem", null, NewScope());
             Guid studentClassId = Guid.NewGuid();
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 var teacher = repository.Create(Teachers.CreateTeachers(Guid.NewGuid(), teacherUserId, DateTime.Now, adminId, false, true));
                 var schoolClass = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K", DateTime.Now, adminId, false));
@@ -206,25 +200,25 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 repository.SaveChanges();
             }
 
-            var index = (ViewResult)new AchievementGWKController(Fresh()).As(teacherUser.UserName).IndexTeacher(studentClassId);
+            var index = (ViewResult)new AchievementGWKController(Database.NewRepository()).As(teacherUser.UserName).IndexTeacher(studentClassId);
             var rows = (List<AchivementDataTableModel>)index.Model;
             Assert.Equal(30, rows.Single(x => x.ID == reached.GwkID).Procent);
             Assert.Equal(50, rows.Single(x => x.ID == scoped.GwkID).Procent);
             Assert.NotNull(index.ViewData["TeacherClassMenu"]);
 
-            var controls = (PartialViewResult)new AchievementGWKController(Fresh()).As(teacherUser.UserName).Search(studentClassId);
+            var controls = (PartialViewResult)new AchievementGWKController(Database.NewRepository()).As(teacherUser.UserName).Search(studentClassId);
             Assert.Equal(studentClassId, ((AchievementForClassSearchModel)controls.Model).StudentClassID);
 
             // "-- BRAK --" among the scopes keeps the achievements without a scope.
-            var search = Ajax(new AchievementGWKController(Fresh()).As(teacherUser.UserName, "StudentClassID", studentClassId.ToString(),
+            var search = Web.Ajax(new AchievementGWKController(Database.NewRepository()).As(teacherUser.UserName, "StudentClassID", studentClassId.ToString(),
                 "SchoolClasses.ItemGuid", "", "AchievementsTypes.ItemGuid", "", "Scopes.ItemGuids", ""));
-            var found = (PartialViewResult)search.SearchForClass(Bind<AchievementForClassSearchModel>(search));
+            var found = (PartialViewResult)search.SearchForClass(Web.Bind<AchievementForClassSearchModel>(search));
             Assert.Equal(new[] { reached.GwkID }, ((List<AchivementDataTableModel>)found.Model).Select(x => x.ID));
         }
 
         private AchievementGWK NewAchievement(string code, string name, Guid? classId, Guid? scopeId = null)
         {
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 var gwk = repository.Create(AchievementGWK.CreateAchievementGWK(Guid.NewGuid(), name, false, DateTime.Now, adminId, false));
                 gwk.Code = code;
@@ -237,7 +231,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private Guid NewScope()
         {
-            using (var repository = Fresh())
+            using (var repository = Database.NewRepository())
             {
                 var scope = repository.Create(Scope.CreateScope(Guid.NewGuid(), prefix + "Z", DateTime.Now, adminId, false));
                 repository.SaveChanges();
@@ -257,21 +251,11 @@ namespace ZendaLio.Web.Hopscotch.Tests
         }
 
         /// <summary>
-        /// A new repository. Mono reads no configuration outside a hosted application while
-        /// HttpContext.Current is set, so the request a controller call left set is dropped first.
-        /// </summary>
-        private static HopscotchRepository Fresh()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
-        }
-
-        /// <summary>
         /// AchievementsList as DataTables asks for it: the parameters in the query string.
         /// </summary>
         private JObject List(string query)
         {
-            var controller = WithQuery(new AchievementGWKController(Fresh()).As(admin), query);
+            var controller = Web.WithQuery(new AchievementGWKController(Database.NewRepository()).As(admin), query);
             var values = HttpUtility.ParseQueryString(query);
             var param = new jQueryDataTableParamModel
             {
@@ -279,37 +263,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 iDisplayStart = int.Parse(values["iDisplayStart"]), iDisplayLength = int.Parse(values["iDisplayLength"])
             };
             return JObject.FromObject(controller.AchievementsList(param).Data);
-        }
-
-        private static T Ajax<T>(T controller) where T : Controller
-        {
-            return WithQuery(controller, "X-Requested-With=XMLHttpRequest");
-        }
-
-        /// <summary>
-        /// Gives the controller a request with this query string, for the same user.
-        /// </summary>
-        private static T WithQuery<T>(T controller, string query) where T : Controller
-        {
-            var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/", query), new HttpResponse(new StringWriter()));
-            context.User = HttpContext.Current.User;
-            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), new RouteData()), controller);
-            return controller;
-        }
-
-        /// <summary>
-        /// Binds and validates the posted form as MVC does for an action's parameter.
-        /// </summary>
-        private static T Bind<T>(Controller controller)
-        {
-            var context = new ModelBindingContext
-            {
-                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
-                ValueProvider = controller.ValueProvider,
-                ModelState = controller.ModelState,
-                FallbackToEmptyPrefix = true
-            };
-            return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
         }
     }
 }

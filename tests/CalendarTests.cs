@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Security;
@@ -31,14 +30,10 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public CalendarTests()
         {
-            // Mono can't read the configuration while HttpContext.Current is set outside a hosted
-            // application (see SchoolAdminTests), so everything that reads it runs here first.
-            HttpContext.Current = null;
-            Assert.NotNull(Database.ConnectionString);
             var user = Web.CreateUser("Teachers");
             teacher = user.UserName;
             Guid userId = (Guid)user.ProviderUserKey;
-            var r = Fresh();
+            var r = Database.NewRepository();
             var schoolClass = new SchoolClass { ClassID = Guid.NewGuid(), Name = "Szkolna " + teacher, CreateDate = DateTime.Now, CreatedBy = userId };
             var studentClass = new StudentClass { StudentClassID = Guid.NewGuid(), Name = "1a " + teacher, SchoolClassID = schoolClass.ClassID, CreateDate = DateTime.Now, CreatedBy = userId };
             var t = new Teachers { TeacherID = Guid.NewGuid(), UserID = userId, FirstName = "Anna", LastName = "Kowalska", CreateDate = DateTime.Now, CreatedBy = userId };
@@ -87,7 +82,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new DateTime(2026, 3, 10, 8, 0, 0), Events(new DateTime(2026, 3, 8), new DateTime(2026, 3, 15)).Single().StartDate);
 
             Assert.True((bool)Get(Calendar().DeleteWorkingDay(dayId), "success"));
-            Assert.Null(Fresh().First<ScheduleEvent>(x => x.ScheduleDayID == dayId));
+            Assert.Null(Database.NewRepository().First<ScheduleEvent>(x => x.ScheduleDayID == dayId));
         }
 
         [Fact]
@@ -99,7 +94,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             model.ScheduleHours.Single().SelectedMinute = "0";
 
             Assert.Equal("Godziny podanych lekcji wykraczają poza ustawione ramy czasowe kalendarza.", Get(Calendar().CreateWorkingDay(model), "error"));
-            Assert.Null(Fresh().First<ScheduleEvent>(x => x.ScheduleDayID == dayId));
+            Assert.Null(Database.NewRepository().First<ScheduleEvent>(x => x.ScheduleDayID == dayId));
         }
 
         [Fact]
@@ -116,7 +111,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(15, settings.CallendarSetting.EndHour);
             Assert.Equal(7, Get(Calendar().GetUserSettings(), "startHour"));
             Assert.Equal(15, Get(Calendar().GetUserSettings(), "endHour"));
-            Assert.Single(Fresh().GetAll<CallendarSettings>(x => x.UserID == settings.TeacherModel.UserID));
+            Assert.Single(Database.NewRepository().GetAll<CallendarSettings>(x => x.UserID == settings.TeacherModel.UserID));
         }
 
         [Fact]
@@ -168,16 +163,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private T Teacher<T>(Func<HopscotchRepository, T> controller, string userName = null) where T : Controller
         {
-            return controller(Fresh()).As(userName ?? teacher);
-        }
-
-        /// <summary>
-        /// A new repository, with the request a controller call left set dropped first (see SchoolAdminTests).
-        /// </summary>
-        private static HopscotchRepository Fresh()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
+            return controller(Database.NewRepository()).As(userName ?? teacher);
         }
 
         /// <summary>

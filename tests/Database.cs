@@ -20,10 +20,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Run("bash", Path.Combine(Root, "scripts", "db.sh") + " hopscotch_test fresh");
         }
 
-        /// <summary>
-        /// Read once: under Mono, configuration can't be read while HttpContext.Current is set
-        /// outside a web host (Web.As sets it).
-        /// </summary>
         public static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["HopscotchDb"].ConnectionString;
 
         public static readonly string EntityConnectionString = ConfigurationManager.ConnectionStrings["Hopscotch_Entities"].ConnectionString;

@@ -7,7 +7,6 @@ using ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.MethodViewModels;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels.TechnicsViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
-using ZendaLio.Web.Hopscotch.Repositories;
 
 namespace ZendaLio.Web.Hopscotch.Tests
 {
@@ -16,66 +15,30 @@ namespace ZendaLio.Web.Hopscotch.Tests
     /// </summary>
     public class DictionaryTests
     {
-        static DictionaryTests()
-        {
-            // The copies go through DataContractSerializer, which reads its configuration once;
-            // under Mono that fails while a request is set outside a web host, so it is read now.
-            Helpers.Utilities.DataContractSerialization(new Method { Name = "" });
-        }
-
-        /// <summary>
-        /// A new repository; Mono reads no configuration outside a web host while the request a
-        /// controller call left in HttpContext.Current is set.
-        /// </summary>
-        private static HopscotchRepository Repo()
-        {
-            System.Web.HttpContext.Current = null;
-            return Database.NewRepository();
-        }
-
-        /// <summary>
-        /// Binds and validates the controller's form values as MVC does for an action parameter
-        /// (the metadata cache reads the configuration at its first use, so without the request).
-        /// </summary>
-        private static T Bind<T>(Controller controller)
-        {
-            var request = System.Web.HttpContext.Current;
-            System.Web.HttpContext.Current = null;
-            var metadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T));
-            System.Web.HttpContext.Current = request;
-            var context = new ModelBindingContext
-            {
-                ModelMetadata = metadata,
-                ModelState = controller.ModelState,
-                ValueProvider = controller.ValueProvider
-            };
-            return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
-        }
-
         [Fact]
         public void AMethodIsCreatedEditedCopiedByATeacherAndSoftDeleted()
         {
             var admin = Web.CreateUser("Admins");
             var name = "Metoda " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            new MethodController(Repo()).As(admin.UserName)
+            new MethodController(Database.NewRepository()).As(admin.UserName)
                 .Create(new MethodCoEViewModel { Name = name, Description = "<p>opis</p>", IsInnovative = true });
-            var method = Repo().First<Method>(x => x.Name == name);
+            var method = Database.NewRepository().First<Method>(x => x.Name == name);
             Assert.Equal((Guid)admin.ProviderUserKey, method.CreatedBy);
 
-            new MethodController(Repo()).As(admin.UserName)
+            new MethodController(Database.NewRepository()).As(admin.UserName)
                 .Edit(new MethodCoEViewModel { ID = method.MethodID, Name = name + " 2", Description = "inny", IsInnovative = false });
-            var description = (PartialViewResult)new MethodController(Repo()).As(admin.UserName).GetDescription(method.MethodID);
+            var description = (PartialViewResult)new MethodController(Database.NewRepository()).As(admin.UserName).GetDescription(method.MethodID);
             Assert.Equal("inny", description.Model);
 
             var teacher = Web.CreateUser("Teachers");
-            new MethodController(Repo()).As(teacher.UserName).Copy(method.MethodID);
-            var copy = Repo().First<Method>(x => x.Name == name + " 2 KOPIA");
+            new MethodController(Database.NewRepository()).As(teacher.UserName).Copy(method.MethodID);
+            var copy = Database.NewRepository().First<Method>(x => x.Name == name + " 2 KOPIA");
             Assert.Equal((Guid)teacher.ProviderUserKey, copy.CreatedBy);
             Assert.NotEqual(method.MethodID, copy.MethodID);
 
-            new MethodController(Repo()).As(admin.UserName).DeleteConfirmed(method.MethodID);
-            Assert.True(Repo().First<Method>(x => x.MethodID == method.MethodID).DelFlg);
-            var list = (ViewResult)new MethodController(Repo()).As(admin.UserName).Index();
+            new MethodController(Database.NewRepository()).As(admin.UserName).DeleteConfirmed(method.MethodID);
+            Assert.True(Database.NewRepository().First<Method>(x => x.MethodID == method.MethodID).DelFlg);
+            var list = (ViewResult)new MethodController(Database.NewRepository()).As(admin.UserName).Index();
             var names = ((IEnumerable)list.Model).Cast<Method>().Select(x => x.Name).ToList();
             Assert.DoesNotContain(name + " 2", names);
             Assert.Contains(name + " 2 KOPIA", names);
@@ -88,28 +51,28 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             foreach (var n in new[] { "A", "B" })
             {
-                new MethodController(Repo()).As(admin.UserName).Create(new MethodCoEViewModel { Name = n + tag });
+                new MethodController(Database.NewRepository()).As(admin.UserName).Create(new MethodCoEViewModel { Name = n + tag });
             }
-            var a = Repo().First<Method>(x => x.Name == "A" + tag).MethodID.ToString();
-            var b = Repo().First<Method>(x => x.Name == "B" + tag).MethodID.ToString();
+            var a = Database.NewRepository().First<Method>(x => x.Name == "A" + tag).MethodID.ToString();
+            var b = Database.NewRepository().First<Method>(x => x.Name == "B" + tag).MethodID.ToString();
 
-            new TechnicController(Repo()).As(admin.UserName)
+            new TechnicController(Database.NewRepository()).As(admin.UserName)
                 .Create(new TechnicCoEViewModel { Name = "T" + tag, SelectedMethods = new[] { a, b } });
-            var id = Repo().First<Technics>(x => x.Name == "T" + tag).TechnicID;
+            var id = Database.NewRepository().First<Technics>(x => x.Name == "T" + tag).TechnicID;
 
-            new TechnicController(Repo()).As(admin.UserName)
+            new TechnicController(Database.NewRepository()).As(admin.UserName)
                 .Edit(new TechnicCoEViewModel { ID = id, Name = "T" + tag, SelectedMethods = new[] { b } });
-            var details = (ViewResult)new TechnicController(Repo()).As(admin.UserName).Details(id);
+            var details = (ViewResult)new TechnicController(Database.NewRepository()).As(admin.UserName).Details(id);
             Assert.Equal(new[] { "B" + tag }, ((TechnicsDbo)details.Model).MethodsDetails.ListOfItems.Select(x => x.Text));
 
-            var controller = new TechnicController(Repo()).As(admin.UserName, "ID", id.ToString(), "Name", "", "SelectedMethods", a);
-            var refused = (ViewResult)controller.Edit(Bind<TechnicCoEViewModel>(controller));
+            var controller = new TechnicController(Database.NewRepository()).As(admin.UserName, "ID", id.ToString(), "Name", "", "SelectedMethods", a);
+            var refused = (ViewResult)controller.Edit(Web.Bind<TechnicCoEViewModel>(controller));
             Assert.False(controller.ModelState.IsValidField("Name"));
             Assert.Contains(((TechnicCoEViewModel)refused.Model).Methods.ListOfItems, x => x.Value == b && x.Selected);
-            Assert.Equal(new[] { b }, Repo().First<Technics>(x => x.TechnicID == id).Methods.Select(x => x.MethodID.ToString()));
+            Assert.Equal(new[] { b }, Database.NewRepository().First<Technics>(x => x.TechnicID == id).Methods.Select(x => x.MethodID.ToString()));
 
-            new TechnicController(Repo()).As(Web.CreateUser("Teachers").UserName).Copy(id);
-            Assert.Equal(new[] { b }, Repo().First<Technics>(x => x.Name == "T" + tag + " KOPIA").Methods.Select(x => x.MethodID.ToString()));
+            new TechnicController(Database.NewRepository()).As(Web.CreateUser("Teachers").UserName).Copy(id);
+            Assert.Equal(new[] { b }, Database.NewRepository().First<Technics>(x => x.Name == "T" + tag + " KOPIA").Methods.Select(x => x.MethodID.ToString()));
         }
 
         [Theory]
@@ -126,7 +89,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var admin = Web.CreateUser("Admins");
             var editor = Web.CreateUser("Admins");
             var name = type.Name.Substring(0, 4) + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Func<string, dynamic> controller = user => ((Controller)Activator.CreateInstance(type, Repo())).As(user);
+            Func<string, dynamic> controller = user => ((Controller)Activator.CreateInstance(type, Database.NewRepository())).As(user);
             Func<string, object> find = n => ((IEnumerable)((ViewResult)controller(admin.UserName).Index()).Model)
                 .Cast<dynamic>().FirstOrDefault(x => (string)x.Name == n);
 
@@ -156,7 +119,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             var teacher = Web.CreateUser("Teachers");
             var tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var repository = Repo();
+            var repository = Database.NewRepository();
             foreach (var deleted in new[] { false, true })
             {
                 var exercise = new Exercise { ExercisesID = Guid.NewGuid(), Name = "E" + tag, DelFlg = deleted, CreateDate = DateTime.Now, CreatedBy = (Guid)teacher.ProviderUserKey };
@@ -165,7 +128,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             }
             repository.SaveChanges();
 
-            var list = (ViewResult)new AttachmentsController(Repo()).As(teacher.UserName).Index();
+            var list = (ViewResult)new AttachmentsController(Database.NewRepository()).As(teacher.UserName).Index();
             var names = ((IEnumerable)list.Model).Cast<UploadFile>().Select(x => x.Name).ToList();
             Assert.Contains(false + tag, names);
             Assert.DoesNotContain(true + tag, names);

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using System.Web.Routing;
 using System.Web.Script.Serialization;
 using Xunit;
 using ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers;
@@ -32,7 +31,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             teacher = NewTeacher();
             otherTeacher = NewTeacher();
-            var by = UserId(admin);
+            var by = Web.UserId(admin);
             using (var repository = Database.NewRepository())
             {
                 var a = repository.Create(new SchoolClass { ClassID = classA, Name = prefix + "A", CreateDate = DateTime.Now, CreatedBy = by });
@@ -51,11 +50,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 }
                 repository.SaveChanges();
             }
-        }
-
-        private static Guid UserId(string name)
-        {
-            return (Guid)System.Web.Security.Membership.GetUser(name).ProviderUserKey;
         }
 
         private static string NewTeacher()
@@ -131,7 +125,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             var exercise = Read(id);
             Assert.Equal(prefix + "new", exercise.Name);
-            Assert.Equal(UserId(teacher), exercise.CreatedBy);
+            Assert.Equal(Web.UserId(teacher), exercise.CreatedBy);
             Assert.Equal(2, exercise.NumberOfRepetitions);
             Assert.Equal(level, exercise.ControlLevelID);
             Assert.Equal(scope, exercise.ScopeID);
@@ -182,7 +176,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(id, result.RouteValues["id"]);
             var exercise = Read(id);
             Assert.Equal(prefix + "edited", exercise.Name);
-            Assert.Equal(UserId(teacher), exercise.UpdatedBy);
+            Assert.Equal(Web.UserId(teacher), exercise.UpdatedBy);
             Assert.Equal(new[] { achievement + ":75", additional + ":10" }.OrderBy(x => x), exercise.ExercisesToAchievementsGWK.Select(x => x.GwkID + ":" + x.Percent).OrderBy(x => x));
         }
 
@@ -202,15 +196,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void CopyAddsAKopiaWithTheSameLinksForTheCopier()
         {
             var id = Create(teacher, "copy");
-            var controller = Manager(otherTeacher);
-            var request = new HttpRequest("", "http://127.0.0.1/", "X-Requested-With=XMLHttpRequest");
-            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(new HttpContext(request, new HttpResponse(new StringWriter())) { User = HttpContext.Current.User }), new RouteData(), controller);
+            var controller = Web.Ajax(Manager(otherTeacher));
 
             var view = (PartialViewResult)controller.Copy(id);
 
             Assert.Equal("_RefreshTable", view.ViewName);
             var copy = Database.NewRepository().First<Exercise>(x => x.Name == prefix + "copy KOPIA");
-            Assert.Equal(UserId(otherTeacher), copy.CreatedBy);
+            Assert.Equal(Web.UserId(otherTeacher), copy.CreatedBy);
             Assert.Equal(new[] { classA }, copy.Classes.Select(x => x.ClassID));
             Assert.Equal(new[] { technic }, copy.Technics.Select(x => x.TechnicID));
             Assert.Equal(2, copy.ExercisesToAchievementsGWK.Count);
@@ -285,7 +277,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var used = Create(teacher, "used");
             var foreign = Create(otherTeacher, "foreign");
             var schedule = Guid.NewGuid();
-            var by = UserId(teacher);
+            var by = Web.UserId(teacher);
             using (var repository = Database.NewRepository())
             {
                 repository.Create(new Schedule { ScheduleID = schedule, Name = prefix, CreateDate = DateTime.Now, CreatedBy = by, NumberOfDays = 2, SchoolClassID = classA });
@@ -319,24 +311,14 @@ namespace ZendaLio.Web.Hopscotch.Tests
             public override void SaveAs(string filename) { File.WriteAllText(filename, "plan"); }
         }
 
-        /// <summary>
-        /// Outside the web server ~/Files/Temp maps to nothing. FileManager reads HttpContext.Current
-        /// once, so it is first touched here, after As() has set it.
-        /// </summary>
-        private static void UseTempFolder()
-        {
-            Helpers.UploadFiles.FileManager.UPLOAD_TEMP_PATH = Path.GetTempPath();
-        }
-
         [Fact]
         public void UploadTakesAFileUpToFiveMegabytesAndRefusesALargerOne()
         {
             var controller = new UploadFileController(Database.NewRepository()).As(admin);
-            UseTempFolder();
             var accepted = (PartialViewResult)controller.Upload(new PostedFile { Length = 5 * 1024 * 1024 });
             var file = (Areas.Exercises.ViewModels.UploadFilesViewModels.UploadFileViewModel)accepted.Model;
             Assert.True(file.IsTemporary);
-            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), file.Url)));
+            Assert.True(File.Exists(Path.Combine(Helpers.UploadFiles.FileManager.UPLOAD_TEMP_PATH, file.Url)));
             Assert.Equal("text/plain", file.Type);
 
             var refused = Json((JsonResult)controller.Upload(new PostedFile { Length = 5 * 1024 * 1024 + 1 }));

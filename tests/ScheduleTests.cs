@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
 using System.Web.Routing;
-using System.Web.Security;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -17,7 +16,6 @@ using ZendaLio.Web.Hopscotch.Areas.School.ViewModels.TeacherViewModels;
 using ZendaLio.Web.Hopscotch.DataModels;
 using ZendaLio.Web.Hopscotch.Helpers.Results;
 using ZendaLio.Web.Hopscotch.Helpers.UploadFiles;
-using ZendaLio.Web.Hopscotch.Repositories;
 using Path = System.IO.Path;
 
 namespace ZendaLio.Web.Hopscotch.Tests
@@ -37,17 +35,15 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public ScheduleTests()
         {
-            var r = Repo();
-            // The metadata cache reads its settings once, outside a request too.
-            ModelMetadataProviders.Current.GetMetadataForType(null, typeof(ScheduleCoEViewModel));
-            Guid by = UserId(admin);
+            var r = Database.NewRepository();
+            Guid by = Web.UserId(admin);
             r.Create(new SchoolClass { ClassID = schoolClass, Name = "Klasa " + schoolClass, CreateDate = DateTime.Now, CreatedBy = by });
             var sc = r.Create(new StudentClass { StudentClassID = studentClass, Name = "Klasa 1 " + studentClass, SchoolClassID = schoolClass, CreateDate = DateTime.Now, CreatedBy = by });
-            var t = r.Create(new Teachers { TeacherID = teacherId, FirstName = "Anna", LastName = "Nowak", UserID = UserId(teacher), CreateDate = DateTime.Now, CreatedBy = by });
+            var t = r.Create(new Teachers { TeacherID = teacherId, FirstName = "Anna", LastName = "Nowak", UserID = Web.UserId(teacher), CreateDate = DateTime.Now, CreatedBy = by });
             t.StudentClasses.Add(sc);
             foreach (var student in new[] { Tuple.Create(ala, "Ala"), Tuple.Create(ola, "Ola") })
             {
-                r.Create(new Student { StudentID = student.Item1, FirstName = student.Item2, LastName = "Kowalska", UserID = UserId(Web.CreateUser("Students").UserName), StudentClassID = studentClass, CreateDate = DateTime.Now, CreatedBy = by });
+                r.Create(new Student { StudentID = student.Item1, FirstName = student.Item2, LastName = "Kowalska", UserID = Web.UserId(Web.CreateUser("Students").UserName), StudentClassID = studentClass, CreateDate = DateTime.Now, CreatedBy = by });
             }
             var a = r.Create(new Scope { ScopeID = scopeA, Name = "Matematyka", CreateDate = DateTime.Now, CreateBy = by });
             var b = r.Create(new Scope { ScopeID = scopeB, Name = "Plastyka", CreateDate = DateTime.Now, CreateBy = by });
@@ -64,38 +60,38 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void Schedule_IsCreatedWithTwoWorkingDays_ListedAndDeleted()
         {
             Guid id = NewSchedule(admin, 2);
-            var schedule = Repo().First<Schedule>(x => x.ScheduleID == id);
+            var schedule = Database.NewRepository().First<Schedule>(x => x.ScheduleID == id);
             Assert.Equal(schoolClass, schedule.SchoolClassID);
             Assert.Equal(new[] { 1, 2 }, schedule.ScheduleDays.Where(x => !x.DelFlg).Select(x => x.DayNumber).OrderBy(x => x));
 
-            var days = (PartialViewResult)new SchedulesController(Repo()).As(admin).GetScheduleWorkDays(id, null);
+            var days = (PartialViewResult)new SchedulesController(Database.NewRepository()).As(admin).GetScheduleWorkDays(id, null);
             Assert.Equal("_WorkingDays", days.ViewName);
             Assert.Equal(2, ((IEnumerable<ScheduleDay>)days.Model).Count());
-            var edit = (ScheduleCoEViewModel)((ViewResult)new SchedulesController(Repo()).As(admin).Edit(id, null)).Model;
+            var edit = (ScheduleCoEViewModel)((ViewResult)new SchedulesController(Database.NewRepository()).As(admin).Edit(id, null)).Model;
             Assert.Equal(2, edit.ScheduleWorkDays.Count());
             Assert.Equal(schoolClass.ToString(), edit.SchoolClassList.Single(x => x.Selected).Value);
             Assert.Contains(Index(admin), x => x.ScheduleID == id);
 
-            new SchedulesController(Repo()).As(admin).DeleteConfirmed(id);
+            new SchedulesController(Database.NewRepository()).As(admin).DeleteConfirmed(id);
             Assert.DoesNotContain(Index(admin), x => x.ScheduleID == id);
         }
 
         [Fact]
         public void Schedule_WithoutName_IsRefused()
         {
-            var create = Ajax(new SchedulesController(Repo()).As(admin,
+            var create = Web.Ajax(new SchedulesController(Database.NewRepository()).As(admin,
                 "ScheduleModel.Name", "", "SelectedSchoolClass", schoolClass.ToString(), "SelectedWorkDay", "2"));
-            Assert.IsType<ViewResult>(create.Create(Bind<ScheduleCoEViewModel>(create)));
+            Assert.IsType<ViewResult>(create.Create(Web.Bind<ScheduleCoEViewModel>(create)));
             Assert.False(create.ModelState.IsValidField("ScheduleModel.Name"));
-            Assert.Empty(Repo().GetAll<Schedule>(x => x.SchoolClassID == schoolClass).ToList());
+            Assert.Empty(Database.NewRepository().GetAll<Schedule>(x => x.SchoolClassID == schoolClass).ToList());
         }
 
         [Fact]
         public void Day_SavedWithTwoHoursAndExercises_IsReadBackByEditJson()
         {
             Guid day = Day(NewSchedule(teacher, 1), 1);
-            Assert.Equal("_EditKnockout", ((ViewResult)new ScheduleDaysController(Repo()).As(teacher).Edit(day)).ViewName);
-            var added = (PartialViewResult)new ScheduleDaysController(Repo()).As(teacher).AddHourToDay(new ScheduleHourViewModel { SelectedExercisesGuids = new[] { e1, e3 } });
+            Assert.Equal("_EditKnockout", ((ViewResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).Edit(day)).ViewName);
+            var added = (PartialViewResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).AddHourToDay(new ScheduleHourViewModel { SelectedExercisesGuids = new[] { e1, e3 } });
             Assert.Equal(new[] { e1, e3 }.OrderBy(x => x), ((ScheduleHourViewModel)added.Model).ExerciseList.Select(x => x.ExercisesID).OrderBy(x => x));
 
             Plan(day, "Dzień liczenia", new[] { e1, e2 }, new[] { e3 });
@@ -107,12 +103,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             // The first hour is kept with one exercise more, the second is left out; the hour's time follows its exercises.
             Guid first = Guid.Parse((string)hours[0]["ScheduleDaysHourID"]);
-            new ScheduleDaysController(Repo()).As(teacher).EditJson(day, "Dzień liczenia",
+            new ScheduleDaysController(Database.NewRepository()).As(teacher).EditJson(day, "Dzień liczenia",
                 new List<ScheduleHourViewModel> { new ScheduleHourViewModel { ID = first, SelectedExercisesGuids = new[] { e1, e2, e3 } } });
             hours = EditJson(day)["SelectedHours"].ToList();
             Assert.Equal(first.ToString(), (string)hours.Single()["ScheduleDaysHourID"]);
             Assert.Equal(3, hours.Single()["SelectedExercises"].Count());
-            Assert.Equal(50, Repo().First<ScheduleDaysHour>(x => x.ScheduleDaysHourID == first).EstimatedTime);
+            Assert.Equal(50, Database.NewRepository().First<ScheduleDaysHour>(x => x.ScheduleDaysHourID == first).EstimatedTime);
         }
 
         [Fact]
@@ -121,23 +117,23 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Guid template = NewSchedule(admin, 2);
             Plan(Day(template, 1), "Liczenie", new[] { e1 });
 
-            var form = (ViewResult)new SchedulesController(Repo()).As(teacher).CreateScheduleForTeacher();
+            var form = (ViewResult)new SchedulesController(Database.NewRepository()).As(teacher).CreateScheduleForTeacher();
             Assert.Equal("_ScheduleTeacherClassForm", form.ViewName);
             var model = (TeacherScheduleViewModel)form.Model;
             Assert.Contains(model.ListOfSchedule, x => x.Value == template.ToString());
             Assert.Equal(new[] { studentClass.ToString() }, model.ListOfStudentClasses.Select(x => x.Value));
 
-            var adopt = new SchedulesController(Repo()).As(teacher).CreateScheduleForTeacher(
+            var adopt = new SchedulesController(Database.NewRepository()).As(teacher).CreateScheduleForTeacher(
                 new TeacherScheduleViewModel { Name = "Plan 1a", SelectedStudentClass = studentClass.ToString(), SelectedSchedule = template.ToString() });
             Assert.True((bool)JObject.FromObject(((JsonResult)adopt).Data)["value"]);
-            var adopted = Repo().First<Schedule>(x => x.TeacherID == teacherId && x.Name == "Plan 1a");
+            var adopted = Database.NewRepository().First<Schedule>(x => x.TeacherID == teacherId && x.Name == "Plan 1a");
             Assert.Equal(studentClass, adopted.StudentClassID);
             Assert.Equal(2, adopted.NumberOfDays);
             var day = adopted.ScheduleDays.Single(x => x.DayNumber == 1);
             Assert.Equal("Liczenie", day.Name);
             Assert.Equal(new[] { e1 }, day.ScheduleDaysHours.SelectMany(x => x.Exercises).Select(x => x.ExercisesID));
-            Assert.Equal(new[] { adopted.ScheduleID }, ((List<Schedule>)((ViewResult)new SchedulesController(Repo()).As(teacher).Index(studentClass)).Model).Select(x => x.ScheduleID));
-            Assert.Equal("_ScheduleTeacherClassForm", ((PartialViewResult)new SchedulesController(Repo()).As(teacher).LoadTeacherScheduleForClass(model)).ViewName);
+            Assert.Equal(new[] { adopted.ScheduleID }, ((List<Schedule>)((ViewResult)new SchedulesController(Database.NewRepository()).As(teacher).Index(studentClass)).Model).Select(x => x.ScheduleID));
+            Assert.Equal("_ScheduleTeacherClassForm", ((PartialViewResult)new SchedulesController(Database.NewRepository()).As(teacher).LoadTeacherScheduleForClass(model)).ViewName);
         }
 
         [Fact]
@@ -145,13 +141,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             Guid day = Day(NewSchedule(teacher, 1), 1);
             Plan(day, "Dzień", new[] { e1, e2 });
-            Guid hour = Repo().First<ScheduleDaysHour>(x => x.ScheduleDayID == day).ScheduleDaysHourID;
+            Guid hour = Database.NewRepository().First<ScheduleDaysHour>(x => x.ScheduleDayID == day).ScheduleDaysHourID;
 
-            Assert.Equal(true, ((JsonResult)new SchedulesController(Repo()).As(teacher).ExerciseDone(e1, hour, true)).Data);
-            var done = Repo().GetAll<HoursToExercises>(x => x.ScheduleDaysHourID == hour).ToList();
+            Assert.Equal(true, ((JsonResult)new SchedulesController(Database.NewRepository()).As(teacher).ExerciseDone(e1, hour, true)).Data);
+            var done = Database.NewRepository().GetAll<HoursToExercises>(x => x.ScheduleDaysHourID == hour).ToList();
             Assert.True(done.Single(x => x.ExercisesID == e1).IsDone);
             Assert.False(done.Single(x => x.ExercisesID == e2).IsDone);
-            Assert.Null(new SchedulesController(Repo()).As(admin).ExerciseDone(e1, hour, false));
+            Assert.Null(new SchedulesController(Database.NewRepository()).As(admin).ExerciseDone(e1, hour, false));
         }
 
         [Fact]
@@ -160,11 +156,11 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Guid day = Day(ClassSchedule(), 1);
             Plan(day, "Dzień", new[] { e1, e2 });
 
-            var empty = (ShareExerciseToStudentsModel)((JsonResult)new ScheduleDaysController(Repo()).As(teacher).Create(day)).Data;
+            var empty = (ShareExerciseToStudentsModel)((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).Create(day)).Data;
             Assert.Equal(new[] { "Ala", "Ola" }, empty.Students.Select(x => x.FirstName).OrderBy(x => x));
             Assert.Equal(new[] { f1 }, empty.Exercises.Single(x => x.ExerciseID == e1).ExerciseFiles.Select(x => x.FileID));
 
-            var created = new ScheduleDaysController(Repo()).As(teacher).Create(new ShareExerciseToStudentsModel
+            var created = new ScheduleDaysController(Database.NewRepository()).As(teacher).Create(new ShareExerciseToStudentsModel
             {
                 ScheduleDayID = day, Name = "Na poniedziałek", ShowDate = new DateTime(2030, 9, 2),
                 Students = new List<ShareStudents> { new ShareStudents { ID = ala, IsShared = true } },
@@ -172,37 +168,37 @@ namespace ZendaLio.Web.Hopscotch.Tests
                     ExerciseFiles = new List<ExerciseShareFiles> { new ExerciseShareFiles { FileID = f1, ExerciseID = e1, IsShared = true, Instruction = "Wydrukuj" } } } }
             });
             Assert.True((bool)JObject.FromObject(((JsonResult)created).Data)["success"]);
-            var share = Repo().First<ShareExercises>(x => x.ScheduleDayID == day);
+            var share = Database.NewRepository().First<ShareExercises>(x => x.ScheduleDayID == day);
             Assert.Equal(new[] { ala }, share.Students.Select(x => x.StudentID));
             Assert.Equal("Policz", share.ShareExercisesToExercise.Single().Note);
             Assert.Equal("Wydrukuj", share.ShareExercisesToExerciseFile.Single(x => x.FileID == f1).Note);
-            Assert.Equal(share.ID, (Guid)JArray.FromObject(((JsonResult)new ScheduleDaysController(Repo()).As(teacher).GetAllShares(day)).Data).Single()["ID"]);
+            Assert.Equal(share.ID, (Guid)JArray.FromObject(((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).GetAllShares(day)).Data).Single()["ID"]);
 
             // J36: the teacher's overview, schedule -> day -> share.
-            Assert.IsType<ViewResult>(new TeachersController(Repo()).As(teacher).TeacherShares());
-            var overview = JObject.FromObject(((JsonResult)new TeachersController(Repo()).As(teacher).GetAllShares()).Data);
+            Assert.IsType<ViewResult>(new TeachersController(Database.NewRepository()).As(teacher).TeacherShares());
+            var overview = JObject.FromObject(((JsonResult)new TeachersController(Database.NewRepository()).As(teacher).GetAllShares()).Data);
             Assert.Equal(share.ID, (Guid)overview["data"].Single()["Days"].Single()["Shares"].Single()["ID"]);
 
-            var edit = (ShareExerciseToStudentsModel)((JsonResult)new ScheduleDaysController(Repo()).As(teacher).EditShare(share.ID, day)).Data;
+            var edit = (ShareExerciseToStudentsModel)((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).EditShare(share.ID, day)).Data;
             Assert.Equal(new[] { "Ala" }, edit.Students.Where(x => x.IsShared).Select(x => x.FirstName));
             Assert.True(edit.Exercises.Single(x => x.ExerciseID == e1).ExerciseFiles.Single().IsShared);
 
             // Now to Ola, with the other exercise (its file not shared) in place of the first.
-            new ScheduleDaysController(Repo()).As(teacher).EditShare(new ShareExerciseToStudentsModel
+            new ScheduleDaysController(Database.NewRepository()).As(teacher).EditShare(new ShareExerciseToStudentsModel
             {
                 ID = share.ID, Name = "Na wtorek",
                 Students = new List<ShareStudents> { new ShareStudents { ID = ola, IsShared = true } },
                 Exercises = new List<ShareExercise> { new ShareExercise { ExerciseID = e2, IsShared = true,
                     ExerciseFiles = new List<ExerciseShareFiles> { new ExerciseShareFiles { FileID = f2, ExerciseID = e2, IsShared = false } } } }
             });
-            share = Repo().First<ShareExercises>(x => x.ID == share.ID);
+            share = Database.NewRepository().First<ShareExercises>(x => x.ID == share.ID);
             Assert.Equal("Na wtorek", share.Name);
             Assert.Equal(new[] { ola }, share.Students.Select(x => x.StudentID));
             Assert.Equal(new[] { e2 }, share.ShareExercisesToExercise.Select(x => x.ExercisesID));
             Assert.Empty(share.ShareExercisesToExerciseFile);
 
-            new ScheduleDaysController(Repo()).As(teacher).DeleteShare(share.ID);
-            Assert.Empty(JArray.FromObject(((JsonResult)new ScheduleDaysController(Repo()).As(teacher).GetAllShares(day)).Data));
+            new ScheduleDaysController(Database.NewRepository()).As(teacher).DeleteShare(share.ID);
+            Assert.Empty(JArray.FromObject(((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).GetAllShares(day)).Data));
         }
 
         [Fact]
@@ -214,7 +210,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Plan(Day(id, 3), "Trzeci", new[] { e2 });
             File.WriteAllText(Path.Combine(FilesPath(), f1 + ".txt"), "karta");
             File.WriteAllText(Path.Combine(FilesPath(), f2 + ".txt"), "obrazki");
-            var controller = new SchedulesController(Repo()).As(teacher);
+            var controller = new SchedulesController(Database.NewRepository()).As(teacher);
 
             var options = (ZipViewModel)((PartialViewResult)controller.GetFileInZip(id)).Model;
             Assert.Equal(new[] { "1", "2", "3" }, options.StartPages.Select(x => x.Value));
@@ -241,7 +237,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Plan(Day(id, 1), "Jeden", new[] { e1, e2 });
             Plan(Day(id, 2), "Dwa", new[] { e3 });
 
-            var list = ((IEnumerable<ScheduleStatistics>)((ViewResult)new SchedulesController(Repo()).As(teacher).Statistics()).Model).ToList();
+            var list = ((IEnumerable<ScheduleStatistics>)((ViewResult)new SchedulesController(Database.NewRepository()).As(teacher).Statistics()).Model).ToList();
             Assert.DoesNotContain(list, x => x.ID == other);
             var stats = list.Single(x => x.ID == id);
             Assert.Equal(2, stats.DaysCount);
@@ -253,9 +249,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private Guid NewSchedule(string user, int days)
         {
-            var create = Ajax(new SchedulesController(Repo()).As(user,
+            var create = Web.Ajax(new SchedulesController(Database.NewRepository()).As(user,
                 "ScheduleModel.Name", "Plan " + days, "SelectedSchoolClass", schoolClass.ToString(), "SelectedWorkDay", days.ToString()));
-            var result = (JsonResult)create.Create(Bind<ScheduleCoEViewModel>(create));
+            var result = (JsonResult)create.Create(Web.Bind<ScheduleCoEViewModel>(create));
             return (Guid)result.Data.GetType().GetProperty("value").GetValue(result.Data);
         }
 
@@ -265,7 +261,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         private Guid ClassSchedule()
         {
             Guid id = NewSchedule(teacher, 1);
-            var r = Repo();
+            var r = Database.NewRepository();
             var schedule = r.First<Schedule>(x => x.ScheduleID == id);
             schedule.StudentClassID = studentClass;
             schedule.TeacherID = teacherId;
@@ -275,70 +271,29 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private void Plan(Guid day, string name, params Guid[][] hours)
         {
-            var saved = new ScheduleDaysController(Repo()).As(teacher).EditJson(day, name,
+            var saved = new ScheduleDaysController(Database.NewRepository()).As(teacher).EditJson(day, name,
                 hours.Select(x => new ScheduleHourViewModel { ID = Guid.Empty, SelectedExercisesGuids = x }).ToList());
             Assert.Equal(true, ((JsonResult)saved).Data);
         }
 
         private JObject EditJson(Guid day)
         {
-            return JObject.FromObject(((JsonResult)new ScheduleDaysController(Repo()).As(teacher).EditJson(day)).Data);
+            return JObject.FromObject(((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).EditJson(day)).Data);
         }
 
         private static Guid Day(Guid schedule, int number)
         {
-            return Repo().First<ScheduleDay>(x => x.ScheduleID == schedule && x.DayNumber == number).ScheduleDayID;
+            return Database.NewRepository().First<ScheduleDay>(x => x.ScheduleID == schedule && x.DayNumber == number).ScheduleDayID;
         }
 
         private static List<Schedule> Index(string user)
         {
-            return (List<Schedule>)((ViewResult)new SchedulesController(Repo()).As(user).Index(null)).Model;
-        }
-
-        /// <summary>
-        /// A repository made outside any request: under Mono the configuration it reads is the
-        /// test run's only while HttpContext.Current is unset.
-        /// </summary>
-        private static HopscotchRepository Repo()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
+            return (List<Schedule>)((ViewResult)new SchedulesController(Database.NewRepository()).As(user).Index(null)).Model;
         }
 
         private static string FilesPath()
         {
             return FileManager.UPLOAD_MAIN_PATH;
-        }
-
-        private static Guid UserId(string name)
-        {
-            return (Guid)Membership.GetUser(name).ProviderUserKey;
-        }
-
-        /// <summary>
-        /// The request made an ajax one (X-Requested-With, as jQuery sends it), for the same user.
-        /// </summary>
-        private static T Ajax<T>(T controller) where T : Controller
-        {
-            var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/", "X-Requested-With=XMLHttpRequest"), new HttpResponse(new StringWriter())) { User = HttpContext.Current.User };
-            HttpContext.Current = context;
-            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), new RouteData()), controller);
-            return controller;
-        }
-
-        /// <summary>
-        /// Binds and validates the posted form as MVC does for an action's parameter.
-        /// </summary>
-        private static T Bind<T>(Controller controller)
-        {
-            var context = new ModelBindingContext
-            {
-                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
-                ValueProvider = controller.ValueProvider,
-                ModelState = controller.ModelState,
-                FallbackToEmptyPrefix = true
-            };
-            return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
         }
 
         /// <summary>

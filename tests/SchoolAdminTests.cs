@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using Xunit;
@@ -23,16 +22,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public SchoolAdminTests()
         {
-            // Outside a hosted application Mono can't read the configuration while HttpContext.Current
-            // is set (NullReferenceException in WebConfigurationHost.InitForConfiguration), and after
-            // one such read no configuration can be read at all. The controllers need it set
-            // (Membership.GetUser()), so everything that reads settings runs once here without it:
-            // the database, the providers, the entities, the model metadata.
-            HttpContext.Current = null;
-            Assert.NotNull(Database.ConnectionString);
             admin = Web.CreateUser("Admins").UserName;
-            Assert.Null(Fresh().First<StudentClass>(x => x.Name == admin));
-            ModelMetadataProviders.Current.GetMetadataForType(null, typeof(StudentCoEViewModel));
         }
 
         [Fact]
@@ -45,8 +35,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 "Name", "1a", "SelectedSchoolClass", schoolClass.ToString(),
                 "SelectedStudentList.Index", ala.ToString(), "SelectedStudentList[" + ala + "].Value", ala.ToString(),
                 "SelectedStudentList.Index", ola.ToString(), "SelectedStudentList[" + ola + "].Value", ola.ToString());
-            Assert.IsType<RedirectToRouteResult>(create.Create(Bind<StudentClassesCoEViewModel>(create)));
-            var added = Fresh().First<StudentClass>(x => x.Name == "1a" && x.DelFlg == false);
+            Assert.IsType<RedirectToRouteResult>(create.Create(Web.Bind<StudentClassesCoEViewModel>(create)));
+            var added = Database.NewRepository().First<StudentClass>(x => x.Name == "1a" && x.DelFlg == false);
             Assert.Equal(new[] { ala, ola }.OrderBy(x => x), added.Students.Select(x => x.StudentID).OrderBy(x => x));
 
             var item = (PartialViewResult)Admin(r => new StudentClassesController(r)).GetStudent(ala.ToString());
@@ -56,13 +46,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var edit = Admin(r => new StudentClassesController(r),
                 "ID", added.StudentClassID.ToString(), "Name", "1b", "SelectedSchoolClass", schoolClass.ToString(),
                 "SelectedStudentList.Index", ola.ToString(), "SelectedStudentList[" + ola + "].Value", ola.ToString());
-            Assert.IsType<RedirectToRouteResult>(edit.Edit(Bind<StudentClassesCoEViewModel>(edit)));
-            var edited = Fresh().First<StudentClass>(x => x.StudentClassID == added.StudentClassID);
+            Assert.IsType<RedirectToRouteResult>(edit.Edit(Web.Bind<StudentClassesCoEViewModel>(edit)));
+            var edited = Database.NewRepository().First<StudentClass>(x => x.StudentClassID == added.StudentClassID);
             Assert.Equal("1b", edited.Name);
             Assert.Equal(new[] { ola }, edited.Students.Select(x => x.StudentID));
 
             Admin(r => new StudentClassesController(r)).DeleteConfirmed(added.StudentClassID);
-            Assert.True(Fresh().First<StudentClass>(x => x.StudentClassID == added.StudentClassID).DelFlg);
+            Assert.True(Database.NewRepository().First<StudentClass>(x => x.StudentClassID == added.StudentClassID).DelFlg);
         }
 
         [Fact]
@@ -70,15 +60,15 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             Guid schoolClass = NewSchoolClass();
             var create = Admin(r => new StudentClassesController(r), "Name", "bez klasy");
-            var created = (ViewResult)create.Create(Bind<StudentClassesCoEViewModel>(create));
+            var created = (ViewResult)create.Create(Web.Bind<StudentClassesCoEViewModel>(create));
             Assert.False(create.ModelState.IsValid);
             Assert.Contains(((StudentClassesCoEViewModel)created.Model).SchoolClassList, x => x.Value == schoolClass.ToString());
 
             var valid = Admin(r => new StudentClassesController(r), "Name", "2a", "SelectedSchoolClass", schoolClass.ToString());
-            valid.Create(Bind<StudentClassesCoEViewModel>(valid));
-            Guid id = Fresh().First<StudentClass>(x => x.Name == "2a").StudentClassID;
+            valid.Create(Web.Bind<StudentClassesCoEViewModel>(valid));
+            Guid id = Database.NewRepository().First<StudentClass>(x => x.Name == "2a").StudentClassID;
             var edit = Admin(r => new StudentClassesController(r), "ID", id.ToString(), "Name", "");
-            var edited = (ViewResult)edit.Edit(Bind<StudentClassesCoEViewModel>(edit));
+            var edited = (ViewResult)edit.Edit(Web.Bind<StudentClassesCoEViewModel>(edit));
             Assert.NotNull(((StudentClassesCoEViewModel)edited.Model).SchoolClassList);
         }
 
@@ -99,8 +89,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 "DateOfBirth.SelectedDay", "2", "DateOfBirth.SelectedMonth", "3", "DateOfBirth.SelectedYear", "2015",
                 "SelectedStudentClass", studentClass.ToString(),
                 "ChangePassword.Email", name + "@example.org", "ChangePassword.NewPassword", "secret2", "ChangePassword.ConfirmPassword", "secret2");
-            Assert.IsType<RedirectToRouteResult>(edit.Edit(Bind<StudentCoEViewModel>(edit)));
-            var student = Fresh().First<Student>(x => x.StudentID == id);
+            Assert.IsType<RedirectToRouteResult>(edit.Edit(Web.Bind<StudentCoEViewModel>(edit)));
+            var student = Database.NewRepository().First<Student>(x => x.StudentID == id);
             Assert.Equal("Janek", student.FirstName);
             Assert.Equal(new DateTime(2015, 3, 2), student.DateOfBirth);
             Assert.Equal(studentClass, student.StudentClassID);
@@ -114,7 +104,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.True(Membership.ValidateUser(name, "secret2"));
 
             Admin(r => new StudentsController(r)).DeleteConfirmed(id);
-            Assert.True(Fresh().First<Student>(x => x.StudentID == id).DelFlg);
+            Assert.True(Database.NewRepository().First<Student>(x => x.StudentID == id).DelFlg);
             Assert.False(Membership.ValidateUser(name, "secret2"));
         }
 
@@ -127,21 +117,21 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 "TeachertModel.FirstName", "Anna", "TeachertModel.LastName", "Kowalska", "TeachertModel.IsLowClassTeacher", "true",
                 "SelectedTeacherClasses", first.ToString(), "RegisterUser.RegisterUserName", name,
                 "RegisterUser.RegisterEmail", name + "@example.com", "RegisterUser.RegisterPassword", "secret1", "RegisterUser.ConfirmPassword", "secret1");
-            Assert.IsType<RedirectToRouteResult>(create.Create(Bind<TeacherCoEViewModel>(create)));
+            Assert.IsType<RedirectToRouteResult>(create.Create(Web.Bind<TeacherCoEViewModel>(create)));
             Assert.True(Membership.ValidateUser(name, "secret1"));
             Assert.True(Roles.IsUserInRole(name, "Teachers"));
             Guid userId = (Guid)Membership.GetUser(name).ProviderUserKey;
-            var teacher = Fresh().First<Teachers>(x => x.UserID == userId);
+            var teacher = Database.NewRepository().First<Teachers>(x => x.UserID == userId);
             Assert.True(teacher.IsLowClassTeacher);
             Assert.Equal(new[] { first }, teacher.StudentClasses.Select(x => x.StudentClassID));
-            Assert.NotNull(Fresh().First<CallendarSettings>(x => x.UserID == userId));
+            Assert.NotNull(Database.NewRepository().First<CallendarSettings>(x => x.UserID == userId));
 
             var edit = Admin(r => new TeachersController(r),
                 "ID", teacher.TeacherID.ToString(), "TeachertModel.FirstName", "Anna", "TeachertModel.LastName", "Nowak",
                 "TeachertModel.IsLowClassTeacher", "false", "SelectedTeacherClasses", second.ToString(),
                 "ChangePassword.Email", name + "@example.org", "ChangePassword.NewPassword", "secret2", "ChangePassword.ConfirmPassword", "secret2");
-            Assert.IsType<RedirectToRouteResult>(edit.Edit(Bind<TeacherCoEViewModel>(edit)));
-            var edited = Fresh().First<Teachers>(x => x.TeacherID == teacher.TeacherID);
+            Assert.IsType<RedirectToRouteResult>(edit.Edit(Web.Bind<TeacherCoEViewModel>(edit)));
+            var edited = Database.NewRepository().First<Teachers>(x => x.TeacherID == teacher.TeacherID);
             Assert.Equal("Nowak", edited.LastName);
             Assert.Equal(new[] { second }, edited.StudentClasses.Select(x => x.StudentClassID));
             Assert.Equal(name + "@example.org", Membership.GetUser(name).Email);
@@ -153,7 +143,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.True(Membership.ValidateUser(name, "secret2"));
 
             Admin(r => new TeachersController(r)).DeleteConfirmed(teacher.TeacherID);
-            Assert.True(Fresh().First<Teachers>(x => x.TeacherID == teacher.TeacherID).DelFlg);
+            Assert.True(Database.NewRepository().First<Teachers>(x => x.TeacherID == teacher.TeacherID).DelFlg);
             Assert.False(Membership.ValidateUser(name, "secret2"));
         }
 
@@ -161,19 +151,19 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void ATakenUserName_IsRefusedWithTheFormsError()
         {
             var student = Admin(r => new StudentsController(r), StudentForm("Piotr", admin, null));
-            var result = (ViewResult)student.Create(Bind<StudentCoEViewModel>(student));
+            var result = (ViewResult)student.Create(Web.Bind<StudentCoEViewModel>(student));
             Assert.True((bool)result.ViewData["IsCreate"]);
             Assert.Contains("już istnieje", student.ModelState[""].Errors.Single().ErrorMessage);
-            Assert.Null(Fresh().First<Student>(x => x.FirstName == "Piotr"));
+            Assert.Null(Database.NewRepository().First<Student>(x => x.FirstName == "Piotr"));
         }
 
         private Guid CreateStudent(string firstName, string userName = null)
         {
             userName = userName ?? "uczen" + Suffix();
             var controller = Admin(r => new StudentsController(r), StudentForm(firstName, userName, null));
-            Assert.IsType<RedirectToRouteResult>(controller.Create(Bind<StudentCoEViewModel>(controller)));
+            Assert.IsType<RedirectToRouteResult>(controller.Create(Web.Bind<StudentCoEViewModel>(controller)));
             Guid userId = (Guid)Membership.GetUser(userName).ProviderUserKey;
-            return Fresh().First<Student>(x => x.UserID == userId).StudentID;
+            return Database.NewRepository().First<Student>(x => x.UserID == userId).StudentID;
         }
 
         private static string[] StudentForm(string firstName, string userName, string studentClass)
@@ -186,7 +176,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private Guid NewSchoolClass()
         {
-            var repository = Fresh();
+            var repository = Database.NewRepository();
             var schoolClass = new SchoolClass { ClassID = Guid.NewGuid(), Name = "Klasa " + Suffix(), CreateDate = DateTime.Now, CreatedBy = (Guid)Membership.GetUser(admin).ProviderUserKey };
             repository.Create(schoolClass);
             repository.SaveChanges();
@@ -198,8 +188,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Guid schoolClass = NewSchoolClass();
             string name = "k" + Suffix();
             var controller = Admin(r => new StudentClassesController(r), "Name", name, "SelectedSchoolClass", schoolClass.ToString());
-            controller.Create(Bind<StudentClassesCoEViewModel>(controller));
-            return Fresh().First<StudentClass>(x => x.Name == name).StudentClassID;
+            controller.Create(Web.Bind<StudentClassesCoEViewModel>(controller));
+            return Database.NewRepository().First<StudentClass>(x => x.Name == name).StudentClassID;
         }
 
         /// <summary>
@@ -207,47 +197,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
         /// </summary>
         private T Admin<T>(Func<HopscotchRepository, T> controller, params string[] form) where T : Controller
         {
-            return controller(Fresh()).As(admin, form);
-        }
-
-        /// <summary>
-        /// A new repository. Outside a hosted application Mono can't read the configuration while
-        /// HttpContext.Current is set (NullReferenceException in WebConfigurationHost), so the
-        /// request a controller call left set is dropped first.
-        /// </summary>
-        private static HopscotchRepository Fresh()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
+            return controller(Database.NewRepository()).As(admin, form);
         }
 
         private static string Suffix()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        /// <summary>
-        /// Binds and validates the posted form as MVC does for an action's parameter.
-        /// </summary>
-        private static T Bind<T>(Controller controller)
-        {
-            var context = new ModelBindingContext
-            {
-                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
-                ValueProvider = controller.ValueProvider,
-                ModelState = controller.ModelState,
-                FallbackToEmptyPrefix = true
-            };
-            var current = HttpContext.Current;
-            HttpContext.Current = null;
-            try
-            {
-                return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
-            }
-            finally
-            {
-                HttpContext.Current = current;
-            }
         }
     }
 }

@@ -23,12 +23,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public StatisticsTests()
         {
-            // Outside a hosted application Mono can't read the configuration while HttpContext.Current
-            // is set (NullReferenceException in WebConfigurationHost.InitForConfiguration), so no
-            // test here leaves it set; the controllers keep their own ControllerContext.
-            System.Web.HttpContext.Current = null;
-            // Asking for it makes sure the test database is made before the user.
-            Assert.NotNull(Database.ConnectionString);
             var user = Web.CreateUser("Admins");
             admin = user.UserName;
             userId = (Guid)user.ProviderUserKey;
@@ -36,9 +30,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         private StatisticsController Controller()
         {
-            var controller = new StatisticsController(Database.NewRepository()).As(admin);
-            System.Web.HttpContext.Current = null;
-            return controller;
+            return new StatisticsController(Database.NewRepository()).As(admin);
         }
 
         private AdminStatisticViewModel Statistics(int id)

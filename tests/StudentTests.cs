@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using System.Web.Routing;
 using System.Web.Security;
 using Xunit;
 using ZendaLio.Web.Hopscotch.Areas.School.Controllers;
@@ -30,11 +29,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public StudentTests()
         {
-            // Mono reads no configuration outside a web host while HttpContext.Current is set, so
-            // everything that reads it runs first (see SchoolAdminTests).
-            HttpContext.Current = null;
-            Assert.NotNull(Database.ConnectionString);
-            ModelMetadataProviders.Current.GetMetadataForType(null, typeof(FlashGamesCoEViewModel));
             var adminUser = Web.CreateUser("Admins");
             var teacherUser = Web.CreateUser("Teachers");
             var alaUser = Web.CreateUser("Students");
@@ -45,7 +39,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             ola = olaUser.UserName;
             Guid by = (Guid)adminUser.ProviderUserKey;
 
-            var r = Repo();
+            var r = Database.NewRepository();
             var schoolClass = r.Create(new SchoolClass { ClassID = Guid.NewGuid(), Name = "1", CreateDate = DateTime.Now, CreatedBy = by });
             var studentClass = r.Create(new StudentClass { StudentClassID = Guid.NewGuid(), Name = "1a" + ala, SchoolClassID = schoolClass.ClassID, CreateDate = DateTime.Now, CreatedBy = by });
             var t = r.Create(new Teachers { TeacherID = Guid.NewGuid(), FirstName = "Anna", LastName = "Nowak", UserID = (Guid)teacherUser.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = by });
@@ -64,33 +58,33 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             Guid forAla = Share(alaId, "Liczenie"), forOla = Share(olaId, "Czytanie");
 
-            var main = (ViewResult)new StudentsController(Repo()).As(ala).MainPage();
+            var main = (ViewResult)new StudentsController(Database.NewRepository()).As(ala).MainPage();
             var today = ((StudentShareExerciseViewModel)main.Model).TodayShares.SelectMany(x => x.SharedExercises).ToList();
             Assert.Equal(new[] { forAla }, today.Select(x => x.ID));
             Assert.Equal("Liczenie", today[0].Name);
 
-            Assert.Null(new StudentsController(Repo()).As(ala).DoneShared(forAla, true));
-            Assert.Equal(false, Ajax(new StudentsController(Repo()).As(ala)).DoneShared(forOla, true).Data);
-            Assert.Equal(true, Ajax(new StudentsController(Repo()).As(ala)).DoneShared(forAla, true).Data);
-            Assert.True(Repo().First<ShareExercisesToExercise>(x => x.ID == forAla).IsDone);
-            Assert.False(Repo().First<ShareExercisesToExercise>(x => x.ID == forOla).IsDone);
+            Assert.Null(new StudentsController(Database.NewRepository()).As(ala).DoneShared(forAla, true));
+            Assert.Equal(false, Web.Ajax(new StudentsController(Database.NewRepository()).As(ala)).DoneShared(forOla, true).Data);
+            Assert.Equal(true, Web.Ajax(new StudentsController(Database.NewRepository()).As(ala)).DoneShared(forAla, true).Data);
+            Assert.True(Database.NewRepository().First<ShareExercisesToExercise>(x => x.ID == forAla).IsDone);
+            Assert.False(Database.NewRepository().First<ShareExercisesToExercise>(x => x.ID == forOla).IsDone);
 
-            main = (ViewResult)new StudentsController(Repo()).As(ala).MainPage();
+            main = (ViewResult)new StudentsController(Database.NewRepository()).As(ala).MainPage();
             Assert.Empty(((StudentShareExerciseViewModel)main.Model).TodayShares);
-            var done = (ViewResult)new StudentsController(Repo()).As(ala).DoneTimeLine();
+            var done = (ViewResult)new StudentsController(Database.NewRepository()).As(ala).DoneTimeLine();
             Assert.Equal("MainPage", done.ViewName);
             Assert.Equal(true, done.TempData["Done"]);
             Assert.Equal(new[] { forAla }, ((StudentShareExerciseViewModel)done.Model).TodayShares.SelectMany(x => x.SharedExercises).Select(x => x.ID));
 
-            Ajax(new StudentsController(Repo()).As(ala)).DoneShared(forAla, false);
-            main = (ViewResult)new StudentsController(Repo()).As(ala).MainPage();
+            Web.Ajax(new StudentsController(Database.NewRepository()).As(ala)).DoneShared(forAla, false);
+            main = (ViewResult)new StudentsController(Database.NewRepository()).As(ala).MainPage();
             Assert.Single(((StudentShareExerciseViewModel)main.Model).TodayShares);
         }
 
         [Fact]
         public void ALessonPlanPostedAsTheScriptPostsItIsSavedAndReplaced()
         {
-            var plan = (LessonPlanViewModel)((ViewResult)new StudentsController(Repo()).As(ala).GetLessonPlan()).Model;
+            var plan = (LessonPlanViewModel)((ViewResult)new StudentsController(Database.NewRepository()).As(ala).GetLessonPlan()).Model;
             Assert.Equal(Guid.Empty, plan.ID);
             Assert.Equal(new[] { "Poniedziałek", "Wtorek", "Środa", "Czwartek", "Piątek" }, plan.Days.Select(x => x.Name));
             Guid monday = plan.Days[0].ID, tuesday = plan.Days[1].ID;
@@ -100,23 +94,23 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 "{{\"ID\":\"{0}\",\"DayID\":\"{1}\",\"Name\":\"Matematyka\",\"OrderNumber\":0}},{{\"ID\":\"{0}\",\"DayID\":\"{1}\",\"Name\":\"Polski\",\"OrderNumber\":1}}]}}," +
                 "{{\"ID\":\"{2}\",\"Name\":\"Wtorek\",\"OrderNumber\":1,\"Lessons\":[{{\"ID\":\"{0}\",\"DayID\":\"{2}\",\"Name\":\"Plastyka\",\"OrderNumber\":0}}]}}]}}",
                 Guid.Empty, monday, tuesday));
-            var saved = new StudentsController(Repo()).As(ala).EditLessonPlan(posted);
+            var saved = new StudentsController(Database.NewRepository()).As(ala).EditLessonPlan(posted);
             Assert.Equal("{ IsStatusOk = True, ErrorMessage =  }", ((JsonResult)saved).Data.ToString());
 
-            plan = (LessonPlanViewModel)((ViewResult)new StudentsController(Repo()).As(ala).GetLessonPlan()).Model;
+            plan = (LessonPlanViewModel)((ViewResult)new StudentsController(Database.NewRepository()).As(ala).GetLessonPlan()).Model;
             Assert.NotEqual(Guid.Empty, plan.ID);
             Assert.Equal(new[] { "Matematyka", "Polski" }, plan.Days[0].Lessons.Select(x => x.Name));
             Assert.Equal(new[] { "Plastyka" }, plan.Days[1].Lessons.Select(x => x.Name));
 
             plan.Days[0].Lessons.RemoveAt(0);
-            new StudentsController(Repo()).As(ala).EditLessonPlan(plan);
-            var again = (LessonPlanViewModel)((ViewResult)new StudentsController(Repo()).As(ala).GetLessonPlan()).Model;
+            new StudentsController(Database.NewRepository()).As(ala).EditLessonPlan(plan);
+            var again = (LessonPlanViewModel)((ViewResult)new StudentsController(Database.NewRepository()).As(ala).GetLessonPlan()).Model;
             Assert.Equal(plan.ID, again.ID);
             Assert.Equal(new[] { "Polski" }, again.Days[0].Lessons.Select(x => x.Name));
-            Assert.Single(Repo().GetAll<LessonPlan>(x => x.StudentID == alaId));
+            Assert.Single(Database.NewRepository().GetAll<LessonPlan>(x => x.StudentID == alaId));
 
             // Another student can't write into this plan.
-            var refused = new StudentsController(Repo()).As(ola).EditLessonPlan(plan);
+            var refused = new StudentsController(Database.NewRepository()).As(ola).EditLessonPlan(plan);
             Assert.Equal("{ IsStatusOk = False, ErrorMessage = Error: brak planu lekcji }", ((JsonResult)refused).Data.ToString());
         }
 
@@ -124,41 +118,41 @@ namespace ZendaLio.Web.Hopscotch.Tests
         public void AGameIsCreatedSharedWithOneStudentSeenByThemAndGoneWhenDeleted()
         {
             var name = "Gra " + ala;
-            var create = new FlashGamesController(Repo()).As(teacher, "FlashGamesModel.Name", name, "FlashGamesModel.Description", "<p>opis</p>");
-            Assert.IsType<RedirectToRouteResult>(create.Create(BindForm<FlashGamesCoEViewModel>(create)));
-            var game = Repo().First<FlashGames>(x => x.Name == name);
+            var create = new FlashGamesController(Database.NewRepository()).As(teacher, "FlashGamesModel.Name", name, "FlashGamesModel.Description", "<p>opis</p>");
+            Assert.IsType<RedirectToRouteResult>(create.Create(Web.Bind<FlashGamesCoEViewModel>(create)));
+            var game = Database.NewRepository().First<FlashGames>(x => x.Name == name);
             Assert.Equal("<p>opis</p>", game.Description);
 
-            var form = (ShareGamesViewModel)((ViewResult)new FlashGamesController(Repo()).As(teacher).Share(game.ID)).Model;
+            var form = (ShareGamesViewModel)((ViewResult)new FlashGamesController(Database.NewRepository()).As(teacher).Share(game.ID)).Model;
             var students = form.Classes.Single(x => x.ID == classId).Students.ToList();
             Assert.Equal(new[] { alaId, olaId }.OrderBy(x => x), students.Select(x => x.ID).OrderBy(x => x));
             Assert.DoesNotContain(students, x => x.IsShared);
             students.Single(x => x.ID == alaId).IsShared = true;
-            new FlashGamesController(Repo()).As(teacher).Share(form);
+            new FlashGamesController(Database.NewRepository()).As(teacher).Share(form);
 
-            var shared = (List<SharedGameModel>)((ViewResult)new StudentsController(Repo()).As(ala).SharedGames()).Model;
+            var shared = (List<SharedGameModel>)((ViewResult)new StudentsController(Database.NewRepository()).As(ala).SharedGames()).Model;
             Assert.Equal(new[] { name }, shared.Select(x => x.Name));
-            Assert.Empty((List<SharedGameModel>)((ViewResult)new StudentsController(Repo()).As(ola).SharedGames()).Model);
-            var share = Repo().First<ShareFlashGames>(x => x.FlashGameID == game.ID);
+            Assert.Empty((List<SharedGameModel>)((ViewResult)new StudentsController(Database.NewRepository()).As(ola).SharedGames()).Model);
+            var share = Database.NewRepository().First<ShareFlashGames>(x => x.FlashGameID == game.ID);
             Assert.Equal(teacherId, share.TeacherID);
 
-            new FlashGamesController(Repo()).As(admin).DeleteConfirmed(game.ID);
-            Assert.True(Repo().First<FlashGames>(x => x.ID == game.ID).DelFlg);
-            Assert.Empty((List<SharedGameModel>)((ViewResult)new StudentsController(Repo()).As(ala).SharedGames()).Model);
+            new FlashGamesController(Database.NewRepository()).As(admin).DeleteConfirmed(game.ID);
+            Assert.True(Database.NewRepository().First<FlashGames>(x => x.ID == game.ID).DelFlg);
+            Assert.Empty((List<SharedGameModel>)((ViewResult)new StudentsController(Database.NewRepository()).As(ala).SharedGames()).Model);
         }
 
         [Fact]
         public void AGameIsRenamedButNotToNothingAndUntickingAStudentTakesItBack()
         {
-            var r = Repo();
+            var r = Database.NewRepository();
             var game = r.Create(new FlashGames { ID = Guid.NewGuid(), Name = "Gra", CreateDate = DateTime.Now, CreatedBy = (Guid)Membership.GetUser(admin).ProviderUserKey });
             r.SaveChanges();
-            var edit = new FlashGamesController(Repo()).As(teacher, "FlashGamesModel.Name", "Gra 2", "FlashGamesModel.Description", "opis");
-            Assert.IsType<RedirectToRouteResult>(edit.Edit(game.ID, BindForm<FlashGamesCoEViewModel>(edit)));
-            var refused = new FlashGamesController(Repo()).As(teacher, "FlashGamesModel.Name", "");
-            Assert.IsType<ViewResult>(refused.Edit(game.ID, BindForm<FlashGamesCoEViewModel>(refused)));
+            var edit = new FlashGamesController(Database.NewRepository()).As(teacher, "FlashGamesModel.Name", "Gra 2", "FlashGamesModel.Description", "opis");
+            Assert.IsType<RedirectToRouteResult>(edit.Edit(game.ID, Web.Bind<FlashGamesCoEViewModel>(edit)));
+            var refused = new FlashGamesController(Database.NewRepository()).As(teacher, "FlashGamesModel.Name", "");
+            Assert.IsType<ViewResult>(refused.Edit(game.ID, Web.Bind<FlashGamesCoEViewModel>(refused)));
             Assert.False(refused.ModelState.IsValidField("FlashGamesModel.Name"));
-            var edited = Repo().First<FlashGames>(x => x.ID == game.ID);
+            var edited = Database.NewRepository().First<FlashGames>(x => x.ID == game.ID);
             Assert.Equal("Gra 2", edited.Name);
             Assert.Equal("opis", edited.Description);
             Assert.Equal((Guid)Membership.GetUser(teacher).ProviderUserKey, edited.UpdatedBy);
@@ -168,31 +162,25 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 GameID = game.ID,
                 Classes = { new ShareStudentClass { ID = classId, Students = new[] { new ShareStudents { ID = alaId, IsShared = shared } } } }
             };
-            new FlashGamesController(Repo()).As(teacher).Share(form(true));
-            new FlashGamesController(Repo()).As(teacher).Share(form(true));
-            Assert.Single(Repo().GetAll<ShareFlashGames>(x => x.FlashGameID == game.ID));
-            var shown = (ShareGamesViewModel)((ViewResult)new FlashGamesController(Repo()).As(teacher).Share(game.ID)).Model;
+            new FlashGamesController(Database.NewRepository()).As(teacher).Share(form(true));
+            new FlashGamesController(Database.NewRepository()).As(teacher).Share(form(true));
+            Assert.Single(Database.NewRepository().GetAll<ShareFlashGames>(x => x.FlashGameID == game.ID));
+            var shown = (ShareGamesViewModel)((ViewResult)new FlashGamesController(Database.NewRepository()).As(teacher).Share(game.ID)).Model;
             Assert.True(shown.Classes.Single(x => x.ID == classId).Students.Single(x => x.ID == alaId).IsShared);
 
-            new FlashGamesController(Repo()).As(teacher).Share(form(false));
-            Assert.Empty(Repo().GetAll<ShareFlashGames>(x => x.FlashGameID == game.ID));
+            new FlashGamesController(Database.NewRepository()).As(teacher).Share(form(false));
+            Assert.Empty(Database.NewRepository().GetAll<ShareFlashGames>(x => x.FlashGameID == game.ID));
         }
 
         [Fact]
         public void TheStudentPagesGiveNothingToAUserWhoIsNotAStudent()
         {
-            Assert.Null(new StudentsController(Repo()).As(teacher).MainPage());
-            Assert.Null(new StudentsController(Repo()).As(teacher).DoneTimeLine());
-            Assert.Null(new StudentsController(Repo()).As(teacher).GetLessonPlan());
-            Assert.Null(new StudentsController(Repo()).As(teacher).EditLessonPlan(new LessonPlanViewModel()));
-            Assert.Null(new StudentsController(Repo()).As(teacher).SharedGames());
-            Assert.Equal(false, Ajax(new StudentsController(Repo()).As(teacher)).DoneShared(Guid.NewGuid(), true).Data);
-        }
-
-        private static HopscotchRepository Repo()
-        {
-            HttpContext.Current = null;
-            return Database.NewRepository();
+            Assert.Null(new StudentsController(Database.NewRepository()).As(teacher).MainPage());
+            Assert.Null(new StudentsController(Database.NewRepository()).As(teacher).DoneTimeLine());
+            Assert.Null(new StudentsController(Database.NewRepository()).As(teacher).GetLessonPlan());
+            Assert.Null(new StudentsController(Database.NewRepository()).As(teacher).EditLessonPlan(new LessonPlanViewModel()));
+            Assert.Null(new StudentsController(Database.NewRepository()).As(teacher).SharedGames());
+            Assert.Equal(false, Web.Ajax(new StudentsController(Database.NewRepository()).As(teacher)).DoneShared(Guid.NewGuid(), true).Data);
         }
 
         private static Student NewStudent(HopscotchRepository r, string name, MembershipUser user, StudentClass studentClass, Guid by)
@@ -206,7 +194,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         /// </summary>
         private Guid Share(Guid studentId, string exerciseName)
         {
-            var r = Repo();
+            var r = Database.NewRepository();
             var by = (Guid)Membership.GetUser(teacher).ProviderUserKey;
             var now = DateTime.Now;
             var exercise = r.Create(new Exercise { ExercisesID = Guid.NewGuid(), Name = exerciseName, CreateDate = now, CreatedBy = by });
@@ -227,23 +215,10 @@ namespace ZendaLio.Web.Hopscotch.Tests
         }
 
         /// <summary>
-        /// The request made an ajax one (X-Requested-With, as jQuery sends it), for the same user.
-        /// </summary>
-        private static T Ajax<T>(T controller) where T : Controller
-        {
-            var user = HttpContext.Current.User;
-            var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/", "X-Requested-With=XMLHttpRequest"), new HttpResponse(new StringWriter())) { User = user };
-            HttpContext.Current = context;
-            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), new RouteData()), controller);
-            return controller;
-        }
-
-        /// <summary>
         /// The model LessonPlanBinder makes of a JSON body.
         /// </summary>
         private static LessonPlanViewModel Bind(string json)
         {
-            HttpContext.Current = null;
             var context = new ControllerContext { HttpContext = new JsonContext(json) };
             return (LessonPlanViewModel)new LessonPlanBinder().BindModel(context, new ModelBindingContext());
         }
@@ -261,20 +236,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
             public JsonRequest(string json) { body = new MemoryStream(Encoding.UTF8.GetBytes(json)); }
             public override string ContentType { get { return "application/json; charset=utf-8"; } }
             public override Stream InputStream { get { return body; } }
-        }
-
-        /// <summary>
-        /// Binds and validates the controller's form values as MVC does for an action parameter.
-        /// </summary>
-        private static T BindForm<T>(Controller controller)
-        {
-            var context = new ModelBindingContext
-            {
-                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
-                ModelState = controller.ModelState,
-                ValueProvider = controller.ValueProvider
-            };
-            return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
         }
     }
 }

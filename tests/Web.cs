@@ -74,6 +74,48 @@ namespace ZendaLio.Web.Hopscotch.Tests
             return controller;
         }
 
+        /// <summary>
+        /// The membership key of the user with this name.
+        /// </summary>
+        public static Guid UserId(string name)
+        {
+            return (Guid)Membership.GetUser(name).ProviderUserKey;
+        }
+
+        /// <summary>
+        /// Binds and validates the controller's form values as MVC does for an action's parameter.
+        /// </summary>
+        public static T Bind<T>(Controller controller)
+        {
+            var context = new ModelBindingContext
+            {
+                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
+                ValueProvider = controller.ValueProvider,
+                ModelState = controller.ModelState,
+                FallbackToEmptyPrefix = true
+            };
+            return (T)new DefaultModelBinder().BindModel(controller.ControllerContext, context);
+        }
+
+        /// <summary>
+        /// The request made an ajax one (X-Requested-With, as jQuery sends it), for the same user.
+        /// </summary>
+        public static T Ajax<T>(T controller) where T : Controller
+        {
+            return WithQuery(controller, "X-Requested-With=XMLHttpRequest");
+        }
+
+        /// <summary>
+        /// Gives the controller a request with this query string, for the same user.
+        /// </summary>
+        public static T WithQuery<T>(T controller, string query) where T : Controller
+        {
+            var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/", query), new HttpResponse(new StringWriter())) { User = HttpContext.Current.User };
+            HttpContext.Current = context;
+            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), new RouteData()), controller);
+            return controller;
+        }
+
         private class RootedRequest : System.Web.Hosting.SimpleWorkerRequest
         {
             public RootedRequest() : base("/", AppDomain.CurrentDomain.BaseDirectory, "", "", new StringWriter()) { }
