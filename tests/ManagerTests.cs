@@ -272,10 +272,46 @@ namespace ZendaLio.Web.Hopscotch.Tests
         }
 
         [Fact]
+        public void TheScheduleDaySearchAnswersJsonWithAnEmptyPrimaryScopeForAnExerciseWithoutOne()
+        {
+            var form = Form("unscoped");
+            form.PrimaryScope = new SelectOneViewModel();
+            var id = (Guid)((RedirectToRouteResult)Manager(teacher).Create(form, null)).RouteValues["id"];
+            var schedule = Guid.NewGuid();
+            using (var repository = Database.NewRepository())
+            {
+                repository.Create(new Schedule { ScheduleID = schedule, Name = prefix, CreateDate = DateTime.Now, CreatedBy = Web.UserId(teacher), NumberOfDays = 1, SchoolClassID = classA });
+                repository.SaveChanges();
+            }
+            var controller = Manager(teacher);
+            controller.Search(SearchRegions.ScheduleDayRegion, schedule);
+
+            var json = Json((JsonResult)controller.Search(new ExerciseSearchModel { SchoolClasses = new SelectOneViewModel { ItemGuid = classA.ToString() }, ControlLevel = new SelectOneViewModel() }));
+            var entry = ((ArrayList)json["Model"]).Cast<IDictionary<string, object>>().Single(x => (string)x["guid"] == id.ToString());
+            Assert.Equal("", entry["primaryScopeWeight"]);
+        }
+
+        [Fact]
+        public void TheManagersSearchAnswersTheTableAfterTheScheduleDayEditorAskedForItsForm()
+        {
+            var dayEditor = Manager(teacher);
+            dayEditor.Search(SearchRegions.ScheduleDayRegion, Guid.NewGuid());
+            var manager = Manager(teacher);
+            manager.TempData = dayEditor.TempData;
+
+            manager.Search(SearchRegions.ExerciseManagerRegion, null);
+
+            Assert.Equal("_RefreshTable", ((PartialViewResult)manager.Search(new ExerciseSearchModel { ControlLevel = new SelectOneViewModel() })).ViewName);
+        }
+
+        [Fact]
         public void TheExercisesOfAScheduleCountHowOftenTheScheduleUsesThem()
         {
             var used = Create(teacher, "used");
             var foreign = Create(otherTeacher, "foreign");
+            var untimed = Form("untimed");
+            untimed.EstimatedTime = null;
+            Manager(teacher).Create(untimed, null);
             var schedule = Guid.NewGuid();
             var by = Web.UserId(teacher);
             using (var repository = Database.NewRepository())
@@ -300,6 +336,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var json = new JavaScriptSerializer().Serialize(((JsonResult)Manager(teacher).ExercisesForScheduleJson(schedule)).Data);
             var entry = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json).Single(x => (string)x["id"] == used.ToString());
             Assert.Equal(new object[] { 30, 2 }, new[] { entry["estimatedTime"], entry["used"] });
+            Assert.Contains(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json), x => (string)x["name"] == prefix + "untimed" && (int)x["estimatedTime"] == 0);
         }
 
         private class PostedFile : HttpPostedFileBase

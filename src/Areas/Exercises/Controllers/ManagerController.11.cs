@@ -225,9 +225,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                         return PartialView("_SearchModalControls", model);
                     }
                 // Any region other than ScheduleDayRegion falls through to the plain search
-                // controls, with no TempData set.
+                // controls, and its searches answer the table, whatever a schedule day left set.
                 case SearchRegions.ExerciseManagerRegion:
                 default:
+                    TempData.Remove("FromScheduleDaysController");
                     return PartialView("_SearchControls", model);
             }
         }

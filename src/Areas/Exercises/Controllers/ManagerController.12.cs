@@ -200,7 +200,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 					name = x.Name != null ? x.Name.Replace("<br>", "").Replace("^", "<br>") : "",
 					erc = 0,
 					scopes = x.Scope.Select(y => y.Name).ToList(),
-					primaryScopeWeight = x.PrimalScope.Name,
+					primaryScopeWeight = x.PrimalScope != null ? x.PrimalScope.Name : "",
 					duration = x.EstimatedTime,
 				}).OrderBy(x => x.name).ToList()});
 			} 

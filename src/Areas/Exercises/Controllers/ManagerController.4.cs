@@ -51,7 +51,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                         {
                             id =x.ExercisesID,
                             name = x.Name,
-                            estimatedTime = x.EstimatedTime.Value.TotalMinutes,
+                            estimatedTime = x.EstimatedTime.GetValueOrDefault().TotalMinutes,
                             scopes = x.Scope.Select(y => y.Name).ToList(),
                             used = exes.Count(z => z.ExercisesID == x.ExercisesID)   
                         }).ToList();
