@@ -216,6 +216,47 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new[] { reached.GwkID }, ((List<AchivementDataTableModel>)found.Model).Select(x => x.ID));
         }
 
+        [Fact]
+        public void TheClassPercent_SumsEveryPastDayAndEveryExerciseOfTheAchievement()
+        {
+            var teacherUser = Web.CreateUser("Teachers");
+            var a = NewAchievement(prefix + "a", "A", null);
+            var b = NewAchievement(prefix + "b", "B", null);
+            Guid studentClassId = Guid.NewGuid();
+            using (var repository = Database.NewRepository())
+            {
+                var teacher = repository.Create(Teachers.CreateTeachers(Guid.NewGuid(), (Guid)teacherUser.ProviderUserKey, DateTime.Now, adminId, false, true));
+                var schoolClass = repository.Create(SchoolClass.CreateSchoolClass(Guid.NewGuid(), prefix + "K", DateTime.Now, adminId, false));
+                repository.Create(StudentClass.CreateStudentClass(studentClassId, prefix + "1a", DateTime.Now, adminId, false, schoolClass.ClassID));
+                // Exercise 1 gives A 30 % and B 20 %, exercise 2 A 25 % and B 10 %.
+                var exercises = new[] { NewExercise(repository, prefix + "E1", null, false, a.GwkID, 30), NewExercise(repository, prefix + "E2", null, false, a.GwkID, 25) };
+                for (int i = 0; i < 2; i++)
+                {
+                    var link = repository.Create(ExercisesToAchievementsGWK.CreateExercisesToAchievementsGWK(Guid.NewGuid(), exercises[i].ExercisesID, b.GwkID));
+                    link.Percent = i == 0 ? 20 : 10;
+                }
+                var schedule = repository.Create(Schedule.CreateSchedule(Guid.NewGuid(), prefix, DateTime.Now, adminId, false, 2));
+                schedule.TeacherID = teacher.TeacherID;
+                schedule.StudentClassID = studentClassId;
+                // Day 1 (exercises 1 and 2) was held 3 days ago, day 2 (exercise 1) 2 days ago.
+                for (int number = 1; number <= 2; number++)
+                {
+                    var day = repository.Create(ScheduleDay.CreateScheduleDay(Guid.NewGuid(), "Dzień " + number, false, DateTime.Now, adminId, false, number));
+                    day.ScheduleID = schedule.ScheduleID;
+                    var hour = repository.Create(ScheduleDaysHour.CreateScheduleDaysHour(Guid.NewGuid(), "Godzina 1", 45, false, DateTime.Now, adminId, false));
+                    hour.ScheduleDayID = day.ScheduleDayID;
+                    foreach (var exercise in exercises.Take(3 - number))
+                        repository.Create(HoursToExercises.CreateHoursToExercises(exercise.ExercisesID, hour.ScheduleDaysHourID, false));
+                    repository.Create(ScheduleEvent.CreateScheduleEvent(Guid.NewGuid(), DateTime.Now.AddDays(number - 4), DateTime.Now.AddDays(number - 4).AddHours(1),
+                        day.ScheduleDayID, DateTime.Now, adminId, false, hour.ScheduleDaysHourID, studentClassId, teacher.TeacherID));
+                }
+                repository.SaveChanges();
+            }
+
+            var rows = (List<AchivementDataTableModel>)((ViewResult)new AchievementGWKController(Database.NewRepository()).As(teacherUser.UserName).IndexTeacher(studentClassId)).Model;
+            Assert.Equal(new[] { 85, 50 }, new[] { rows.Single(x => x.ID == a.GwkID).Procent, rows.Single(x => x.ID == b.GwkID).Procent });
+        }
+
         private AchievementGWK NewAchievement(string code, string name, Guid? classId, Guid? scopeId = null)
         {
             using (var repository = Database.NewRepository())

@@ -105,6 +105,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var schedules = _repository.GetAll<Schedule>(x => x.TeacherID == teacher.TeacherID && x.StudentClassID == id && x.DelFlg == false);
 
             var model = new List<AchivementDataTableModel>();
+            var days = schedules.ToList().SelectMany(x => x.ScheduleDays).ToList();
             foreach(var schedule in schedules)
             {
                 foreach(var day in schedule.ScheduleDays)
@@ -123,19 +124,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                                         TempID = gwk.ID,
                                         Code = gwk.AchievementsGWK.Code,
                                         Name = gwk.AchievementsGWK.Name,
-                                        Procent = getProcentForAchivements(gwk,day),
+                                        Procent = days.Sum(x => getProcentForAchivements(gwk, x)),
                                         Classes = String.Join(",", gwk.AchievementsGWK.Classes.Where(x => !x.DelFlg).Select(x => x.ClassID.ToString())),
                                         Scopes = String.Join(",", gwk.AchievementsGWK.Scopes.Where(x => !x.DelFlg).Select(x => x.ScopeID.ToString())),
                                         Type = gwk.AchievementsGWK.AchivementTypeID.ToString(),
                                         IsAdditional = gwk.AchievementsGWK.IsAdditional ? "Tak" : "Nie"
                                     });
-                                }
-                                else
-                                {
-                                    if(model.Any(x => x.TempID == gwk.ID))
-                                    {
-                                        model.FirstOrDefault(x => x.TempID == gwk.ID).Procent = getProcentForAchivements(gwk, day);
-                                    }
                                 }
                             }
                         }
@@ -149,9 +143,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         private int getProcentForAchivements(ExercisesToAchievementsGWK a, ScheduleDay day)
         {
             int procent = 0;
-            var events = day.hopscotch_Schedule_Events.Where(x => !x.DelFlg && x.StartDate.Date < DateTime.Now.Date && x.ScheduleDaysHour.Exercises.Where(z => !z.Exercises.DelFlg).Any(z => z.Exercises.ExercisesToAchievementsGWK.Contains(a)));
+            var events = day.hopscotch_Schedule_Events.Where(x => !x.DelFlg && x.StartDate.Date < DateTime.Now.Date);
             if (events.Count() > 0)
-                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Sum(z => z.Exercises.ExercisesToAchievementsGWK.Where(p => p.GwkID == a.GwkID).Sum(p => p.Percent.Value))));
+                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Where(z => !z.Exercises.DelFlg).Sum(z => z.Exercises.ExercisesToAchievementsGWK.Where(p => p.GwkID == a.GwkID).Sum(p => p.Percent.Value))));
 
             return procent;
         }
