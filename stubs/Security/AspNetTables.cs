@@ -21,17 +21,15 @@ namespace Hopscotch.Stubs.Security
         public const string DefaultApplicationName = "/";
 
         private readonly string connectionString;
-        private readonly int commandTimeout;
 
-        private AspNetTables(string connectionString, int commandTimeout)
+        private AspNetTables(string connectionString)
         {
             this.connectionString = connectionString;
-            this.commandTimeout = commandTimeout;
         }
 
         /// <summary>
-        /// Reads connectionStringName and commandTimeout from the provider attributes (removing
-        /// them) and finds the connection string in &lt;connectionStrings&gt;.
+        /// Reads connectionStringName from the provider attributes (removing it) and finds the
+        /// connection string in &lt;connectionStrings&gt;.
         /// </summary>
         public static AspNetTables FromConfig(NameValueCollection config)
         {
@@ -41,8 +39,7 @@ namespace Hopscotch.Stubs.Security
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[name];
             if (settings == null || string.IsNullOrWhiteSpace(settings.ConnectionString))
                 throw new ProviderException("The connection string '" + name + "' was not found in <connectionStrings>.");
-            int timeout = TakeInt(config, "commandTimeout", 30, 0);
-            return new AspNetTables(settings.ConnectionString, timeout);
+            return new AspNetTables(settings.ConnectionString);
         }
 
         public NpgsqlConnection Open()
@@ -59,7 +56,6 @@ namespace Hopscotch.Stubs.Security
         public NpgsqlCommand Command(NpgsqlConnection connection, NpgsqlTransaction transaction, string sql, params object[] nameValuePairs)
         {
             var command = new NpgsqlCommand(sql, connection, transaction);
-            command.CommandTimeout = commandTimeout;
             for (int i = 0; i < nameValuePairs.Length; i += 2)
                 command.Parameters.AddWithValue((string)nameValuePairs[i], nameValuePairs[i + 1] ?? DBNull.Value);
             return command;
@@ -130,44 +126,15 @@ namespace Hopscotch.Stubs.Security
             string value = Take(config, attribute);
             if (string.IsNullOrEmpty(value))
                 return defaultValue;
-            bool result;
-            if (!bool.TryParse(value, out result))
-                throw new ProviderException("The attribute '" + attribute + "' must be true or false.");
-            return result;
+            return bool.Parse(value);
         }
 
-        public static int TakeInt(NameValueCollection config, string attribute, int defaultValue, int minimum)
+        public static int TakeInt(NameValueCollection config, string attribute, int defaultValue)
         {
             string value = Take(config, attribute);
             if (string.IsNullOrEmpty(value))
                 return defaultValue;
-            int result;
-            if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result) || result < minimum)
-                throw new ProviderException("The attribute '" + attribute + "' must be an integer of at least " + minimum + ".");
-            return result;
-        }
-
-        /// <summary>Refuses attributes that are left after all known ones were taken.</summary>
-        public static void RejectUnknown(NameValueCollection config)
-        {
-            if (config.Count > 0)
-                throw new ProviderException("Unrecognized attribute: " + config.GetKey(0) + ".");
-        }
-
-        /// <summary>
-        /// For role and user names passed to the providers: null is refused, so are empty names,
-        /// commas (role lists are comma-separated) and names longer than the column.
-        /// </summary>
-        public static void CheckName(string value, string parameterName)
-        {
-            if (value == null)
-                throw new ArgumentNullException(parameterName);
-            if (value.Trim().Length == 0)
-                throw new ArgumentException("The parameter '" + parameterName + "' must not be empty.", parameterName);
-            if (value.Contains(","))
-                throw new ArgumentException("The parameter '" + parameterName + "' must not contain commas.", parameterName);
-            if (value.Length > 256)
-                throw new ArgumentException("The parameter '" + parameterName + "' is too long.", parameterName);
+            return int.Parse(value, CultureInfo.InvariantCulture);
         }
     }
 }

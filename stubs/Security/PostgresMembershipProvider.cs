@@ -14,7 +14,6 @@ namespace Hopscotch.Stubs.Security
     using System.Linq;
     using System.Security.Cryptography;
     using System.Text;
-    using System.Text.RegularExpressions;
     using System.Web.Security;
     using Npgsql;
 
@@ -41,7 +40,6 @@ namespace Hopscotch.Stubs.Security
         private int passwordAttemptWindow;
         private int minRequiredPasswordLength;
         private int minRequiredNonAlphanumericCharacters;
-        private string passwordStrengthRegularExpression;
 
         public override void Initialize(string name, NameValueCollection config)
         {
@@ -66,36 +64,16 @@ namespace Hopscotch.Stubs.Security
             applicationName = AspNetTables.TakeApplicationName(config);
             enablePasswordReset = AspNetTables.TakeBool(config, "enablePasswordReset", true);
             requiresUniqueEmail = AspNetTables.TakeBool(config, "requiresUniqueEmail", true);
-            maxInvalidPasswordAttempts = AspNetTables.TakeInt(config, "maxInvalidPasswordAttempts", 5, 1);
-            passwordAttemptWindow = AspNetTables.TakeInt(config, "passwordAttemptWindow", 10, 1);
-            minRequiredPasswordLength = AspNetTables.TakeInt(config, "minRequiredPasswordLength", 7, 0);
-            minRequiredNonAlphanumericCharacters = AspNetTables.TakeInt(config, "minRequiredNonalphanumericCharacters", 1, 0);
-            passwordStrengthRegularExpression = (AspNetTables.Take(config, "passwordStrengthRegularExpression") ?? string.Empty).Trim();
-            if (passwordStrengthRegularExpression.Length > 0)
-                new Regex(passwordStrengthRegularExpression);
-
-            // Hashed passwords can be neither retrieved nor kept in another format, and the
-            // application never asks a password question.
-            if (AspNetTables.TakeBool(config, "enablePasswordRetrieval", false))
-                throw new ProviderException("enablePasswordRetrieval is not supported: passwords are stored hashed.");
-            if (AspNetTables.TakeBool(config, "requiresQuestionAndAnswer", false))
-                throw new ProviderException("requiresQuestionAndAnswer is not supported.");
-            string format = AspNetTables.Take(config, "passwordFormat");
-            if (!string.IsNullOrEmpty(format) && format != "Hashed")
-                throw new ProviderException("Only passwordFormat=\"Hashed\" is supported.");
-            AspNetTables.Take(config, "hashAlgorithmType");
-            AspNetTables.RejectUnknown(config);
+            maxInvalidPasswordAttempts = AspNetTables.TakeInt(config, "maxInvalidPasswordAttempts", 5);
+            passwordAttemptWindow = AspNetTables.TakeInt(config, "passwordAttemptWindow", 10);
+            minRequiredPasswordLength = AspNetTables.TakeInt(config, "minRequiredPasswordLength", 7);
+            minRequiredNonAlphanumericCharacters = AspNetTables.TakeInt(config, "minRequiredNonalphanumericCharacters", 1);
         }
 
         public override string ApplicationName
         {
             get { return applicationName; }
-            set
-            {
-                if (string.IsNullOrEmpty(value) || value.Length > 256)
-                    throw new ProviderException("The application name must have 1 to 256 characters.");
-                applicationName = value;
-            }
+            set { applicationName = value; }
         }
 
         public override bool EnablePasswordRetrieval { get { return false; } }
@@ -107,33 +85,14 @@ namespace Hopscotch.Stubs.Security
         public override MembershipPasswordFormat PasswordFormat { get { return MembershipPasswordFormat.Hashed; } }
         public override int MinRequiredPasswordLength { get { return minRequiredPasswordLength; } }
         public override int MinRequiredNonAlphanumericCharacters { get { return minRequiredNonAlphanumericCharacters; } }
-        public override string PasswordStrengthRegularExpression { get { return passwordStrengthRegularExpression; } }
+        public override string PasswordStrengthRegularExpression { get { return string.Empty; } }
 
         public override MembershipUser CreateUser(string username, string password, string email, string passwordQuestion,
             string passwordAnswer, bool isApproved, object providerUserKey, out MembershipCreateStatus status)
         {
-            username = username == null ? null : username.Trim();
-            if (string.IsNullOrEmpty(username) || username.Length > 256 || username.Contains(","))
-            {
-                status = MembershipCreateStatus.InvalidUserName;
-                return null;
-            }
-            if (string.IsNullOrEmpty(password) || password.Length > 128 || !IsAcceptablePassword(username, password, true))
+            if (string.IsNullOrEmpty(password) || password.Length > 128 || !IsAcceptablePassword(password))
             {
                 status = MembershipCreateStatus.InvalidPassword;
-                return null;
-            }
-            email = email == null ? null : email.Trim();
-            if ((requiresUniqueEmail && string.IsNullOrEmpty(email)) || (email != null && email.Length > 256))
-            {
-                status = MembershipCreateStatus.InvalidEmail;
-                return null;
-            }
-            if (email != null && email.Length == 0)
-                email = null;
-            if (providerUserKey != null && !(providerUserKey is Guid))
-            {
-                status = MembershipCreateStatus.InvalidProviderUserKey;
                 return null;
             }
             Guid userId = providerUserKey == null ? Guid.NewGuid() : (Guid)providerUserKey;
@@ -144,11 +103,6 @@ namespace Hopscotch.Stubs.Security
             using (var transaction = connection.BeginTransaction())
             {
                 Guid appId = tables.ApplicationId(connection, transaction, applicationName, true).Value;
-
-                // Creates in one application wait for each other here, so two requests for the
-                // same name or e-mail can't both pass the checks below.
-                Execute(connection, transaction,
-                    "SELECT 1 FROM \"aspnet_Applications\" WHERE \"ApplicationId\" = @app FOR NO KEY UPDATE", "app", appId);
 
                 if (Exists(connection, transaction, "SELECT 1 FROM \"aspnet_Users\" WHERE \"UserId\" = @id", "id", userId))
                     status = MembershipCreateStatus.DuplicateProviderUserKey;
@@ -230,10 +184,6 @@ namespace Hopscotch.Stubs.Security
 
         public override MembershipUser GetUser(object providerUserKey, bool userIsOnline)
         {
-            if (providerUserKey == null)
-                throw new ArgumentNullException("providerUserKey");
-            if (!(providerUserKey is Guid))
-                throw new ArgumentException("The provider user key must be a Guid.", "providerUserKey");
             using (var connection = tables.Open())
             {
                 Guid? appId = tables.ApplicationId(connection, null, applicationName, false);
@@ -272,11 +222,7 @@ namespace Hopscotch.Stubs.Security
         {
             if (user == null)
                 throw new ArgumentNullException("user");
-            string email = user.Email == null ? null : user.Email.Trim();
-            if (email != null && email.Length == 0)
-                email = null;
-            if ((requiresUniqueEmail && email == null) || (email != null && email.Length > 256))
-                throw new ArgumentException("The e-mail address is missing or too long.", "user");
+            string email = user.Email;
 
             using (var connection = tables.Open())
             using (var transaction = connection.BeginTransaction())
@@ -285,10 +231,6 @@ namespace Hopscotch.Stubs.Security
                 Guid? userId = appId == null ? null : tables.UserId(connection, transaction, appId.Value, user.UserName);
                 if (userId == null)
                     throw new ProviderException("The user '" + user.UserName + "' was not found.");
-                if (requiresUniqueEmail && Exists(connection, transaction,
-                    "SELECT 1 FROM \"aspnet_Membership\" WHERE \"ApplicationId\" = @app AND \"LoweredEmail\" = @email AND \"UserId\" <> @id",
-                    "app", appId.Value, "email", email.ToLowerInvariant(), "id", userId.Value))
-                    throw new ProviderException("The e-mail address '" + email + "' is already in use.");
                 Execute(connection, transaction,
                     "UPDATE \"aspnet_Membership\" SET \"Email\" = @email, \"LoweredEmail\" = @loweredEmail, \"Comment\" = @comment, " +
                     "\"IsApproved\" = @approved, \"LastLoginDate\" = @login WHERE \"UserId\" = @id",
@@ -303,7 +245,7 @@ namespace Hopscotch.Stubs.Security
 
         /// <summary>
         /// False when the user is unknown, locked out or the old password is wrong (which counts
-        /// as a failed attempt). A new password that breaks the rules throws ArgumentException.
+        /// as a failed attempt).
         /// </summary>
         public override bool ChangePassword(string username, string oldPassword, string newPassword)
         {
@@ -319,13 +261,6 @@ namespace Hopscotch.Stubs.Security
                     transaction.Commit();
                     return false;
                 }
-                if (string.IsNullOrEmpty(newPassword) || newPassword.Length > 128)
-                    throw new ArgumentException("The new password is empty or longer than 128 characters.", "newPassword");
-                if (!IsAcceptablePassword(username, newPassword, false))
-                    throw new ArgumentException(string.Format(
-                        "The new password must have at least {0} characters, {1} of them not letters or digits{2}.",
-                        minRequiredPasswordLength, minRequiredNonAlphanumericCharacters,
-                        passwordStrengthRegularExpression.Length > 0 ? ", and match the password expression" : string.Empty), "newPassword");
                 SetPassword(connection, transaction, userId.Value, newPassword);
                 transaction.Commit();
                 return true;
@@ -459,7 +394,7 @@ namespace Hopscotch.Stubs.Security
                 return null;
 
             DateTime now = NowUtc();
-            if (SameText(Hash(password, salt), storedHash))
+            if (Hash(password, salt) == storedHash)
             {
                 if (failedCount > 0)
                     Execute(connection, transaction,
@@ -485,21 +420,12 @@ namespace Hopscotch.Stubs.Security
             return null;
         }
 
-        /// <summary>
-        /// The length, non-alphanumeric and regular-expression rules, then the ValidatingPassword
-        /// event.
-        /// </summary>
-        private bool IsAcceptablePassword(string username, string password, bool isNewUser)
+        /// <summary>The length and non-alphanumeric rules.</summary>
+        private bool IsAcceptablePassword(string password)
         {
             if (password.Length < minRequiredPasswordLength)
                 return false;
-            if (password.Count(c => !char.IsLetterOrDigit(c)) < minRequiredNonAlphanumericCharacters)
-                return false;
-            if (passwordStrengthRegularExpression.Length > 0 && !Regex.IsMatch(password, passwordStrengthRegularExpression))
-                return false;
-            var args = new ValidatePasswordEventArgs(username, password, isNewUser);
-            OnValidatingPassword(args);
-            return !args.Cancel;
+            return password.Count(c => !char.IsLetterOrDigit(c)) >= minRequiredNonAlphanumericCharacters;
         }
 
         private void SetPassword(NpgsqlConnection connection, NpgsqlTransaction transaction, Guid userId, string newPassword)
@@ -563,17 +489,6 @@ namespace Hopscotch.Stubs.Security
             {
                 return Convert.ToBase64String(pbkdf2.GetBytes(HashBytes));
             }
-        }
-
-        /// <summary>Compares in time independent of where the strings differ.</summary>
-        private static bool SameText(string a, string b)
-        {
-            if (a.Length != b.Length)
-                return false;
-            int difference = 0;
-            for (int i = 0; i < a.Length; i++)
-                difference |= a[i] ^ b[i];
-            return difference == 0;
         }
 
         /// <summary>Now in UTC, to the microsecond the timestamp columns keep.</summary>
