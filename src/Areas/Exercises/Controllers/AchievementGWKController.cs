@@ -102,10 +102,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
         private List<AchivementDataTableModel> getAchivementsForClass(Guid id, Teachers teacher)
         {
-            var schedules = _repository.GetAll<Schedule>(x => x.TeacherID == teacher.TeacherID && x.StudentClassID == id && x.DelFlg == false);
+            var schedules = _repository.GetAll<Schedule>(x => x.TeacherID == teacher.TeacherID && x.StudentClassID == id && x.DelFlg == false).ToList();
 
             var model = new List<AchivementDataTableModel>();
-            var days = schedules.ToList().SelectMany(x => x.ScheduleDays).ToList();
+            var days = schedules.SelectMany(x => x.ScheduleDays).ToList();
             foreach(var schedule in schedules)
             {
                 foreach(var day in schedule.ScheduleDays)
