@@ -43,9 +43,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var day = new ScheduleDay { ScheduleDayID = Guid.NewGuid(), Name = "1 dzień", DayNumber = 1, ScheduleID = schedule.ScheduleID, CreateDate = DateTime.Now, CreatedBy = userId };
             var hour = new ScheduleDaysHour { ScheduleDaysHourID = Guid.NewGuid(), Name = "", EstimatedTime = 75, ScheduleDayID = day.ScheduleDayID, CreateDate = DateTime.Now, CreatedBy = userId };
             var file = new UploadFile { FileID = Guid.NewGuid(), Name = "karta", Url = "Files/karta.pdf", Type = "pdf", CreateDate = DateTime.Now, CreatedBy = userId };
-            foreach (var minutes in new[] { 30, 45 })
+            foreach (var minutes in new int?[] { 30, 45, null })
             {
-                var exercise = new Exercise { ExercisesID = Guid.NewGuid(), Name = "Zadanie " + minutes, EstimatedTime = TimeSpan.FromMinutes(minutes), CreateDate = DateTime.Now, CreatedBy = userId };
+                var exercise = new Exercise { ExercisesID = Guid.NewGuid(), Name = "Zadanie " + minutes, EstimatedTime = minutes.HasValue ? TimeSpan.FromMinutes(minutes.Value) : (TimeSpan?)null, CreateDate = DateTime.Now, CreatedBy = userId };
                 if (minutes == 30) exercise.UploadFiles.Add(file);
                 r.Create(exercise);
                 hour.Exercises.Add(new HoursToExercises { ExercisesID = exercise.ExercisesID, ScheduleDaysHourID = hour.ScheduleDaysHourID, CreateDate = DateTime.Now });
@@ -73,6 +73,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new DateTime(2026, 3, 2, 10, 30, 0), lesson.EndDate);
             Assert.Equal(dayId, lesson.ScheduleDayID);
             Assert.Equal("/Exercises/UploadFile/Download/" + fileId, lesson.Exercises.Single(x => x.Name == "Zadanie 30").Files.Single().Link);
+            Assert.Equal(TimeSpan.Zero, lesson.Exercises.Single(x => x.Name == "Zadanie ").EstimatedTime);
             Assert.Empty(Events(new DateTime(2026, 3, 8), new DateTime(2026, 3, 15)));
             var offered = (List<TeacherScheduleForClassViewModel>)((PartialViewResult)Calendar().GetTeacherScheduleForClass(classId)).Model;
             Assert.False(offered.Single().WorkingDays.Single().Visibility);

@@ -274,7 +274,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             }
             events.CanEdit = events.ScheduleHours.Sum(x => x.Exercises
                                                             .Where(z => z.DelFlg == false)
-                                                            .Sum(z => z.EstimatedTime.Value.TotalMinutes))
+                                                            .Sum(z => z.EstimatedTime.GetValueOrDefault().TotalMinutes))
                                                             <= possibleWorkingHours * 60;
             return PartialView("_CreateWorkingDay", events);
         }
@@ -309,7 +309,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 scheduleEvent.ScheduleEventID = Guid.NewGuid();
                 scheduleEvent.StartDate = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, int.Parse(hour.SelectedHour), int.Parse(hour.SelectedMinute), 0);
                 scheduleEvent.EndDate =
-                    scheduleEvent.StartDate.AddMinutes(scheduleEventHour.Exercises.Sum(x => x.Exercises.EstimatedTime.Value.TotalMinutes));
+                    scheduleEvent.StartDate.AddMinutes(scheduleEventHour.Exercises.Sum(x => x.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes));
 
                 if (scheduleEvent.EndDate.Hour >= endHour)
                 {
@@ -345,13 +345,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                     StartDate = scheduleEvent.StartDate,
                     EndDate = scheduleEvent.EndDate,
                     EstimatedTime = (int)scheduleEventHour.Exercises.Where(x=>x.Exercises.DelFlg == false)
-                                                                    .Sum(x => x.Exercises.EstimatedTime.Value.TotalMinutes),
+                                                                    .Sum(x => x.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes),
                     Exercises = scheduleEventHour.Exercises
                                  .Where(x => x.Exercises.DelFlg == false)
                                  .Select(x => new ExerciseJson()
                                  {
                                      Name = x.Exercises.Name,
-                                     EstimatedTime = x.Exercises.EstimatedTime.Value,
+                                     EstimatedTime = x.Exercises.EstimatedTime.GetValueOrDefault(),
                                      Goals = x.Exercises.Goals,
                                      Description = x.Exercises.Description,
                                      Details = x.Exercises.Details,
@@ -412,13 +412,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         StartDate = x.StartDate,
                         EndDate = x.EndDate,
                         EstimatedTime = (int)x.ScheduleDaysHour.Exercises.Where(y => y.Exercises.DelFlg == false)
-                                                                          .Sum(y => y.Exercises.EstimatedTime.Value.TotalMinutes),
+                                                                          .Sum(y => y.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes),
                         Exercises = x.ScheduleDaysHour.Exercises
                                  .Where(y => y.Exercises.DelFlg == false)
                                  .Select(y => new ExerciseJson()
                                  {
                                      Name = y.Exercises.Name,
-                                     EstimatedTime = y.Exercises.EstimatedTime.Value,
+                                     EstimatedTime = y.Exercises.EstimatedTime.GetValueOrDefault(),
                                      Goals = y.Exercises.Goals,
                                      Description = y.Exercises.Description,
                                      Details = y.Exercises.Details,
