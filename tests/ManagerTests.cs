@@ -167,7 +167,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
         {
             var id = Create(teacher, "edit");
             Assert.Null(Manager(otherTeacher).Edit(id));
-            Assert.IsType<ViewResult>(Manager(admin).Edit(id));
+            Assert.IsType<HttpNotFoundResult>(Manager(admin).Edit(Guid.NewGuid()));
+            // The form opens with the exercise's primary scope and its achievements, percent and link id.
+            var opened = (ExerciseCoEViewModel)((ViewResult)Manager(admin).Edit(id)).Model;
+            Assert.Equal(new[] { scope.ToString() }, opened.PrimaryScope.Items.Where(x => x.Selected).Select(x => x.Value));
+            var linked = opened.AchievementGWKs.ListOfEtAItems.Single(x => x.Checkbox.Value == achievement.ToString());
+            Assert.Equal(new[] { "True", "40", Read(id).ExercisesToAchievementsGWK.Single(x => x.GwkID == achievement).ID.ToString() }, new[] { linked.Checkbox.Selected.ToString(), linked.Percent, linked.ID });
 
             var form = Form("edited", id, percent: 75);
             form.ID = id;
@@ -178,6 +183,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(prefix + "edited", exercise.Name);
             Assert.Equal(Web.UserId(teacher), exercise.UpdatedBy);
             Assert.Equal(new[] { achievement + ":75", additional + ":10" }.OrderBy(x => x), exercise.ExercisesToAchievementsGWK.Select(x => x.GwkID + ":" + x.Percent).OrderBy(x => x));
+
+            // A linked achievement whose percent is cleared keeps its link at 0.
+            form = Form("edited", id);
+            form.ID = id;
+            form.AchievementGWKs.ListOfEtAItems.Single(x => x.Checkbox.Value == achievement.ToString()).Percent = "";
+            Manager(teacher).Edit(form, null);
+            Assert.Equal(0, Read(id).ExercisesToAchievementsGWK.Single(x => x.GwkID == achievement).Percent);
         }
 
         [Fact]
@@ -231,6 +243,13 @@ namespace ZendaLio.Web.Hopscotch.Tests
             };
             Assert.Equal(new[] { second }, search(new ExerciseSearchModel { SchoolClasses = new SelectOneViewModel { ItemGuid = classB.ToString() } }));
             Assert.Equal(new[] { first, second }.OrderBy(x => x), search(new ExerciseSearchModel { Achievements = new MultiSelectViewModel { ItemGuids = new[] { achievement.ToString() } } }).OrderBy(x => x));
+            var unused = Guid.NewGuid();
+            using (var repository = Database.NewRepository())
+            {
+                repository.Create(new AchievementGWK { GwkID = unused, Code = "K", Name = prefix + "unused", CreateDate = DateTime.Now, CreatedBy = Web.UserId(admin) });
+                repository.SaveChanges();
+            }
+            Assert.Empty(search(new ExerciseSearchModel { Achievements = new MultiSelectViewModel { ItemGuids = new[] { unused.ToString() } } }));
         }
 
         [Fact]
@@ -337,6 +356,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var entry = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json).Single(x => (string)x["id"] == used.ToString());
             Assert.Equal(new object[] { 30, 2 }, new[] { entry["estimatedTime"], entry["used"] });
             Assert.Contains(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json), x => (string)x["name"] == prefix + "untimed" && (int)x["estimatedTime"] == 0);
+            Assert.DoesNotContain(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json), x => (string)x["id"] == foreign.ToString());
         }
 
         private class PostedFile : HttpPostedFileBase

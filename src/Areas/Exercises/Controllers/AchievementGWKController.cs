@@ -595,7 +595,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
             else if (model.SchoolClasses.ItemGuid == string.Empty)
             {
-                predicate = predicate.And(x => !x.Classes.Contains(model.SchoolClasses.ItemGuid));
+                predicate = predicate.And(x => x.Classes == string.Empty);
                 addPredicate = true;
             }
 
@@ -607,7 +607,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
             else if (model.AchievementsTypes.ItemGuid == string.Empty)
             {
-                predicate = predicate.And(x => !x.Type.Contains(model.AchievementsTypes.ItemGuid));
+                predicate = predicate.And(x => x.Type == string.Empty);
                 addPredicate = true;
             }
 

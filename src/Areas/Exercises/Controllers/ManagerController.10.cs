@@ -197,12 +197,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var aditionalExercises = new List<ExerciseToAchievementGWKViewModel>();
             foreach (var x in achievementsGWK)
             {
-                // Each achievement becomes one row with an empty percent and id.
+                // Each achievement becomes one row, checked with its percent and link id when the
+                // exercise is linked to it.
                 var newExercises = new ExerciseToAchievementGWKViewModel();
+                var link = itemAchievements.FirstOrDefault(e => e.GwkID == x.GwkID);
 
-                bool selected = false;
-                var percent = string.Empty;
-                var id = string.Empty;
+                bool selected = link != null;
+                var percent = link != null ? link.Percent.ToString() : string.Empty;
+                var id = link != null ? link.ID.ToString() : string.Empty;
 
                 newExercises.Checkbox = new SelectListItem()
                 {
@@ -317,7 +319,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                         {
                             Text = x.Name,
                             Value = x.ScopeID.ToString(),
-                            Selected = item.ControlLevelID.HasValue && item.ControlLevelID.Value == x.ScopeID,
+                            Selected = item.ScopeID.HasValue && item.ScopeID.Value == x.ScopeID,
                         }),
 
                 ItemGuid = item.ScopeID.ToString()

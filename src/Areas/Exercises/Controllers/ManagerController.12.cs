@@ -132,11 +132,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 			        {
 			        	guid = Guid.Parse(itemGuid);
 			        	var ach = _repository.First<AchievementGWK>(x => x.GwkID == guid);
-			        	// The achievement filter is added only when a linking row with this id is
-			        	// found, yet hasParams is still set when none is found.
-			        	var exesAch = ach.ExercisesToAchievementsGWK.FirstOrDefault(x => x.GwkID != null && x.GwkID == guid);
-			        	if (exesAch != null)
-			            	predicate = predicate.And(x => x.ExercisesToAchievementsGWK.Any(e => e.GwkID == ach.GwkID));
+			        	predicate = predicate.And(x => x.ExercisesToAchievementsGWK.Any(e => e.GwkID == ach.GwkID));
 			            hasParams = true;
 			        }
 			        else

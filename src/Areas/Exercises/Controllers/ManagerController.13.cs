@@ -123,6 +123,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 }
                 catch (Exception)
                 {
+                    // A copy that could not be saved answers with an error, not with the list.
+                    return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
                 }
 
                 // The reply is the refreshed list of all exercises that are not flagged as

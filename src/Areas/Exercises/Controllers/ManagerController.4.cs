@@ -21,7 +21,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         {
             var admins = Roles.GetUsersInRole("Admins");
             var teacher = getTeacher();
-            var predicate = PredicateBuilder.True<Exercise>();
+            var predicate = PredicateBuilder.False<Exercise>();
 
             foreach (var admin in admins) {
                 predicate = predicate.Or(x => x.CreatedBy == (Guid)Membership.GetUser(admin).ProviderUserKey);

@@ -20,6 +20,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
   {
    // Lookup is by ExercisesID only.
    var exercise = _repository.First<Exercise>(x => x.ExercisesID == id);
+   if (exercise == null)
+   {
+    return HttpNotFound();
+   }
 
    var teacher = getTeacher();
    if (teacher != null)

@@ -483,7 +483,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                             {
                                 var itemSel = Guid.Parse(item.ID);
                                 var percent = exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault();
-                                percent.Percent = int.Parse(item.Percent);
+                                int.TryParse(item.Percent, out int parsed);
+                                percent.Percent = parsed;
                             }
                         }
                         else if (listExercisetoAchievementGWK.Contains(item.ID))
@@ -563,7 +564,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                             else
                             {
                                 var itemSel = Guid.Parse(item.ID);
-                                exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault().Percent = int.Parse(item.Percent);
+                                int.TryParse(item.Percent, out int parsed);
+                                exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault().Percent = parsed;
                             }
                         }
                         else if (listAchievementGWKs.Contains(item.ID))

@@ -15,6 +15,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         public ActionResult Delete(Guid id)
         {
             var exercise = _repository.First<DataModels.Exercise>(x => x.ExercisesID == id);
+            if (exercise == null)
+            {
+                return HttpNotFound();
+            }
 
             //Set Teacher Menu for View
             var currentTeacher = getTeacher();
@@ -32,10 +36,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         }
 
         [Authorize(Roles = "Admins, Teachers")]
-        [HttpPost, ActionName("Delete")]
+        [HttpPost, ActionName("Delete"), ValidateAntiForgeryToken]
         public ActionResult DeleteConfirmed(Guid id)
         {
             var exercise = _repository.First<DataModels.Exercise>(x => x.ExercisesID == id);
+            if (exercise == null)
+            {
+                return HttpNotFound();
+            }
 
             var currentTeacher = getTeacher();
             // The ownership check is repeated on the POST because the confirmation page can be

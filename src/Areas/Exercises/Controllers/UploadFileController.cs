@@ -34,9 +34,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             model.IsTemporary = true;
             model.Url = String.Empty;
 
-            // The file is saved to the temporary area before its size is checked, so an oversized
-            // file is written there anyway.
-            var fileName = FileManager.SaveTempFile(file);
+            // The file is saved to the temporary area before its size is checked; an oversized
+            // file is removed from there again.
+            var fileName = file != null ? FileManager.SaveTempFile(file) : String.Empty;
             if (!String.IsNullOrEmpty(fileName))
             {
                 model.Url = fileName;
@@ -45,9 +45,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
             bool valid = true;
 
-            if (file.ContentLength > MAX_FILE_SIZE)
+            if (file == null || file.ContentLength > MAX_FILE_SIZE)
             {
                 valid = false;
+                FileManager.DeleteTempFile(fileName);
             }
 
             if (valid)

@@ -55,12 +55,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.ViewModels
         #endregion
 
         #region Technics
-        /// <summary>
-        /// Technics shows the same label as Methods, so both groups appear under one heading on the
-        /// form.
-        /// </summary>
         [UIHint("ListOfCheckboxes")]
-        [Display(Name = "Metody")]
+        [Display(Name = "Techniki")]
         public CheckboxListViewModel Technics { get; set; }
         public IEnumerable<string> SelectedTechnics { get; set; }
         #endregion
