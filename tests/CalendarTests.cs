@@ -78,6 +78,15 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var offered = (List<TeacherScheduleForClassViewModel>)((PartialViewResult)Calendar().GetTeacherScheduleForClass(classId)).Model;
             Assert.False(offered.Single().WorkingDays.Single().Visibility);
 
+            // Another teacher can neither move nor delete this teacher's lessons.
+            var other = Web.CreateUser("Teachers");
+            var r = Database.NewRepository();
+            r.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)other.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)other.ProviderUserKey });
+            r.SaveChanges();
+            Assert.False((bool)Get(Teacher(x => new CalendarController(x), other.UserName).UpdateEvent(lesson.ID, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 9, 15, 0)), "success"));
+            Teacher(x => new CalendarController(x), other.UserName).DeleteWorkingDay(dayId);
+            Assert.Equal(lesson.StartDate, Events(new DateTime(2026, 3, 1), new DateTime(2026, 3, 8)).Single().StartDate);
+
             Assert.True((bool)Get(Calendar().UpdateEvent(lesson.ID, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 9, 15, 0)), "success"));
             Assert.Empty(Events(new DateTime(2026, 3, 1), new DateTime(2026, 3, 8)));
             Assert.Equal(new DateTime(2026, 3, 10, 8, 0, 0), Events(new DateTime(2026, 3, 8), new DateTime(2026, 3, 15)).Single().StartDate);

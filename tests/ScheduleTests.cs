@@ -72,6 +72,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(schoolClass.ToString(), edit.SchoolClassList.Single(x => x.Selected).Value);
             Assert.Contains(Index(admin), x => x.ScheduleID == id);
 
+            Assert.Null(new SchedulesController(Database.NewRepository()).As(teacher).DeleteConfirmed(id));
+            Assert.Contains(Index(admin), x => x.ScheduleID == id);
             new SchedulesController(Database.NewRepository()).As(admin).DeleteConfirmed(id);
             Assert.DoesNotContain(Index(admin), x => x.ScheduleID == id);
         }
@@ -102,13 +104,14 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new[] { "Piosenka:0" }, hours[1]["SelectedExercises"].Select(x => x["ExercisesName"] + ":" + x["EstimatedTime"]));
 
             // The first hour is kept with one exercise more, the second is left out; the hour's time follows its exercises.
-            Guid first = Guid.Parse((string)hours[0]["ScheduleDaysHourID"]);
+            Guid first = Guid.Parse((string)hours[0]["ScheduleDaysHourID"]), second = Guid.Parse((string)hours[1]["ScheduleDaysHourID"]);
             new ScheduleDaysController(Database.NewRepository()).As(teacher).EditJson(day, "Dzień liczenia",
                 new List<ScheduleHourViewModel> { new ScheduleHourViewModel { ID = first, SelectedExercisesGuids = new[] { e1, e2, e3 } } });
             hours = EditJson(day)["SelectedHours"].ToList();
             Assert.Equal(first.ToString(), (string)hours.Single()["ScheduleDaysHourID"]);
             Assert.Equal(3, hours.Single()["SelectedExercises"].Count());
             Assert.Equal(50, Database.NewRepository().First<ScheduleDaysHour>(x => x.ScheduleDaysHourID == first).EstimatedTime);
+            Assert.Null(Database.NewRepository().First<ScheduleDaysHour>(x => x.ScheduleDaysHourID == second));
         }
 
         [Fact]
@@ -183,6 +186,16 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new[] { "Ala" }, edit.Students.Where(x => x.IsShared).Select(x => x.FirstName));
             Assert.True(edit.Exercises.Single(x => x.ExerciseID == e1).ExerciseFiles.Single().IsShared);
 
+            // Another teacher can neither edit nor delete it.
+            string other = Web.CreateUser("Teachers").UserName;
+            var r = Database.NewRepository();
+            r.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = Web.UserId(other), CreateDate = DateTime.Now, CreatedBy = Web.UserId(other) });
+            r.SaveChanges();
+            new ScheduleDaysController(Database.NewRepository()).As(other).EditShare(new ShareExerciseToStudentsModel { ID = share.ID, Name = "Cudzy" });
+            new ScheduleDaysController(Database.NewRepository()).As(other).DeleteShare(share.ID);
+            share = Database.NewRepository().First<ShareExercises>(x => x.ID == share.ID);
+            Assert.Equal(new object[] { "Na poniedziałek", false, 1 }, new object[] { share.Name, share.DelFlg, share.ShareExercisesToExercise.Count });
+
             // Now to Ola, with the other exercise (its file not shared) in place of the first.
             new ScheduleDaysController(Database.NewRepository()).As(teacher).EditShare(new ShareExerciseToStudentsModel
             {
@@ -196,6 +209,14 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(new[] { ola }, share.Students.Select(x => x.StudentID));
             Assert.Equal(new[] { e2 }, share.ShareExercisesToExercise.Select(x => x.ExercisesID));
             Assert.Empty(share.ShareExercisesToExerciseFile);
+
+            // Unticked, the exercise is no longer shared.
+            new ScheduleDaysController(Database.NewRepository()).As(teacher).EditShare(new ShareExerciseToStudentsModel
+            {
+                ID = share.ID, Name = "Na wtorek",
+                Exercises = new List<ShareExercise> { new ShareExercise { ID = share.ShareExercisesToExercise.Single().ID, ExerciseID = e2, IsShared = false } }
+            });
+            Assert.Empty(Database.NewRepository().First<ShareExercises>(x => x.ID == share.ID).ShareExercisesToExercise);
 
             new ScheduleDaysController(Database.NewRepository()).As(teacher).DeleteShare(share.ID);
             Assert.Empty(JArray.FromObject(((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).GetAllShares(day)).Data));

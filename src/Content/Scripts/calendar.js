@@ -93,7 +93,7 @@ $(function () {
         });
         content.append($('<button type="button"/>').text('Usuń ten dzień z kalendarza').click(function () {
             if (!confirm('Usunąć wszystkie lekcje tego dnia z kalendarza?')) return;
-            $.getJSON(url('delete'), { id: lesson.ScheduleDayID, _: $.now() }, function (result) {
+            $.post(url('delete'), { id: lesson.ScheduleDayID }, function (result) {
                 if (!result.success) { alert(result.message); return; }
                 dialog.dialog('close');
                 loadSchedules();

@@ -200,11 +200,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         [HttpPost]
         public ActionResult UpdateEvent(Guid eventId, DateTime startDate, DateTime endDate)
         {
+            Teachers teacher = getTeacher();
+            if (teacher == null)
+                return null;
             bool result = true;
             string message = string.Empty;
             try
             {
-                var scheduleEvent = _repository.First<ScheduleEvent>(x => x.ScheduleEventID == eventId);
+                var scheduleEvent = _repository.First<ScheduleEvent>(x => x.ScheduleEventID == eventId && x.TeacherID == teacher.TeacherID);
                 scheduleEvent.StartDate = startDate;
                 scheduleEvent.EndDate = endDate;
                 _repository.Update<ScheduleEvent>(scheduleEvent);
@@ -224,7 +227,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             if (teacher == null)
                 return null;
 
-            var hours = _repository.First<ScheduleDay>(x => x.ScheduleDayID == id).ScheduleDaysHours.ToList();
+            var hours = _repository.First<ScheduleDay>(x => x.ScheduleDayID == id).ScheduleDaysHours.OrderBy(x => x.UpdateDate).ThenBy(x => x.CreateDate).ToList();
 
             var events = new ScheduleEventsCoEViewModel();
             events.Date = date;
@@ -303,13 +306,15 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             var scheduleEvents = new List<ScheduleEvent>();
             foreach (var hour in model.ScheduleHours)
             {
+                if (!teacher.StudentClasses.Any(x => x.StudentClassID == hour.StudentClassID))
+                    return null;
                 var scheduleEventHour = _repository.First<ScheduleDaysHour>(x => x.ScheduleDaysHourID == hour.ScheduleHourID);
 
                 var scheduleEvent = new ScheduleEvent();
                 scheduleEvent.ScheduleEventID = Guid.NewGuid();
                 scheduleEvent.StartDate = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, int.Parse(hour.SelectedHour), int.Parse(hour.SelectedMinute), 0);
                 scheduleEvent.EndDate =
-                    scheduleEvent.StartDate.AddMinutes(scheduleEventHour.Exercises.Sum(x => x.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes));
+                    scheduleEvent.StartDate.AddMinutes(scheduleEventHour.Exercises.Where(x => x.Exercises.DelFlg == false).Sum(x => x.Exercises.EstimatedTime.GetValueOrDefault().TotalMinutes));
 
                 if (scheduleEvent.EndDate.Hour >= endHour)
                 {
@@ -320,7 +325,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 scheduleEvent.ScheduleDayID = hour.ScheduleDayID;
                 scheduleEvent.ScheduleDaysHourID = hour.ScheduleHourID;
                 scheduleEvent.StudentClassID = hour.StudentClassID;
-                scheduleEvent.TeacherID = hour.TeacherID;
+                scheduleEvent.TeacherID = teacher.TeacherID;
 
                 scheduleEvent.CreateDate = DateTime.Now;                
                 MembershipUser currentUser = Membership.GetUser();
@@ -359,7 +364,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                                      Files = x.Exercises.UploadFiles.Select(z => new ExerciseFiles()
                                      {
                                          ID = z.FileID,
-                                         Name = z.Name + z.Url.Substring(z.Url.LastIndexOf('.')),
+                                         Name = z.Name + System.IO.Path.GetExtension(z.Url),
                                          Link = Url.Action("Download", "UploadFile",
                                                         new { area = "Exercises", id = z.FileID })
                                      }).ToList()
@@ -426,7 +431,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                                      Files = y.Exercises.UploadFiles.Select(z => new ExerciseFiles()
                                      {
                                          ID = z.FileID,
-                                         Name = z.Name + z.Url.Substring(z.Url.LastIndexOf('.')),
+                                         Name = z.Name + System.IO.Path.GetExtension(z.Url),
                                          Link = Url.Action("Download", "UploadFile",
                                                         new { area = "Exercises", id = z.FileID })
                                      }).ToList()
@@ -441,13 +446,17 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             return Json(new { events = events }, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult DeleteWorkingDay(Guid id)
         {
+            Teachers teacher = getTeacher();
+            if (teacher == null)
+                return null;
             string message = string.Empty;
             bool result = true;
             try
             {
-                var scheduleEvents = _repository.GetAll<ScheduleEvent>(x => x.ScheduleDayID == id);
+                var scheduleEvents = _repository.GetAll<ScheduleEvent>(x => x.ScheduleDayID == id && x.TeacherID == teacher.TeacherID);
 
                 foreach (var scheduleEvent in scheduleEvents)
                 {

@@ -93,7 +93,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             if (selectedHours != null)
             {
                 list = scheduleDay.ScheduleDaysHours.Where(x => !selectedHours.Any(y => y.ID == x.ScheduleDaysHourID)).ToList();
-                list.ForEach(x => scheduleDay.ScheduleDaysHours.Remove(x));
+                list.ForEach(x =>
+                    {
+                        x.Exercises.Clear();
+                        x.hopscotch_Schedule_Events.ToList().ForEach(e => _repository.Delete(e));
+                        scheduleDay.ScheduleDaysHours.Remove(x);
+                        _repository.Delete(x);
+                    });
                 foreach (var hour in selectedHours)
                 {
                     scheduleDaysHour =
@@ -470,12 +476,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             try
             {
                 var share = _repository.First<ShareExercises>(x => x.ID == model.ID);
+                if (share.CreatedBy != teacher.UserID) return null;
 
                 share.Name = model.Name == null ? string.Empty : model.Name;
                 share.ShowDate = model.ShowDate;
                 share.NotUseCalendar = model.NotUseCalendar;
                 share.UpdateDate = DateTime.Now;
-                share.CreatedBy = teacher.UserID;
+                share.UpdateBy = teacher.UserID;
 
                 var listOfExercise = share.ShareExercisesToExercise.Select(x => new {x.ID, x.ExercisesID}).ToList();
 
@@ -564,7 +571,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         var listother =
                             share.ShareExercisesToExerciseFile.Where(x => x.ExerciseID == ex.ExercisesID).ToList();
 
-                        if (!model.Exercises.Any(x => x.ID == ex.ID))
+                        if (!model.Exercises.Any(x => x.ID == ex.ID && x.IsShared))
                         {
                             _repository.Delete(shareToExercise);
                             
@@ -633,6 +640,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             try
             {
                 var share = _repository.First<ShareExercises>(x => x.ID == id);
+                if (share.CreatedBy != teacher.UserID) return null;
                 share.DelFlg = true;
 
                 _repository.Update(share);

@@ -295,6 +295,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         {
             Schedule schedule = _repository.First<Schedule>(x => x.ScheduleID == id);
 
+            Teachers teacher = getTeacher();
+            if (teacher != null && schedule.CreatedBy != teacher.UserID)
+            {
+                return null; //Teacher can't delete schedules of other teachers
+            }
+
             schedule.DelFlg = true;
             _repository.Update(schedule);
             _repository.SaveChanges();
@@ -308,6 +314,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         public ActionResult CreateScheduleForTeacher()
         {
             Teachers teacher = getTeacher();
+            if (teacher == null)
+                return null;
 
             if (teacher != null)
             {
