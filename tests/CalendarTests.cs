@@ -137,6 +137,15 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var details = (TeacherStudentDetailsViewModel)((ViewResult)Teacher(r => new TeachersController(r)).StudentDetails(studentId)).Model;
             Assert.Equal("Fasola", details.StudentModel.LastName);
             Assert.Equal(teacherId, details.TeacherModel.TeacherID);
+            Assert.Equal("Fasola", ((TeacherStudentDetailsViewModel)((ViewResult)Teacher(r => new TeachersController(r)).StudentDetailsAjax(studentId)).Model).StudentModel.LastName);
+
+            // Another teacher sees nothing of a student outside their classes.
+            var other = Web.CreateUser("Teachers");
+            var repository = Database.NewRepository();
+            repository.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)other.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)other.ProviderUserKey });
+            repository.SaveChanges();
+            Assert.Null(Teacher(r => new TeachersController(r), other.UserName).StudentDetails(studentId));
+            Assert.Null(Teacher(r => new TeachersController(r), other.UserName).StudentDetailsAjax(studentId));
         }
 
         [Fact]

@@ -53,6 +53,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             Admin(r => new StudentClassesController(r)).DeleteConfirmed(added.StudentClassID);
             Assert.True(Database.NewRepository().First<StudentClass>(x => x.StudentClassID == added.StudentClassID).DelFlg);
+            // Its student is offered to a new class again.
+            var offered = (StudentClassesCoEViewModel)((ViewResult)Admin(r => new StudentClassesController(r)).Create()).Model;
+            Assert.Contains(offered.StudentList, x => x.Value == ola.ToString());
         }
 
         [Fact]

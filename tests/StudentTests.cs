@@ -76,6 +76,11 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal(true, done.TempData["Done"]);
             Assert.Equal(new[] { forAla }, ((StudentShareExerciseViewModel)done.Model).TodayShares.SelectMany(x => x.SharedExercises).Select(x => x.ID));
 
+            // Work shared without the calendar and without a date is listed on the day it was shared.
+            Guid undated = Share(olaId, "Rysowanie", useCalendar: false);
+            done = (ViewResult)new StudentsController(Database.NewRepository()).As(ola).DoneTimeLine();
+            Assert.Equal(new[] { undated }, ((StudentShareExerciseViewModel)done.Model).TodayShares.SelectMany(x => x.SharedExercises).Select(x => x.ID));
+
             Web.Ajax(new StudentsController(Database.NewRepository()).As(ala)).DoneShared(forAla, false);
             main = (ViewResult)new StudentsController(Database.NewRepository()).As(ala).MainPage();
             Assert.Single(((StudentShareExerciseViewModel)main.Model).TodayShares);
@@ -192,7 +197,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
         /// A schedule day with an event now, shared with one student: one exercise, not done yet.
         /// Returns the shared exercise's ID (what DoneShared takes).
         /// </summary>
-        private Guid Share(Guid studentId, string exerciseName)
+        private Guid Share(Guid studentId, string exerciseName, bool useCalendar = true)
         {
             var r = Database.NewRepository();
             var by = (Guid)Membership.GetUser(teacher).ProviderUserKey;
@@ -201,12 +206,12 @@ namespace ZendaLio.Web.Hopscotch.Tests
             var schedule = r.Create(new Schedule { ScheduleID = Guid.NewGuid(), Name = "Plan", NumberOfDays = 1, CreateDate = now, CreatedBy = by });
             var day = r.Create(new ScheduleDay { ScheduleDayID = Guid.NewGuid(), Name = "Dzień 1", ScheduleID = schedule.ScheduleID, CreateDate = now, CreatedBy = by });
             var hour = r.Create(new ScheduleDaysHour { ScheduleDaysHourID = Guid.NewGuid(), Name = "1", ScheduleDayID = day.ScheduleDayID, EstimatedTime = 45, CreateDate = now, CreatedBy = by });
-            r.Create(new ScheduleEvent
+            if (useCalendar) r.Create(new ScheduleEvent
             {
                 ScheduleEventID = Guid.NewGuid(), StartDate = now, EndDate = now.AddMinutes(45), ScheduleDayID = day.ScheduleDayID,
                 ScheduleDaysHourID = hour.ScheduleDaysHourID, StudentClassID = classId, TeacherID = teacherId, CreateDate = now, CreatedBy = by
             });
-            var share = r.Create(new ShareExercises { ID = Guid.NewGuid(), Name = "", ScheduleDayID = day.ScheduleDayID, CreateDate = now, CreatedBy = by });
+            var share = r.Create(new ShareExercises { ID = Guid.NewGuid(), Name = "", ScheduleDayID = day.ScheduleDayID, CreateDate = now, CreatedBy = by, NotUseCalendar = !useCalendar });
             share.Students.Add(r.First<Student>(x => x.StudentID == studentId));
             var shared = new ShareExercisesToExercise { ID = Guid.NewGuid(), ShareExerciseID = share.ID, ExercisesID = exercise.ExercisesID, Note = "" };
             share.ShareExercisesToExercise.Add(shared);

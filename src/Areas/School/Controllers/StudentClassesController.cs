@@ -325,6 +325,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         {
             var item = _repository.First<StudentClass>(x => x.StudentClassID == id);
             item.DelFlg = true;
+            // Its students are free again for other classes.
+            item.Students.Clear();
             _repository.Update(item);
             _repository.SaveChanges();
 

@@ -101,7 +101,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                     student.UserID = (Guid)Membership.GetUser(model.RegisterUser.RegisterUserName).ProviderUserKey;
                     // A birth date is stored only when day, month and Year are all present;
                     // otherwise DateOfBirth stays unset on create.
-                    if (model.DateOfBirth.SelectedDay != null && model.DateOfBirth.SelectedMonth != null && model.DateOfBirth.Year != null)
+                    if (model.DateOfBirth.SelectedDay != null && model.DateOfBirth.SelectedMonth != null && model.DateOfBirth.SelectedYear != null)
                     {
                         student.DateOfBirth = new DateTime(
                             Convert.ToInt32(model.DateOfBirth.SelectedYear),
@@ -246,7 +246,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         student.UpdateDate = DateTime.Now;
                         student.UpdatedBy = (Guid)Membership.GetUser().ProviderUserKey;
                         // Unlike Create, an incomplete date here clears a stored birth date.
-                        if (model.DateOfBirth.SelectedDay != null && model.DateOfBirth.SelectedMonth != null && model.DateOfBirth.Year != null)
+                        if (model.DateOfBirth.SelectedDay != null && model.DateOfBirth.SelectedMonth != null && model.DateOfBirth.SelectedYear != null)
                         {
                             student.DateOfBirth = new DateTime(
                                 Convert.ToInt32(model.DateOfBirth.SelectedYear),
@@ -277,7 +277,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 {
                     Text = x.Name,
                     Value = Convert.ToString(x.StudentClassID),
-                    Selected = classes != null ? !classes.DelFlg : false
+                    Selected = classes != null && x.StudentClassID == classes.StudentClassID
                 };
             });
             return View(model);
@@ -303,8 +303,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             var user = Membership.GetUser(student.UserID);
             // Turning off IsApproved blocks the student's login while keeping the Membership
             // account.
-            user.IsApproved = false;
-            Membership.UpdateUser(user);
+            if (user != null)
+            {
+                user.IsApproved = false;
+                Membership.UpdateUser(user);
+            }
 
             _repository.Update<Student>(student);
             _repository.SaveChanges();
@@ -423,7 +426,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 x.ShareExercisesToExercise.Where(y => y.IsDone == true).Count() > 0 || x.NotUseCalendar == true)
                 .Select(x => new StudentShareExerciseModel
                 {
-                    Date = x.NotUseCalendar == true && x.ShowDate != null ? x.ShowDate.Value : x.ScheduleDays.hopscotch_Schedule_Events.FirstOrDefault().StartDate,
+                    Date = x.NotUseCalendar == true && x.ShowDate != null ? x.ShowDate.Value : x.ScheduleDays.hopscotch_Schedule_Events.Select(e => e.StartDate).DefaultIfEmpty(x.CreateDate).First(),
                     SharedExercises = x.ShareExercisesToExercise.Where(y => y.IsDone == true || y.ShareExercises.NotUseCalendar == true)
                     .Select(y => new ShareEx
                     {

@@ -420,6 +420,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
             StudentClass studentClass = teacher.StudentClasses.FirstOrDefault(x => x.StudentClassID == id);
 
+            if (studentClass == null)
+            {
+                return null;
+            }
+
             List<Student> students = studentClass.Students.OrderBy(x => x.LastName).ThenBy(x => x.FirstName).Where(x => x.DelFlg == false).ToList();
 
             return PartialView("_StudentsList", students);
@@ -461,6 +466,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 StudentModel = this._repository.First<Student>(x=>x.StudentID==id)
             };
 
+            if (!teacher.StudentClasses.Any(x => x.StudentClassID == model.StudentModel.StudentClassID))
+            {
+                return null;
+            }
+
             return View(model);
         }
 
@@ -469,10 +479,22 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         // GET: /School/Teachers/StudentDetailsAjax/5
         public ActionResult StudentDetailsAjax(Guid id)
         {
+            Teachers teacher = getTeacher();
+
+            if (teacher == null)
+            {
+                return null;
+            }
+
             TeacherStudentDetailsViewModel model = new TeacherStudentDetailsViewModel()
             {
                 StudentModel = this._repository.First<Student>(x => x.StudentID == id)
             };
+
+            if (!teacher.StudentClasses.Any(x => x.StudentClassID == model.StudentModel.StudentClassID))
+            {
+                return null;
+            }
 
             return View("_StudentDetailsAjax", model);
         }
