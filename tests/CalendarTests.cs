@@ -158,6 +158,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             string other = Web.CreateUser("Teachers").UserName;
             Assert.Null(((JsonResult)Teacher(r => new CommentController(r), other).Edit(new Comment { CommentID = first, Text = "cudzy" })).Data);
+            Assert.Null(Web.Ajax(Teacher(r => new CommentController(r), other)).Edit(first));
+            Assert.DoesNotContain("Liczy do 20", Encoding.UTF8.GetString(((FileContentResult)Teacher(r => new CommentController(r), other).PrintStudentComments(studentId)).FileContents));
             Assert.False((bool)Get(Teacher(r => new CommentController(r), other).Delete(first), "ReturnValue"));
             Assert.Empty(((CommentsViewModel)((PartialViewResult)Teacher(r => new CommentController(r), other).Index(studentId)).Model).CommentsList);
 

@@ -362,8 +362,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
         private class PostedFile : HttpPostedFileBase
         {
             public int Length;
+            public string Name = "plan.txt";
             public override int ContentLength { get { return Length; } }
-            public override string FileName { get { return "plan.txt"; } }
+            public override string FileName { get { return Name; } }
             public override string ContentType { get { return "text/plain"; } }
             public override void SaveAs(string filename) { File.WriteAllText(filename, "plan"); }
         }
@@ -380,6 +381,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
             var refused = Json((JsonResult)controller.Upload(new PostedFile { Length = 5 * 1024 * 1024 + 1 }));
             Assert.Equal("Błędny plik prosze o wybranie innego pliku", refused["error"]);
+            // A page the server would run is not taken.
+            Assert.Equal("Błędny plik prosze o wybranie innego pliku", Json((JsonResult)controller.Upload(new PostedFile { Length = 4, Name = "plan.aspx" }))["error"]);
         }
     }
 }

@@ -73,11 +73,16 @@ namespace ZendaLio.Web.Hopscotch.Controllers
 
         }
 
+        [Authorize]
         public ActionResult Edit(Guid id)
         {
             if (Request.IsAjaxRequest())
             {
                 var item = _repository.First<Comment>(x => x.CommentID == id);
+
+                //empowerment checking
+                if (!(Roles.IsUserInRole("Admins") || (Guid)Membership.GetUser().ProviderUserKey == item.CreatedBy))
+                    return null;
 
                 return PartialView("_Edit", item);
             }
@@ -165,7 +170,8 @@ namespace ZendaLio.Web.Hopscotch.Controllers
                 return null;
             }
 
-            var items = _repository.GetAll<Comment>(x => x.DelFlg == false && x.CommentedItemID == id).OrderByDescending(x => x.CreateDate);
+            var user = Membership.GetUser();
+            var items = _repository.GetAll<Comment>(x => x.DelFlg == false && x.CommentedItemID == id && x.CreatedBy == (Guid)user.ProviderUserKey).OrderByDescending(x => x.CreateDate);
             string filename = student.LastName + "_" + student.FirstName + ".txt";
 
             var sb = new StringBuilder();

@@ -165,13 +165,13 @@ namespace ZendaLio.Web.Hopscotch.Repositories
         public void SaveChanges()
         {
             try { _context.SaveChanges(); }
-            catch (Exception ex) { LogHelper.GetLog().Error(String.Format("Bład zapisania: {0}", ex.Message)); }
+            catch (Exception ex) { LogHelper.GetLog().Error(String.Format("Bład zapisania: {0}", ex.Message)); throw; }
         }
 
         public void SaveChanges(SaveOptions options)
         {
             try { _context.SaveChanges(options); }
-            catch (Exception ex) { LogHelper.GetLog().Error(String.Format("Bład zapisania: {0}", ex.Message)); }
+            catch (Exception ex) { LogHelper.GetLog().Error(String.Format("Bład zapisania: {0}", ex.Message)); throw; }
         }
 
 

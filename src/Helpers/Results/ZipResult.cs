@@ -54,7 +54,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.Results
                                 if (fileInfo.Exists)
                                 {
                                     var entryStream =
-                                         new ICSharpCode.SharpZipLib.Zip.ZipEntry(string.Format("{0}\\{1}\\{2}", file.DayName, exercise.Name, ef.Name))
+                                         new ICSharpCode.SharpZipLib.Zip.ZipEntry(string.Format("{0}/{1}/{2}", file.DayName, exercise.Name, ef.Name))
                                          {
                                              DateTime = DateTime.Now,
                                              Size = fileInfo.Length

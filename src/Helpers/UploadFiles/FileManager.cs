@@ -15,6 +15,11 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
         public static string UPLOAD_MAIN_PATH = HttpContext.Current.Server.MapPath("~/Files/");
 
         /// <summary>
+        /// Extensions the web server runs as code: files with them are not saved under the web root.
+        /// </summary>
+        private static readonly string[] EXECUTABLE_EXTENSIONS = { ".aspx", ".asmx", ".ashx", ".axd", ".cshtml", ".vbhtml", ".svc", ".rem", ".soap" };
+
+        /// <summary>
         /// Save the file
         /// </summary>
         /// <param name="file">File to save</param>
@@ -22,7 +27,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
         public static string SaveFile(HttpPostedFileBase file)
         {
             string uniqueFilePath = string.Empty;
-            if (file.ContentLength >= 0)
+            if (file.ContentLength > 0 && !Array.Exists(EXECUTABLE_EXTENSIONS, x => x.Equals(Path.GetExtension(file.FileName), StringComparison.OrdinalIgnoreCase)))
             {
                 //create unique file name
                 var uniquefilename = Guid.NewGuid();
@@ -48,7 +53,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
         public static string SaveTempFile(HttpPostedFileBase file)
         {
             string uniqueFilePath = string.Empty;
-            if (file.ContentLength >= 0)
+            if (file.ContentLength > 0 && !Array.Exists(EXECUTABLE_EXTENSIONS, x => x.Equals(Path.GetExtension(file.FileName), StringComparison.OrdinalIgnoreCase)))
             {
                 //create unique file name
                 var uniquefilename = Guid.NewGuid();

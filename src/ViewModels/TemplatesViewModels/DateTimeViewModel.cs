@@ -55,12 +55,11 @@ namespace ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels
         public string SelectedDay { get; set; }
 
         /// <summary>
-        /// Find returns null for a value not in the list, so a year before 1990 or after the
-        /// current year throws NullReferenceException here.
+        /// A year before 1990 or after the current year has no entry, so no year is selected.
         /// </summary>
         public void SetSelectedDay(DateTime dateTime)
         {
-            Year.Find(x => x.Value == dateTime.Year.ToString()).Selected = true;
+            Year.FindAll(x => x.Value == dateTime.Year.ToString()).ForEach(x => x.Selected = true);
             Month.Find(x => x.Value == dateTime.Month.ToString()).Selected = true;
             Day.Find(x => x.Value == dateTime.Day.ToString()).Selected = true;
         }

@@ -45,7 +45,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
             bool valid = true;
 
-            if (file == null || file.ContentLength > MAX_FILE_SIZE)
+            if (String.IsNullOrEmpty(fileName) || file.ContentLength > MAX_FILE_SIZE)
             {
                 valid = false;
                 FileManager.DeleteTempFile(fileName);

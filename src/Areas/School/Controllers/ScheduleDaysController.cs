@@ -187,6 +187,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                     {
 
                         x.Exercises.Clear();
+                        x.hopscotch_Schedule_Events.ToList().ForEach(e => _repository.Delete(e));
                         scheduleDay.ScheduleDaysHours.Remove(x);
                         _repository.Delete(x);
                         _repository.SaveChanges();

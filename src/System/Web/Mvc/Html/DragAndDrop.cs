@@ -13,7 +13,7 @@ namespace System.Web.Mvc.Html
                                   IEnumerable<SelectListItem> listOfValues, string partialViewNameNormal, string partialViewNameSelected)
         {
             // Evaluate metadata
-            var containerMetadata = ModelMetadata.FromLambdaExpression(expression, htmlHelper.ViewData);
+            var containerMetadata = expression != null ? ModelMetadata.FromLambdaExpression(expression, htmlHelper.ViewData) : null;
 
             // HTML
             StringBuilder sb = new StringBuilder();
