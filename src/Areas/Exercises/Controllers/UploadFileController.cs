@@ -56,8 +56,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return PartialView("~/Areas/Exercises/Views/Shared/Partials/_UploadFileViewModel.cshtml", model);
             }
 
-            // An oversized file gets a JSON error in place of the partial view, so the client has
-            // to handle both kinds of response.
+            // A missing, empty, refused or oversized file gets a JSON error in place of the
+            // partial view, so the client has to handle both kinds of response.
             return Json(new { error = "Błędny plik prosze o wybranie innego pliku" });
         }
 
