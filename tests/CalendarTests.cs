@@ -79,12 +79,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.False(offered.Single().WorkingDays.Single().Visibility);
 
             // Another teacher can neither move nor delete this teacher's lessons.
-            var other = Web.CreateUser("Teachers");
-            var r = Database.NewRepository();
-            r.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)other.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)other.ProviderUserKey });
-            r.SaveChanges();
-            Assert.False((bool)Get(Teacher(x => new CalendarController(x), other.UserName).UpdateEvent(lesson.ID, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 9, 15, 0)), "success"));
-            Teacher(x => new CalendarController(x), other.UserName).DeleteWorkingDay(dayId);
+            string other = Web.CreateTeacher();
+            Assert.False((bool)Get(Teacher(x => new CalendarController(x), other).UpdateEvent(lesson.ID, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 9, 15, 0)), "success"));
+            Teacher(x => new CalendarController(x), other).DeleteWorkingDay(dayId);
             Assert.Equal(lesson.StartDate, Events(new DateTime(2026, 3, 1), new DateTime(2026, 3, 8)).Single().StartDate);
 
             Assert.True((bool)Get(Calendar().UpdateEvent(lesson.ID, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 9, 15, 0)), "success"));
@@ -140,12 +137,9 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal("Fasola", ((TeacherStudentDetailsViewModel)((ViewResult)Teacher(r => new TeachersController(r)).StudentDetailsAjax(studentId)).Model).StudentModel.LastName);
 
             // Another teacher sees nothing of a student outside their classes.
-            var other = Web.CreateUser("Teachers");
-            var repository = Database.NewRepository();
-            repository.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)other.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)other.ProviderUserKey });
-            repository.SaveChanges();
-            Assert.Null(Teacher(r => new TeachersController(r), other.UserName).StudentDetails(studentId));
-            Assert.Null(Teacher(r => new TeachersController(r), other.UserName).StudentDetailsAjax(studentId));
+            string other = Web.CreateTeacher();
+            Assert.Null(Teacher(r => new TeachersController(r), other).StudentDetails(studentId));
+            Assert.Null(Teacher(r => new TeachersController(r), other).StudentDetailsAjax(studentId));
         }
 
         [Fact]

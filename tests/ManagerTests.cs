@@ -29,8 +29,8 @@ namespace ZendaLio.Web.Hopscotch.Tests
 
         public ManagerTests()
         {
-            teacher = NewTeacher();
-            otherTeacher = NewTeacher();
+            teacher = Web.CreateTeacher();
+            otherTeacher = Web.CreateTeacher();
             var by = Web.UserId(admin);
             using (var repository = Database.NewRepository())
             {
@@ -50,17 +50,6 @@ namespace ZendaLio.Web.Hopscotch.Tests
                 }
                 repository.SaveChanges();
             }
-        }
-
-        private static string NewTeacher()
-        {
-            var user = Web.CreateUser("Teachers");
-            using (var repository = Database.NewRepository())
-            {
-                repository.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)user.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)user.ProviderUserKey });
-                repository.SaveChanges();
-            }
-            return user.UserName;
         }
 
         private static ManagerController Manager(string user)

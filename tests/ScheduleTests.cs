@@ -187,10 +187,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.True(edit.Exercises.Single(x => x.ExerciseID == e1).ExerciseFiles.Single().IsShared);
 
             // Another teacher can neither edit nor delete it.
-            string other = Web.CreateUser("Teachers").UserName;
-            var r = Database.NewRepository();
-            r.Create(new Teachers { TeacherID = Guid.NewGuid(), UserID = Web.UserId(other), CreateDate = DateTime.Now, CreatedBy = Web.UserId(other) });
-            r.SaveChanges();
+            string other = Web.CreateTeacher();
             new ScheduleDaysController(Database.NewRepository()).As(other).EditShare(new ShareExerciseToStudentsModel { ID = share.ID, Name = "Cudzy" });
             new ScheduleDaysController(Database.NewRepository()).As(other).DeleteShare(share.ID);
             share = Database.NewRepository().First<ShareExercises>(x => x.ID == share.ID);

@@ -54,6 +54,20 @@ namespace ZendaLio.Web.Hopscotch.Tests
         }
 
         /// <summary>
+        /// Creates a user in Teachers with a teacher record of no class, and gives the user's name.
+        /// </summary>
+        public static string CreateTeacher()
+        {
+            var user = CreateUser("Teachers");
+            using (var repository = Database.NewRepository())
+            {
+                repository.Create(new DataModels.Teachers { TeacherID = Guid.NewGuid(), UserID = (Guid)user.ProviderUserKey, CreateDate = DateTime.Now, CreatedBy = (Guid)user.ProviderUserKey });
+                repository.SaveChanges();
+            }
+            return user.UserName;
+        }
+
+        /// <summary>
         /// Prepares the controller for a request by userName (anonymous when null), with the form
         /// values given as name, value pairs.
         /// </summary>

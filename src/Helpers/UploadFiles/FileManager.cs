@@ -27,7 +27,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
         public static string SaveFile(HttpPostedFileBase file)
         {
             string uniqueFilePath = string.Empty;
-            if (file.ContentLength > 0 && !Array.Exists(EXECUTABLE_EXTENSIONS, x => x.Equals(Path.GetExtension(file.FileName), StringComparison.OrdinalIgnoreCase)))
+            if (CanBeSaved(file))
             {
                 //create unique file name
                 var uniquefilename = Guid.NewGuid();
@@ -53,7 +53,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
         public static string SaveTempFile(HttpPostedFileBase file)
         {
             string uniqueFilePath = string.Empty;
-            if (file.ContentLength > 0 && !Array.Exists(EXECUTABLE_EXTENSIONS, x => x.Equals(Path.GetExtension(file.FileName), StringComparison.OrdinalIgnoreCase)))
+            if (CanBeSaved(file))
             {
                 //create unique file name
                 var uniquefilename = Guid.NewGuid();
@@ -74,6 +74,14 @@ namespace ZendaLio.Web.Hopscotch.Helpers.UploadFiles
             {
                 return string.Empty;
             }
+        }
+
+        /// <summary>
+        /// A file with content and an extension the web server does not run.
+        /// </summary>
+        private static bool CanBeSaved(HttpPostedFileBase file)
+        {
+            return file.ContentLength > 0 && !Array.Exists(EXECUTABLE_EXTENSIONS, x => x.Equals(Path.GetExtension(file.FileName), StringComparison.OrdinalIgnoreCase));
         }
 
         public static bool DeleteTempFile(string filename)
