@@ -61,18 +61,26 @@ namespace ZendaLio.Web.Hopscotch.Tests
         [Fact]
         public void InvalidClassForms_AreShownAgainWithTheirLists()
         {
-            Guid schoolClass = NewSchoolClass();
-            var create = Admin(r => new StudentClassesController(r), "Name", "bez klasy");
-            var created = (ViewResult)create.Create(Web.Bind<StudentClassesCoEViewModel>(create));
+            Guid schoolClass = NewSchoolClass(), student = CreateStudent("Ala");
+            var userId = (Guid)Membership.GetUser(Web.CreateTeacher()).ProviderUserKey;
+            string teacher = Database.NewRepository().First<Teachers>(x => x.UserID == userId).TeacherID.ToString();
+            // What was ticked and dropped on the class comes back with the error.
+            string[] ticked = { "SelectedTeacherList", teacher, "SelectedStudentList.Index", student.ToString(), "SelectedStudentList[" + student + "].Value", student.ToString() };
+            var create = Admin(r => new StudentClassesController(r), new[] { "Name", "bez klasy" }.Concat(ticked).ToArray());
+            var created = (StudentClassesCoEViewModel)((ViewResult)create.Create(Web.Bind<StudentClassesCoEViewModel>(create))).Model;
             Assert.False(create.ModelState.IsValid);
-            Assert.Contains(((StudentClassesCoEViewModel)created.Model).SchoolClassList, x => x.Value == schoolClass.ToString());
+            Assert.Contains(created.SchoolClassList, x => x.Value == schoolClass.ToString());
+            Assert.Contains(created.TeacherList, x => x.Value == teacher && x.Selected);
+            Assert.Equal(student.ToString(), Assert.Single(created.SelectedStudentList).Value);
 
             var valid = Admin(r => new StudentClassesController(r), "Name", "2a", "SelectedSchoolClass", schoolClass.ToString());
             valid.Create(Web.Bind<StudentClassesCoEViewModel>(valid));
             Guid id = Database.NewRepository().First<StudentClass>(x => x.Name == "2a").StudentClassID;
-            var edit = Admin(r => new StudentClassesController(r), "ID", id.ToString(), "Name", "");
-            var edited = (ViewResult)edit.Edit(Web.Bind<StudentClassesCoEViewModel>(edit));
-            Assert.NotNull(((StudentClassesCoEViewModel)edited.Model).SchoolClassList);
+            var edit = Admin(r => new StudentClassesController(r), new[] { "ID", id.ToString(), "Name", "" }.Concat(ticked).ToArray());
+            var edited = (StudentClassesCoEViewModel)((ViewResult)edit.Edit(Web.Bind<StudentClassesCoEViewModel>(edit))).Model;
+            Assert.NotNull(edited.SchoolClassList);
+            Assert.Contains(edited.TeacherList, x => x.Value == teacher && x.Selected);
+            Assert.Equal(student.ToString(), Assert.Single(edited.SelectedStudentList).Value);
         }
 
         [Fact]

@@ -118,7 +118,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             }
             else
             {
-                return Create();
+                // The form comes back with its lists and with the teachers ticked and the students dropped on the class.
+                var students = model.SelectedStudentList == null ? new List<string>() : model.SelectedStudentList.Select(x => x.Value).ToList();
+                var lists = (StudentClassesCoEViewModel)((ViewResult)Create()).Model;
+                model.StudentList = lists.StudentList;
+                model.SelectedStudentList = lists.StudentList.Where(x => students.Contains(x.Value)).ToList();
+                model.TeacherList = lists.TeacherList.Select(x => new SelectListItem { Text = x.Text, Value = x.Value, Selected = model.SelectedTeacherList != null && model.SelectedTeacherList.Contains(x.Value) });
+                model.SchoolClassList = lists.SchoolClassList;
+                return View(model);
             }
         }
 
@@ -282,6 +289,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             }
             else
             {
+                var students = model.SelectedStudentList == null ? new List<string>() : model.SelectedStudentList.Select(x => x.Value).ToList();
                 model.StudentList = _repository.GetAll<Student>(x => x.DelFlg == false).ToList().OrderBy(x => x.LastName).ThenBy(x => x.FirstName).Select(x => new SelectListItem
                 {
                     Text = x.LastName + " " + x.FirstName,
@@ -293,13 +301,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 {
                     Text = x.LastName + " " + x.FirstName,
                     Value = x.TeacherID.ToString(),
-                    Selected = item.Teachers.Contains(x)
+                    Selected = model.SelectedTeacherList != null && model.SelectedTeacherList.Contains(x.TeacherID.ToString())
                 });
-                model.SelectedStudentList = item.Students.Where(x => x.DelFlg == false).OrderBy(x => x.LastName).ThenBy(x => x.FirstName).ToList().Select(x => new SelectListItem
-                {
-                    Text = x.LastName + " " + x.FirstName,
-                    Value = x.StudentID.ToString()
-                });
+                model.SelectedStudentList = model.StudentList.Where(x => students.Contains(x.Value)).ToList();
                 model.SchoolClassList = _repository.GetAll<SchoolClass>(x => x.DelFlg == false).ToList().Select(x => new SelectListItem { Text = x.Name, Value = x.ClassID.ToString() });
                 return View(model);
             }
