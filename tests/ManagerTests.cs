@@ -342,10 +342,11 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.DoesNotContain(exercises, x => x.ExerciseModel.ExercisesID == foreign);
 
             var json = new JavaScriptSerializer().Serialize(((JsonResult)Manager(teacher).ExercisesForScheduleJson(schedule)).Data);
-            var entry = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json).Single(x => (string)x["id"] == used.ToString());
+            var entries = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json);
+            var entry = entries.Single(x => (string)x["id"] == used.ToString());
             Assert.Equal(new object[] { 30, 2 }, new[] { entry["estimatedTime"], entry["used"] });
-            Assert.Contains(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json), x => (string)x["name"] == prefix + "untimed" && (int)x["estimatedTime"] == 0);
-            Assert.DoesNotContain(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(json), x => (string)x["id"] == foreign.ToString());
+            Assert.Contains(entries, x => (string)x["name"] == prefix + "untimed" && (int)x["estimatedTime"] == 0);
+            Assert.DoesNotContain(entries, x => (string)x["id"] == foreign.ToString());
         }
 
         private class PostedFile : HttpPostedFileBase
