@@ -41,8 +41,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             
             var exes = new List<Exercise>();
             // First is expected to find the schedule; the id comes straight from the route.
-            var scheduleDay = _repository.First<Schedule>(x => x.ScheduleID == id);
-            scheduleDay.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises).ToList().ForEach(h => exes.Add(h.Exercises)));
+            var schedule = _repository.First<Schedule>(x => x.ScheduleID == id);
+            schedule.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises).ToList().ForEach(h => exes.Add(h.Exercises)));
             var realExs = _repository.Search<Exercise>(predicate);
             // HowManyUses counts entries in exes, so an exercise placed on three schedule days of
             // this schedule shows 3, and one not on the schedule shows 0.

@@ -35,14 +35,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
             var exes = new List<Exercise>();
 
-            var s = _repository.First<Schedule>(x => x.ScheduleID == id);
+            var schedule = _repository.First<Schedule>(x => x.ScheduleID == id);
             // For every exercise placed on each day of this schedule, add one entry per time that
             // exercise is placed on any other day, so the same exercise can be added many times.
-            s.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises)
+            schedule.ScheduleDays.ToList().ForEach(x => x.ScheduleDaysHours.SelectMany(h => h.Exercises)
             .ToList().ForEach(z => z.Exercises.hopscotch_Schedule_Day_HoursToExercises.Where(n => n.Schedule_Days_Hours.ScheduleDayID != x.ScheduleDayID).ToList().ForEach(n => exes.Add(n.Exercises))));
 
             // Only exercises linked to the schedule's class are offered.
-            predicate = predicate.And(x => x.Classes.Any(z => z.ClassID == s.SchoolClassID));
+            predicate = predicate.And(x => x.Classes.Any(z => z.ClassID == schedule.SchoolClassID));
 
             var list =
                 _repository.Search<Exercise>(predicate).OrderBy(x => x.Name).Select(
