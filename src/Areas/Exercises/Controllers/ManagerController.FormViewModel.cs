@@ -153,14 +153,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             // Only techniques linked to at least one of the exercise's methods are offered. An
             // exercise with no methods therefore gets an empty technique list.
             var allTechnics = _repository.GetAll<Technics>(x => x.DelFlg == false).ToList();
-            var to = new List<Technics>();
+            var methodTechnics = new List<Technics>();
             foreach (var technics in allTechnics)
             {
                 foreach (var m in item.Methods)
                 {
                     if (technics.Methods.Contains(m))
                     {
-                        to.Add(technics);
+                        methodTechnics.Add(technics);
                         // The break stops after the first matching method, so a technique linked
                         // to several of the exercise's methods is added once.
                         break;
@@ -168,11 +168,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 }
             }
             // A saved technique that no longer matches any of the exercise's methods is absent
-            // from "to", so it is not shown even though it is still linked.
+            // from methodTechnics, so it is not shown even though it is still linked.
             var itemTechnics = item.Technics.Where(x => !x.DelFlg);
             viewModel.Technics = new CheckBoxListWithDescriptionViewModel
             {
-                ListOfItems = to.Select(x => new SelectItemWithDescription
+                ListOfItems = methodTechnics.Select(x => new SelectItemWithDescription
                 {
                     Description = x.Description,
                     Checkbox = new SelectListItem
@@ -193,40 +193,40 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var itemAchievements =
                 item.ExercisesToAchievementsGWK.Where(x => !x.AchievementsGWK.DelFlg).ToList();
             var newEtA = new CheckboxListExerciseToAchievementGWKViewModel();
-            var exercises = new List<ExerciseToAchievementGWKViewModel>();
-            var aditionalExercises = new List<ExerciseToAchievementGWKViewModel>();
+            var achievementRows = new List<ExerciseToAchievementGWKViewModel>();
+            var additionalAchievementRows = new List<ExerciseToAchievementGWKViewModel>();
             foreach (var x in achievementsGWK)
             {
                 // Each achievement becomes one row, checked with its percent and link id when the
                 // exercise is linked to it.
-                var newExercises = new ExerciseToAchievementGWKViewModel();
+                var achievementRow = new ExerciseToAchievementGWKViewModel();
                 var link = itemAchievements.FirstOrDefault(e => e.GwkID == x.GwkID);
 
                 bool selected = link != null;
                 var percent = link != null ? link.Percent.ToString() : string.Empty;
                 var id = link != null ? link.ID.ToString() : string.Empty;
 
-                newExercises.Checkbox = new SelectListItem()
+                achievementRow.Checkbox = new SelectListItem()
                 {
 
                     Text = x.Name,
                     Value = x.GwkID.ToString(),
                     Selected = selected,
                 };
-                newExercises.Percent = percent;
-                newExercises.ID = id;
+                achievementRow.Percent = percent;
+                achievementRow.ID = id;
                 // IsAdditional sends the achievement to the second group, outside the core
                 // curriculum. Every achievement lands in exactly one of the two lists.
                 if (x.IsAdditional)
                 {
-                    aditionalExercises.Add(newExercises);
+                    additionalAchievementRows.Add(achievementRow);
                 }
                 else
                 {
-                    exercises.Add(newExercises);
+                    achievementRows.Add(achievementRow);
                 }
             }
-            newEtA.ListOfEtAItems = exercises;
+            newEtA.ListOfEtAItems = achievementRows;
             newEtA.Name = "SelectedAchievementGWKs";
             newEtA.AccordionID = Guid.NewGuid().ToString();
             newEtA.Header = "Osiągnięcia GWK";
@@ -239,7 +239,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             additionals.Header = "Osiągnięcia nieujęte w podstawie programowej GwK";
             additionals.Name = "SelectedAditionalAchievementGWKs";
             additionals.AccordionID = Guid.NewGuid().ToString();
-            additionals.ListOfEtAItems = aditionalExercises;
+            additionals.ListOfEtAItems = additionalAchievementRows;
             viewModel.AditionalAchievementGWKs = additionals;
             viewModel.SelectedAditionalAchievementGWKs = new List<ExerciseToAchievementGWKViewModel>();
             // The exercise id is copied onto each file row. IsTemporary is false because these
