@@ -461,7 +461,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 /* Achiwements ******************************************** */
 
-                var listAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false && x.AchievementsGWK.IsAdditional).Select(x => x.ID.ToString()).ToList();
+                var listAdditionalAchievementGWKs = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false && x.AchievementsGWK.IsAdditional).Select(x => x.ID.ToString()).ToList();
                 var listExercisetoAchievementGWK = exercise.ExercisesToAchievementsGWK.Where(x => x.AchievementsGWK.DelFlg == false && !x.AchievementsGWK.IsAdditional).Select(x => x.ID.ToString()).ToList();
 
                 List<string> listGWK = new List<string>();
@@ -482,9 +482,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                             else
                             {
                                 var itemSel = Guid.Parse(item.ID);
-                                var percent = exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault();
+                                var link = exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault();
                                 int.TryParse(item.Percent, out int parsed);
-                                percent.Percent = parsed;
+                                link.Percent = parsed;
                             }
                         }
                         else if (listExercisetoAchievementGWK.Contains(item.ID))
@@ -556,7 +556,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     {
                         if (item.Checkbox.Selected)
                         {
-                            if (!listAchievementGWKs.Contains(item.ID))
+                            if (!listAdditionalAchievementGWKs.Contains(item.ID))
                             {
                                 toAdd.Add(item);
                                 continue;
@@ -568,14 +568,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                                 exercise.ExercisesToAchievementsGWK.Where(x => x.ID == itemSel).FirstOrDefault().Percent = parsed;
                             }
                         }
-                        else if (listAchievementGWKs.Contains(item.ID))
+                        else if (listAdditionalAchievementGWKs.Contains(item.ID))
                         {
                             listGWK.Add(item.ID);
                             continue;
                         }
                     }
 
-                    foreach (var item in listAchievementGWKs)
+                    foreach (var item in listAdditionalAchievementGWKs)
                     {
                         if (!model.AditionalAchievementGWKs.ListOfEtAItems.Any(x => x.ID == item))
                             listGWK.Add(item);
@@ -615,7 +615,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 }
                 else
                 {
-                    foreach (var item in listAchievementGWKs)
+                    foreach (var item in listAdditionalAchievementGWKs)
                     {
                         var gwk = Guid.Parse(item);
 
