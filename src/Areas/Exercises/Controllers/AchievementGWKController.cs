@@ -60,9 +60,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             int displayResult = _repository.Search(predicate).Count();
             var orderType = sortDirection == "asc" ? OrderType.Asc : OrderType.Desc;
 
-            var classes = _repository.DataTable(predicate, orderType, orderingFunction, param.iDisplayStart, param.iDisplayLength);
+            var achievements = _repository.DataTable(predicate, orderType, orderingFunction, param.iDisplayStart, param.iDisplayLength);
 
-            var result = classes.ToList().Select(x =>
+            var result = achievements.ToList().Select(x =>
                 new AchivementDataTableModel
                 {
                     ID = x.GwkID,
@@ -140,12 +140,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         }
 
 
-        private int getProcentForAchivements(ExercisesToAchievementsGWK a, ScheduleDay day)
+        private int getProcentForAchivements(ExercisesToAchievementsGWK achievementLink, ScheduleDay day)
         {
             int procent = 0;
             var events = day.hopscotch_Schedule_Events.Where(x => !x.DelFlg && x.StartDate.Date < DateTime.Now.Date);
             if (events.Count() > 0)
-                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Where(z => !z.Exercises.DelFlg).Sum(z => z.Exercises.ExercisesToAchievementsGWK.Where(p => p.GwkID == a.GwkID).Sum(p => p.Percent.Value))));
+                procent = Convert.ToInt32(events.Sum(x => x.ScheduleDaysHour.Exercises.Where(z => !z.Exercises.DelFlg).Sum(z => z.Exercises.ExercisesToAchievementsGWK.Where(p => p.GwkID == achievementLink.GwkID).Sum(p => p.Percent.Value))));
 
             return procent;
         }
@@ -582,7 +582,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 return null;
             }
 
-            var model2 = getAchivementsForClass(model.StudentClassID, teacher);
+            var classAchievements = getAchivementsForClass(model.StudentClassID, teacher);
 
             bool addPredicate = false;
             var predicate = PredicateBuilder.True<AchivementDataTableModel>();
@@ -631,11 +631,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var result = new List<AchivementDataTableModel>();
             if (addPredicate)
             {
-                result = model2.AsQueryable().Where(predicate).ToList();
+                result = classAchievements.AsQueryable().Where(predicate).ToList();
             }
             else
             {
-                result = model2;
+                result = classAchievements;
             }
             return PartialView("_SearchForClass", result);
         }
