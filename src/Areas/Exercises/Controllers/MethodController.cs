@@ -161,13 +161,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult GetDescription(Guid id)
         {
-            var q = _repository.First<Method>(x => x.MethodID == id);
+            var method = _repository.First<Method>(x => x.MethodID == id);
 
             string result = string.Empty;
 
-            if (q != null)
+            if (method != null)
             {
-                result = q.Description;
+                result = method.Description;
             }
 
             return PartialView("_GetDescription", result);
@@ -184,14 +184,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
             var prev = _repository.First<Method>(x => x.MethodID == id);
             _repository.Detach(prev);
-            var e = ZendaLio.Web.Hopscotch.Helpers.Utilities.DataContractSerialization(prev);
-            e.EntityKey = null;
-            e.MethodID = Guid.NewGuid();
-            e.Name = prev.Name.Length > 55 ? prev.Name.Substring(0, 55) + " KOPIA" : prev.Name + " KOPIA";
-            e.CreateDate = DateTime.Now;
-            e.CreatedBy = (Guid)Membership.GetUser().ProviderUserKey;
+            var copy = ZendaLio.Web.Hopscotch.Helpers.Utilities.DataContractSerialization(prev);
+            copy.EntityKey = null;
+            copy.MethodID = Guid.NewGuid();
+            copy.Name = prev.Name.Length > 55 ? prev.Name.Substring(0, 55) + " KOPIA" : prev.Name + " KOPIA";
+            copy.CreateDate = DateTime.Now;
+            copy.CreatedBy = (Guid)Membership.GetUser().ProviderUserKey;
 
-            _repository.Create(e);
+            _repository.Create(copy);
             _repository.SaveChanges();
 
             return RedirectToAction("Index");

@@ -301,10 +301,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
         /// </summary>
         private TechnicCoEViewModel updateModel(Technics item)
         {
-            var mod = new TechnicCoEViewModel();
+            var model = new TechnicCoEViewModel();
 
             var tempMethods = _repository.GetAll<Method>(x => x.DelFlg == false).ToList();
-            IEnumerable<SelectListItem> sli;
+            IEnumerable<SelectListItem> methodItems;
 
 
             if (item != null)
@@ -312,7 +312,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 // Deleted methods are never ticked, as the list below only offers non-deleted
                 // methods.
                 var itemMethods = item.Methods.Where(x=> x.DelFlg == false);
-                sli = tempMethods.Select(x => new SelectListItem
+                methodItems = tempMethods.Select(x => new SelectListItem
                 {
                     Text = x.Name,
                     Value = x.MethodID.ToString(),
@@ -324,7 +324,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 // A blank Technics is used so the lines below can read its empty values, including
                 // an empty ID.
                 item = new Technics();
-                sli = tempMethods.Select(x => new SelectListItem
+                methodItems = tempMethods.Select(x => new SelectListItem
                 {
                     Text = x.Name,
                     Value = x.MethodID.ToString()
@@ -332,18 +332,18 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
 
 
-            mod.ID = item.TechnicID;
-            mod.Name = item.Name;
-            mod.Description = item.Description;
-            mod.Methods = new Hopscotch.ViewModels.TemplatesViewModels.CheckboxListViewModel
+            model.ID = item.TechnicID;
+            model.Name = item.Name;
+            model.Description = item.Description;
+            model.Methods = new Hopscotch.ViewModels.TemplatesViewModels.CheckboxListViewModel
             {
                 AccordionID = Guid.NewGuid().ToString(),
                 Name = "SelectedMethods",
                 Header = "Metody",
-                ListOfItems = sli
+                ListOfItems = methodItems
             };
 
-            return mod;
+            return model;
         }
 
         private Teachers getTeacher()
