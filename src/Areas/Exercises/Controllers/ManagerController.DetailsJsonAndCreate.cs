@@ -146,7 +146,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             foreach (var item in achievementGWKList)
             {                
                 var etaItem = new ExerciseToAchievementGWKViewModel();
-                var percentString = string.Empty;
                 etaItem.Checkbox = new SelectListItem() { Text = item.AchievementsGWK.Name, Value = item.GwkID.ToString(), Selected = true };
                 etaItem.Percent = item.Percent.ToString();
                 etaItem.ID = item.ID.ToString();
@@ -167,7 +166,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             foreach (var item in aditionalachievementGWKList)
             {
                 var etaItem = new ExerciseToAchievementGWKViewModel();
-                var percentString = string.Empty;
                 etaItem.Checkbox = new SelectListItem() { Text = item.AchievementsGWK.Name, Value = item.GwkID.ToString(), Selected = true };
                 etaItem.Percent = item.Percent.ToString();
                 etaItem.ID = item.ID.ToString();

@@ -40,9 +40,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
     return null;
    }
 
-   ViewModels.ExerciseCoEViewModel newModel = UpdateVieModel(exercise);
-
-   return View(newModel);
+   return View(UpdateVieModel(exercise));
   }
  }
 }

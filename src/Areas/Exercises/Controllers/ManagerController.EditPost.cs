@@ -749,8 +749,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             }
             else
             {
-                var model_ = UpdateVieModel(exercise);
-                return View(model_);
+                return View(UpdateVieModel(exercise));
             }
         }
     }

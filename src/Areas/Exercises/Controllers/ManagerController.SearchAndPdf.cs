@@ -200,9 +200,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 					duration = x.EstimatedTime,
 				}).OrderBy(x => x.name).ToList()});
 			} 
-			var newResult = refreshTable(result);
-			if (newResult != null) return newResult;
-			return null;
+			return refreshTable(result);
 		}
 
 		#region Pdf Print
