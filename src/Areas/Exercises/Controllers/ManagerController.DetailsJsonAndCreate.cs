@@ -432,14 +432,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                 {
                     foreach (var item in model.UploadFiles.Files)
                     {
-                        var u = new UploadFile();
-                        u.FileID = Guid.NewGuid();
-                        u.Name = item.Name;
-                        u.Type = item.Type;
-                        u.Url = item.Url;
-                        u.CreateDate = DateTime.Now;
-                        u.CreatedBy = (Guid)Membership.GetUser().ProviderUserKey;
-                        var movedFile = Helpers.UploadFiles.FileManager.MoveFile(u);
+                        var uploadFile = new UploadFile();
+                        uploadFile.FileID = Guid.NewGuid();
+                        uploadFile.Name = item.Name;
+                        uploadFile.Type = item.Type;
+                        uploadFile.Url = item.Url;
+                        uploadFile.CreateDate = DateTime.Now;
+                        uploadFile.CreatedBy = (Guid)Membership.GetUser().ProviderUserKey;
+                        var movedFile = Helpers.UploadFiles.FileManager.MoveFile(uploadFile);
                         toCreate.UploadFiles.Add(_repository.First<UploadFile>(x => x.FileID == movedFile.FileID));
 
                     }

@@ -34,14 +34,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     x =>  x.DelFlg == false).OrderBy(x => x.Name).Count();
 
              // The search and sort below build on this same non-deleted set.
-             var temp = _repository.GetAll<Exercise>(x =>
+             var exercises = _repository.GetAll<Exercise>(x =>
                     x.DelFlg == false);
 
              if (!string.IsNullOrEmpty(data.Param.sSearch))
              {
                  // Name and Code match on substring, while class and tag names must equal the
                  // search text exactly.
-                 temp = temp.Where(
+                 exercises = exercises.Where(
                      b => b.Name.Contains(data.Param.sSearch) || 
                      b.Code.Contains(data.Param.sSearch) || 
                      b.Classes.Any(x => x.Name == data.Param.sSearch) || 
@@ -51,7 +51,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
              // Counted after search but before paging, so the table can report how many rows the
              // search matched.
-             int filteredRows = temp.Count();
+             int filteredRows = exercises.Count();
 
              // sort column index
              int sortColumnIndex = data.Param.iSortCol_;
@@ -109,16 +109,16 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                  // Passing Func rather than an expression binds to Enumerable.OrderBy, so sorting
                  // runs in memory over all matching rows with the natural comparer.
                  if (orderingFunctionString != null)
-                     exercisesList = temp.OrderBy(orderingFunctionString, new NaturalSortComparer<string>(true)).ToList();
+                     exercisesList = exercises.OrderBy(orderingFunctionString, new NaturalSortComparer<string>(true)).ToList();
                  else
-                     exercisesList = temp.OrderBy(orderingFunctionNumber).ToList();
+                     exercisesList = exercises.OrderBy(orderingFunctionNumber).ToList();
              }
              else
              {
                 if (orderingFunctionString != null)
-                    exercisesList = temp.OrderByDescending(orderingFunctionString, new NaturalSortComparer<string>(true)).ToList();
+                    exercisesList = exercises.OrderByDescending(orderingFunctionString, new NaturalSortComparer<string>(true)).ToList();
                 else
-                    exercisesList = temp.OrderByDescending(orderingFunctionNumber).ToList();
+                    exercisesList = exercises.OrderByDescending(orderingFunctionNumber).ToList();
              }
 
 

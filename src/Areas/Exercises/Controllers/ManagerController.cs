@@ -46,12 +46,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var viewModel = new ExerciseListViewModel
                 {
                     ExercisesList = ex.ToList(),
-                    HowManyLessonHours = (int) ex.Select(x => new {time = x.EstimatedTime, i = x.NumberOfRepetitions}).ToList()
+                    HowManyLessonHours = (int) ex.Select(x => new {time = x.EstimatedTime, repetitions = x.NumberOfRepetitions}).ToList()
                                                 .Sum(
                                                     x =>
                                                     x.time == null
                                                         ? 0
-                                                        : x.time.Value.TotalMinutes*(x.i == null || x.i == 0 ? 1 : x.i))/
+                                                        : x.time.Value.TotalMinutes*(x.repetitions == null || x.repetitions == 0 ? 1 : x.repetitions))/
                                     45
                 };
 
@@ -67,12 +67,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
             var viewModel = new ExerciseListViewModel
                 {
                     ExercisesList = ex.ToList(),
-                    HowManyLessonHours = (int) ex.Select(x => new {time = x.EstimatedTime, i = x.NumberOfRepetitions}).ToList()
+                    HowManyLessonHours = (int) ex.Select(x => new {time = x.EstimatedTime, repetitions = x.NumberOfRepetitions}).ToList()
                                                 .Sum(
                                                     x =>
                                                     x.time == null
                                                         ? 0
-                                                        : x.time.Value.TotalMinutes*(x.i == null || x.i == 0 ? 1 : x.i))/
+                                                        : x.time.Value.TotalMinutes*(x.repetitions == null || x.repetitions == 0 ? 1 : x.repetitions))/
                                     45
                 };
 
