@@ -331,9 +331,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 MembershipUser currentUser = Membership.GetUser();
                 if (currentUser != null)
                 {
-                    object obj = currentUser.ProviderUserKey;
-                    if (obj != null)
-                        scheduleEvent.CreatedBy = (Guid)obj;
+                    object userKey = currentUser.ProviderUserKey;
+                    if (userKey != null)
+                        scheduleEvent.CreatedBy = (Guid)userKey;
                 }
 
                 scheduleEvents.Add(scheduleEvent);
@@ -529,11 +529,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             pdfPrintViewModel.Options = model;
             Response.Cache.SetCacheability(HttpCacheability.Private);
 
-            string ArkusParam2 = model.PrintBlackAndWhite == true ? "papier1" : "papier";
+            string paper = model.PrintBlackAndWhite == true ? "papier1" : "papier";
             string fName = "Kalendarz";        
 
             return ViewPdf("", "_PrintDays", pdfPrintViewModel, fName + ".pdf",
-                            "~/Content/fonts/cambria.ttc", "~/Content/img/" + ArkusParam2 + ".jpg", 
+                            "~/Content/fonts/cambria.ttc", "~/Content/img/" + paper + ".jpg", 
                             model.PrintPageNumbers, model.ExerciseOnNextPage);
         }        
 
