@@ -549,23 +549,23 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
         public ActionResult GetFileInZip(Guid id)
         {
-            var scheduleDay = _repository.First<Schedule>(x => x.ScheduleID == id);
+            var schedule = _repository.First<Schedule>(x => x.ScheduleID == id);
 
             ZipViewModel model = new ZipViewModel();
-            model.ID = scheduleDay.ScheduleID;
+            model.ID = schedule.ScheduleID;
 
-            model.StartPages = Enumerable.Range(1, scheduleDay.NumberOfDays).Select(x => new SelectListItem
+            model.StartPages = Enumerable.Range(1, schedule.NumberOfDays).Select(x => new SelectListItem
             {
                 Text = x.ToString(),
                 Value = x.ToString(),
                 Selected = x == 1
             }).ToList();
 
-            model.EndPages = Enumerable.Range(1, scheduleDay.NumberOfDays).Select(x => new SelectListItem
+            model.EndPages = Enumerable.Range(1, schedule.NumberOfDays).Select(x => new SelectListItem
             {
                 Text = x.ToString(),
                 Value = x.ToString(),
-                Selected = x == scheduleDay.NumberOfDays
+                Selected = x == schedule.NumberOfDays
             }).ToList();
 
 
@@ -576,13 +576,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         [Authorize(Roles = "Admins,Teachers")]
         public ZipResult GetFilesInZip(ZipViewModel model)
         {
-            Schedule performanceList = _repository.First<Schedule>(x => x.ScheduleID == model.ID);
+            Schedule schedule = _repository.First<Schedule>(x => x.ScheduleID == model.ID);
 
             List<ScheduleZipModel> daysExercises = new List<ScheduleZipModel>();
             int start = int.Parse(model.SelectedStartPage);
             int end = int.Parse(model.SelectedEndPage);
 
-            List<ScheduleDay> items = performanceList.ScheduleDays.ToList().OrderBy(x => x.DayNumber).Skip(start - 1).Take(end - start + 1).ToList();
+            List<ScheduleDay> items = schedule.ScheduleDays.ToList().OrderBy(x => x.DayNumber).Skip(start - 1).Take(end - start + 1).ToList();
 
             string fileName = string.Empty;
 
@@ -718,12 +718,12 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         private void ScheduleDaysManipulation(Schedule schedule, int selectedDays)
         {
             //sprawdzenie czy zmieniła się ilość dni, wszytkie dni są z flagą usunięcia=1
-            int undefinedDaysCount = schedule.ScheduleDays.Where(x => x.DelFlg == false).ToList().Count;
+            int definedDaysCount = schedule.ScheduleDays.Where(x => x.DelFlg == false).ToList().Count;
 
-            bool needToAdd = (selectedDays - undefinedDaysCount) > 0 ? true : false;
-            bool needToremove = (selectedDays - undefinedDaysCount) < 0 ? true : false;
+            bool needToAdd = (selectedDays - definedDaysCount) > 0 ? true : false;
+            bool needToremove = (selectedDays - definedDaysCount) < 0 ? true : false;
 
-            int difference = Math.Abs((selectedDays - undefinedDaysCount));
+            int difference = Math.Abs((selectedDays - definedDaysCount));
 
             if (needToAdd)
             {
