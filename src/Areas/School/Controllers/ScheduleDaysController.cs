@@ -569,14 +569,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                     foreach (var ex in listOfExercise)
                     {
                         var shareToExercise = _repository.First<ShareExercisesToExercise>(x => x.ID == ex.ID);
-                        var listother =
+                        var sharedFiles =
                             share.ShareExercisesToExerciseFile.Where(x => x.ExerciseID == ex.ExercisesID).ToList();
 
                         if (!model.Exercises.Any(x => x.ID == ex.ID && x.IsShared))
                         {
                             _repository.Delete(shareToExercise);
                             
-                            foreach (var file in listother)
+                            foreach (var file in sharedFiles)
                             {
                                 _repository.Delete(file);
                             }
@@ -586,7 +586,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                             var exercise = model.Exercises.FirstOrDefault(x => x.ID == ex.ID);
                             if (exercise.ExerciseFiles != null && exercise.ExerciseFiles.Count > 0)
                             {
-                                foreach (var file in listother)
+                                foreach (var file in sharedFiles)
                                 {
                                     var fileinShare =
                                         exercise.ExerciseFiles.FirstOrDefault(x => x.FileID == file.FileID);
