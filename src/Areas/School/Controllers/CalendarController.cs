@@ -502,10 +502,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             
             foreach (var schedule in schedules)
             {
-                EntityCollection<ScheduleDay> scheduleDay = schedule.ScheduleDays;
-
                 List<ScheduleEventDbo> sed = new List<ScheduleEventDbo>();
-                var scheduleDays = scheduleDay.Where(x => x.DelFlg == false);
+                var scheduleDays = schedule.ScheduleDays.Where(x => x.DelFlg == false);
                 foreach (var day in scheduleDays)
                 {
                     var scheduleEvents = day.hopscotch_Schedule_Events.Where(x => x.DelFlg == false);

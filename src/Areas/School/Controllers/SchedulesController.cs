@@ -212,9 +212,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 {
                     //jak nie jest pusty 
                     //filtr dla dni pracy
-                    EntityCollection<ScheduleDay> firstFilter = schedule.ScheduleDays;
-
-                    definedDays = firstFilter.Where(x => x.DelFlg == false && x.ScheduleDaysHours.Any(y => y.Exercises.Any(z => z.Exercises.Name.Contains(word, StringComparison.OrdinalIgnoreCase) && z.Exercises.DelFlg == false))).ToList().OrderBy(x => x.DayNumber).Take(schedule.NumberOfDays).ToList();
+                    definedDays = schedule.ScheduleDays.Where(x => x.DelFlg == false && x.ScheduleDaysHours.Any(y => y.Exercises.Any(z => z.Exercises.Name.Contains(word, StringComparison.OrdinalIgnoreCase) && z.Exercises.DelFlg == false))).ToList().OrderBy(x => x.DayNumber).Take(schedule.NumberOfDays).ToList();
                 }
             }
 
