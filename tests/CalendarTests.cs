@@ -19,7 +19,7 @@ using ZendaLio.Web.Hopscotch.ViewModels.CommentsViewModel;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J37, J39-J41: a teacher's calendar of working days, calendar hours, class pages and notes on students.
+    /// A teacher's calendar of working days, calendar hours, class pages and notes on students.
     /// Each test has its own teacher with one class, one student and a schedule whose first day holds one
     /// lesson of two exercises (30 and 45 minutes), the first with a file.
     /// </summary>

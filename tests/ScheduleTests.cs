@@ -21,7 +21,7 @@ using Path = System.IO.Path;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J25, J29-J32, J34-J36: schedules, their days planned with exercises, adoption by a teacher's
+    /// Schedules, their days planned with exercises, adoption by a teacher's
     /// class, exercises done, shares with students, the ZIP of a day range and the statistics.
     /// </summary>
     public class ScheduleTests
@@ -177,7 +177,7 @@ namespace ZendaLio.Web.Hopscotch.Tests
             Assert.Equal("Wydrukuj", share.ShareExercisesToExerciseFile.Single(x => x.FileID == f1).Note);
             Assert.Equal(share.ID, (Guid)JArray.FromObject(((JsonResult)new ScheduleDaysController(Database.NewRepository()).As(teacher).GetAllShares(day)).Data).Single()["ID"]);
 
-            // J36: the teacher's overview, schedule -> day -> share.
+            // The teacher's overview, schedule -> day -> share.
             Assert.IsType<ViewResult>(new TeachersController(Database.NewRepository()).As(teacher).TeacherShares());
             var overview = JObject.FromObject(((JsonResult)new TeachersController(Database.NewRepository()).As(teacher).GetAllShares()).Data);
             Assert.Equal(share.ID, (Guid)overview["data"].Single()["Days"].Single()["Shares"].Single()["ID"]);
