@@ -30,13 +30,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
         {
             // Soft-deleted students are left out, so a removed student disappears from the list
             // while the row stays in the database.
-            var rez = _repository.GetAll<Student>(x => x.DelFlg == false)
+            var students = _repository.GetAll<Student>(x => x.DelFlg == false)
                 .OrderBy(x => x.LastName)
                 .ThenBy(x => x.FirstName);
             // Lockout state lives in Membership, not in Student, so it is looked up per student
             // and handed to the view as a list of StudentIDs.
             var lockedStudents = new List<Guid>();
-            foreach (var student in rez)
+            foreach (var student in students)
             {
                 var user = Membership.GetUser(student.UserID);
                 // A student whose Membership user no longer exists is shown as not locked rather
@@ -46,7 +46,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         lockedStudents.Add(student.StudentID);
             }
             ViewData["LockedStudents"] = lockedStudents;
-            return View(rez);
+            return View(students);
         }
 
         [Authorize(Roles = "Admins")]
@@ -176,14 +176,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
 
             // The current class is compared by StudentClassID to preselect it in the drop-down.
-            var classes = student.StudentClass;
+            var currentClass = student.StudentClass;
             model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().Select(x =>
             {
                 return new SelectListItem()
                 {
                     Text = x.Name,
                     Value = Convert.ToString(x.StudentClassID),
-                    Selected = classes != null && x.StudentClassID == classes.StudentClassID
+                    Selected = currentClass != null && x.StudentClassID == currentClass.StudentClassID
                 };
             });
             ViewData["IsCreate"] = false;
@@ -207,13 +207,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
                 if (user != null)
                 {
-                    var setUser = Membership.GetUserNameByEmail(model.ChangePassword.Email);
+                    var emailOwnerName = Membership.GetUserNameByEmail(model.ChangePassword.Email);
 
-                    if (setUser != null)
+                    if (emailOwnerName != null)
                     {
                         // Accounts are compared by ProviderUserKey, so an address held by this
                         // same user does not count as a duplicate.
-                        if (!user.ProviderUserKey.Equals(Membership.GetUser(setUser).ProviderUserKey))
+                        if (!user.ProviderUserKey.Equals(Membership.GetUser(emailOwnerName).ProviderUserKey))
                         {
                             checkEmail = false;
                         }
@@ -270,14 +270,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             ViewData["IsCreate"] = false;
             // The date picker is reset, so the form redisplays without the posted birth date.
             model.DateOfBirth = new DateTimeViewModel();
-            var classes = student.StudentClass;
+            var currentClass = student.StudentClass;
             model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().Select(x =>
             {
                 return new SelectListItem()
                 {
                     Text = x.Name,
                     Value = Convert.ToString(x.StudentClassID),
-                    Selected = classes != null && x.StudentClassID == classes.StudentClassID
+                    Selected = currentClass != null && x.StudentClassID == currentClass.StudentClassID
                 };
             });
             return View(model);
@@ -385,15 +385,15 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
             // Dates are compared as short date strings, so the time of day is ignored. For
             // example, an event at 08:00 and one at 17:30 on the same day both count as today.
-            Func<StudentShareExerciseModel, bool> wherePredicate = x => x.Date.ToShortDateString() == todayDate.ToShortDateString();
-            Func<StudentShareExerciseModel, bool> wherePredicate2 = x => x.Date.ToShortDateString() == tommorowDate.ToShortDateString();
+            Func<StudentShareExerciseModel, bool> isToday = x => x.Date.ToShortDateString() == todayDate.ToShortDateString();
+            Func<StudentShareExerciseModel, bool> isTomorrow = x => x.Date.ToShortDateString() == tommorowDate.ToShortDateString();
             // Everything not today or tomorrow, past or future, goes to Shares, newest first.
-            Func<StudentShareExerciseModel, bool> wherePredicate3 = x => x.Date.ToShortDateString() != todayDate.ToShortDateString()
+            Func<StudentShareExerciseModel, bool> isOtherDay = x => x.Date.ToShortDateString() != todayDate.ToShortDateString()
                 && x.Date.ToShortDateString() != tommorowDate.ToShortDateString();
 
-            model.TodayShares = studentsShares.Where(wherePredicate).ToList();
-            model.TommorowShares = studentsShares.Where(wherePredicate2).ToList();
-            model.Shares = studentsShares.Where(wherePredicate3).OrderByDescending(x => x.Date).ToList();
+            model.TodayShares = studentsShares.Where(isToday).ToList();
+            model.TommorowShares = studentsShares.Where(isTomorrow).ToList();
+            model.Shares = studentsShares.Where(isOtherDay).OrderByDescending(x => x.Date).ToList();
             // TempData["Done"] tells the shared MainPage view which mode it is in: null for
             // pending work, true for done work (set in DoneTimeLine).
             TempData["Done"] = null;
@@ -446,14 +446,14 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 })
                 .ToList();
 
-            Func<StudentShareExerciseModel, bool> wherePredicate = x => x.Date.ToShortDateString() == todayDate.ToShortDateString();
-            Func<StudentShareExerciseModel, bool> wherePredicate2 = x => x.Date.ToShortDateString() == tommorowDate.ToShortDateString();
-            Func<StudentShareExerciseModel, bool> wherePredicate3 = x => x.Date.ToShortDateString() != todayDate.ToShortDateString()
+            Func<StudentShareExerciseModel, bool> isToday = x => x.Date.ToShortDateString() == todayDate.ToShortDateString();
+            Func<StudentShareExerciseModel, bool> isTomorrow = x => x.Date.ToShortDateString() == tommorowDate.ToShortDateString();
+            Func<StudentShareExerciseModel, bool> isOtherDay = x => x.Date.ToShortDateString() != todayDate.ToShortDateString()
                 && x.Date.ToShortDateString() != tommorowDate.ToShortDateString();
 
-            model.TodayShares = studentsShares.Where(wherePredicate).ToList();
-            model.TommorowShares = studentsShares.Where(wherePredicate2).ToList();
-            model.Shares = studentsShares.Where(wherePredicate3).OrderByDescending(x => x.Date).ToList();
+            model.TodayShares = studentsShares.Where(isToday).ToList();
+            model.TommorowShares = studentsShares.Where(isTomorrow).ToList();
+            model.Shares = studentsShares.Where(isOtherDay).OrderByDescending(x => x.Date).ToList();
             TempData["Done"] = true;
             // Renders the MainPage view with the done list; TempData["Done"] switches its mode.
             return View("MainPage", model);
@@ -684,20 +684,20 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 var student = getStudent();
                 // The exercise is searched only among the current student's shares, so an ID from
                 // another student's share yields false.
-                var obj = student == null
+                var sharedExercise = student == null
                     ? null
                     : student.ShareExercises
                         .SelectMany(x => x.ShareExercisesToExercise)
                         .FirstOrDefault(y => y.ID == id);
-                if (obj == null)
+                if (sharedExercise == null)
                 {
                     status = false;
                 }
                 else
                 {
                     // value can also be false, which moves an exercise back from done to pending.
-                    obj.IsDone = value;
-                    _repository.Update<ShareExercisesToExercise>(obj);
+                    sharedExercise.IsDone = value;
+                    _repository.Update<ShareExercisesToExercise>(sharedExercise);
                     _repository.SaveChanges();
                 }
             }
