@@ -55,7 +55,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             // StudentModel starts empty so the form fields bind to a fresh entity.
             var model = new StudentCoEViewModel();
             model.StudentModel = new Student();
-            model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().AsEnumerable().Select(x =>
+            model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().Select(x =>
             {
                 return new SelectListItem()
                 {
@@ -128,7 +128,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             // The class list and date picker are rebuilt because they are not posted back with the
             // form.
             model.StudentModel = new Student();
-            model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().AsEnumerable().Select(x =>
+            model.Classes = _repository.GetAll<StudentClass>(x => x.DelFlg == false).AsEnumerable().Select(x =>
             {
                 return new SelectListItem()
                 {
@@ -167,9 +167,8 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             }
 
             model.DateOfBirth = new DateTimeViewModel();
-            var dateOfbirth = student.DateOfBirth;
             // The date picker is preselected only for students with a stored birth date.
-            if (dateOfbirth != null)
+            if (student.DateOfBirth != null)
             {
                 model.DateOfBirth.SetSelectedDay((DateTime)student.DateOfBirth);
             }
@@ -240,8 +239,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                         student.Notes = model.StudentModel.Notes;
                         if(model.SelectedStudentClass != null)
                         {
-                            var chosenClass = model.SelectedStudentClass;
-                            student.StudentClassID = Guid.Parse(chosenClass);
+                            student.StudentClassID = Guid.Parse(model.SelectedStudentClass);
                         }
                         student.UpdateDate = DateTime.Now;
                         student.UpdatedBy = (Guid)Membership.GetUser().ProviderUserKey;
