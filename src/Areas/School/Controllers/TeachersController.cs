@@ -69,7 +69,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             model.TeachertModel = new Teachers();
             model.Classes = this._repository.GetAll<StudentClass>(x => x.DelFlg == false)
                 .AsEnumerable()
-                .AsEnumerable()
                 .Select(x => new SelectListItem()
                 {
                     Text = x.Name,
@@ -142,7 +141,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
             model.TeachertModel = new Teachers();
             model.Classes = this._repository.GetAll<StudentClass>(x => x.DelFlg == false)
-                .AsEnumerable()
                 .AsEnumerable()
                 .Select(x => new SelectListItem()
                 {
@@ -682,7 +680,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 return null;
             }
 
-            var list = schedule.Select(x => new ScheduleShare()
+            return schedule.Select(x => new ScheduleShare()
                 {
                     ID = x.ScheduleID,
                     Name = x.Name,
@@ -702,8 +700,6 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                                 })
                         }).OrderBy(y => y.Name)
                 });
-
-            return list;
         }
         #endregion
     }
