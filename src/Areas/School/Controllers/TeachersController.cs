@@ -200,7 +200,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
             {
                 MembershipUser mUser = Membership.GetUser(teacher.UserID);
 
-                bool isEmailChange = true;
+                bool isEmailFree = true;
 
                 if (mUser != null)
                 {
@@ -208,10 +208,10 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
                     if (quriedName!=null && !mUser.ProviderUserKey.Equals(Membership.GetUser(quriedName).ProviderUserKey) && !string.IsNullOrEmpty(model.ChangePassword.Email))
                     {
-                        isEmailChange = false;
+                        isEmailFree = false;
                     }
 
-                    if (isEmailChange)
+                    if (isEmailFree)
                     {
                         if (model.ChangePassword.NewPassword != null)
                         {
