@@ -14,7 +14,7 @@ using ZendaLio.Web.Hopscotch.Repositories;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J26-J28: an admin keeps classes, students and teachers, posting the fields the School views post.
+    /// An admin keeps classes, students and teachers, posting the fields the School views post.
     /// </summary>
     public class SchoolAdminTests
     {

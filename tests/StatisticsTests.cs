@@ -12,7 +12,7 @@ using ZendaLio.Web.Hopscotch.Repositories;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// Admin statistics (J23-J24) over exercises made here. Grades are found by class name, which
+    /// Admin statistics over exercises made here. Grades are found by class name, which
     /// other tests may share, so the grade totals are compared before and after.
     /// </summary>
     public class StatisticsTests

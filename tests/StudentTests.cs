@@ -20,7 +20,7 @@ using ZendaLio.Web.Hopscotch.Repositories;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J42-J45: a student's shared work, lesson plan and games; flash games kept and shared by teachers.
+    /// A student's shared work, lesson plan and games; flash games kept and shared by teachers.
     /// </summary>
     public class StudentTests
     {
