@@ -101,8 +101,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
                 }
                 if (!String.IsNullOrEmpty(model.SelectedTudor))
                 {
-                    Guid guid = Guid.Parse(model.SelectedTudor);
-                    studentclass.Tutor = guid;
+                    studentclass.Tutor = Guid.Parse(model.SelectedTudor);
                 }
                 else
                 {
@@ -273,8 +272,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.School.Controllers
 
                         if (!String.IsNullOrEmpty(model.SelectedTudor))
                         {
-                            Guid guid = Guid.Parse(model.SelectedTudor);
-                          item.Tutor = guid;
+                          item.Tutor = Guid.Parse(model.SelectedTudor);
                         }
                         else
                         {
