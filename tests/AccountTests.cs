@@ -15,7 +15,7 @@ using ZendaLio.Web.Hopscotch.Models;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J1-J5: sign in and out, register, change password, the account page and the menus, through
+    /// Sign in and out, register, change password, the account page and the menus, through
     /// AccountController and MenuController with the membership and role providers.
     /// </summary>
     public class AccountTests
