@@ -126,23 +126,23 @@ namespace ZendaLio.Web.Hopscotch.Controllers
         {
             if (ModelState.IsValid)
             {
-                bool op;
+                bool changePasswordSucceeded;
                 try
                 {
                     // Passing true updates the user's last-activity time as it loads the user.
-                    var u = Membership.GetUser(User.Identity.Name, true);
+                    var currentUser = Membership.GetUser(User.Identity.Name, true);
                     // ChangePassword will throw an exception rather
                     // than return false in certain failure scenarios.
-                    op = u.ChangePassword(model.OldPassword, model.NewPassword);
+                    changePasswordSucceeded = currentUser.ChangePassword(model.OldPassword, model.NewPassword);
                 }
                 catch (Exception)
                 {
                     // Any exception is reported the same way as a wrong old password, so the user
                     // sees one combined message.
-                    op = false;
+                    changePasswordSucceeded = false;
                 }
 
-                if (op)
+                if (changePasswordSucceeded)
                 {
                     return RedirectToAction("ChangePasswordSuccess");
                 }
