@@ -81,7 +81,7 @@ namespace ZendaLio.Web.Hopscotch.Controllers
                                 Action="Index", Controller="FlashGames", Area="School", Selected=false}
             };
 
-            getItems(ref itemList);
+            markSelected(ref itemList);
 
             return PartialView("_Index", itemList);
         }
@@ -134,7 +134,7 @@ namespace ZendaLio.Web.Hopscotch.Controllers
                                 Action="Index", Controller="FlashGames", Area="School", Selected=false, IsHeader=false}
             };
 
-            getItems(ref itemList);
+            markSelected(ref itemList);
 
             return PartialView("_MenuTeacher", itemList);
         }
@@ -154,7 +154,7 @@ namespace ZendaLio.Web.Hopscotch.Controllers
             return teacher;
         }
 
-        private void getItems(ref List<MenuItemModel> items)
+        private void markSelected(ref List<MenuItemModel> items)
         {
             string action = ControllerContext.ParentActionViewContext.RouteData.Values["action"].ToString();
             string controller = ControllerContext.ParentActionViewContext.RouteData.Values["controller"].ToString();
@@ -165,10 +165,10 @@ namespace ZendaLio.Web.Hopscotch.Controllers
             bool subItemSelected = false;
             if (controller == "ScheduleDays")
             {
-                var subItem2 = items.Find(x => x.Controller == "Schedules");
-                if (subItem2 != null)
+                var schedulesItem = items.Find(x => x.Controller == "Schedules");
+                if (schedulesItem != null)
                 {
-                    subItem2.Selected = true;
+                    schedulesItem.Selected = true;
                     return;
                 }
             }
