@@ -41,16 +41,16 @@ namespace ZendaLio.Web.Hopscotch.Repositories
         /// <summary>
         /// A null filter returns every row with no Where applied.
         /// </summary>
-        public IQueryable<TEntity> GetAll<TEntity>(Expression<Func<TEntity, bool>> delFlg = null)
+        public IQueryable<TEntity> GetAll<TEntity>(Expression<Func<TEntity, bool>> predicate = null)
             where TEntity : class
         {
             LogHelper.GetLog().Info(String.Format("Pobranie wszystkich rekordów: {0}", GetEntityName<TEntity>()));
 
-            if (delFlg == null)
+            if (predicate == null)
             {
                 return this.GetQuery<TEntity>();
             }
-            return this.GetQuery<TEntity>().Where(delFlg);
+            return this.GetQuery<TEntity>().Where(predicate);
         }
 
         /// <summary>
@@ -76,16 +76,16 @@ namespace ZendaLio.Web.Hopscotch.Repositories
         /// <summary>
         /// Throws unless exactly one row matches.
         /// </summary>
-        public TEntity Single<TEntity>(Expression<Func<TEntity, bool>> id) where TEntity : class
+        public TEntity Single<TEntity>(Expression<Func<TEntity, bool>> predicate) where TEntity : class
         {
-            return this.GetQuery<TEntity>().Single(id);
+            return this.GetQuery<TEntity>().Single(predicate);
         }
 
-        public TEntity First<TEntity>(Expression<Func<TEntity, bool>> id) where TEntity : class
+        public TEntity First<TEntity>(Expression<Func<TEntity, bool>> predicate) where TEntity : class
         {
             LogHelper.GetLog().Info(String.Format("Pobranie jednego rekordu: {0}", GetEntityName<TEntity>()));
             // Returns null when nothing matches.
-            return this.GetQuery<TEntity>().Where(id).FirstOrDefault();
+            return this.GetQuery<TEntity>().Where(predicate).FirstOrDefault();
         }
 
         /// <summary>

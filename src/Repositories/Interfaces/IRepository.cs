@@ -12,7 +12,7 @@ namespace ZendaLio.Web.Hopscotch.Repositories.Interfaces
     {
         IQueryable<TEntity> GetQuery<TEntity>() where TEntity : class;
 
-        IQueryable<TEntity> GetAll<TEntity>(Expression<Func<TEntity, bool>> delFlg = null)
+        IQueryable<TEntity> GetAll<TEntity>(Expression<Func<TEntity, bool>> predicate = null)
                where TEntity : class;
 
         IQueryable<TEntity> GetAllInclude<TEntity>(Expression<Func<TEntity, bool>> predicate, params Expression<Func<TEntity, object>>[] includeProperties) where TEntity : class;
