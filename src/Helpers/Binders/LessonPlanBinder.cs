@@ -33,8 +33,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.Binders
             }
 
             var serializer = new JavaScriptSerializer();
-            var lesson = (LessonPlanViewModel)serializer.Deserialize(jsonStringData, typeof(LessonPlanViewModel));
-            return lesson;
+            return serializer.Deserialize(jsonStringData, typeof(LessonPlanViewModel));
         }
     }
 }

@@ -34,8 +34,7 @@ namespace ZendaLio.Web.Hopscotch.Helpers.Binders
             }
 
             var serializer = new JavaScriptSerializer();
-            var lesson = (ShareGamesViewModel)serializer.Deserialize(jsonStringData, typeof(ShareGamesViewModel));
-            return lesson;
+            return serializer.Deserialize(jsonStringData, typeof(ShareGamesViewModel));
         }
     }
 }
