@@ -15,8 +15,7 @@ namespace ZendaLio.Web.Hopscotch.ViewModels.TemplatesViewModels
     {
         public DateTimeViewModel()
         {
-            var d = DateTime.Now;
-            int year = d.Year;
+            int year = DateTime.Now.Year;
 
             Year = new List<SelectListItem>();
             // With a current year of 2024 this adds 35 entries, 1990 to 2024; a date before 1990

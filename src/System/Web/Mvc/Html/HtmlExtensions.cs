@@ -41,10 +41,8 @@ namespace System.Web.Mvc.Html
 
         public static string ContentFullPath(this UrlHelper url, string virtualPath)
         {
-            string r = string.Empty;
             Uri uri = url.RequestContext.HttpContext.Request.Url;
-            r = string.Format("{0}://{1}{2}", uri.Scheme, uri.Authority, System.Web.VirtualPathUtility.ToAbsolute(virtualPath));
-            return r;
+            return string.Format("{0}://{1}{2}", uri.Scheme, uri.Authority, System.Web.VirtualPathUtility.ToAbsolute(virtualPath));
         }
     }
 }
