@@ -43,23 +43,23 @@ namespace ZendaLio.Web.Hopscotch.Helpers.Results
                 {
                     outStream.SetLevel(3); // 0-9, 9 being the highest level of compression
 
-                    foreach (var file in _files)
+                    foreach (var day in _files)
                     {
 
-                        foreach (var exercise in file.Exercises)
+                        foreach (var exercise in day.Exercises)
                         {
                             foreach (var ef in exercise.Files)
                             {
                                 var fileInfo = new FileInfo(ef.Path);
                                 if (fileInfo.Exists)
                                 {
-                                    var entryStream =
-                                         new ICSharpCode.SharpZipLib.Zip.ZipEntry(string.Format("{0}/{1}/{2}", file.DayName, exercise.Name, ef.Name))
+                                    var entry =
+                                         new ICSharpCode.SharpZipLib.Zip.ZipEntry(string.Format("{0}/{1}/{2}", day.DayName, exercise.Name, ef.Name))
                                          {
                                              DateTime = DateTime.Now,
                                              Size = fileInfo.Length
                                          };
-                                    outStream.PutNextEntry(entryStream);
+                                    outStream.PutNextEntry(entry);
 
                                     byte[] buffer = new byte[4096];
                                     using (var fs = File.OpenRead(ef.Path))
