@@ -192,7 +192,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 // Null is ignored here, so this setter cannot clear the reference. It only
                 // installs a reference, such as one restored during deserialization.
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ZendaLio.Web.Hopscotch.DataModels.Exercise>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Exercise", "Exercise", value);
                 }
@@ -229,7 +229,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             }
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ZendaLio.Web.Hopscotch.DataModels.ScheduleDaysHour>("Hopscotch_Model.FK_hopscotch_Schedule_Day_HoursToExercises_Hour", "ScheduleDaysHour", value);
                 }

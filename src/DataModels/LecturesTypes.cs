@@ -272,7 +272,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             // but never clear one.
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_LecturesTypes_aspnet_Users_Create", "User", value);
                 }
@@ -311,7 +311,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             }
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ZendaLio.Web.Hopscotch.DataModels.User>("Hopscotch_Model.FK_hopscotch_LecturesTypes_aspnet_Users_Update", "User", value);
                 }
@@ -335,7 +335,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             }
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ZendaLio.Web.Hopscotch.DataModels.Teachers>("Hopscotch_Model.hopscotch_LecturesTypesToTeachers", "Teachers", value);
                 }

@@ -155,7 +155,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             }
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ZendaLio.Web.Hopscotch.DataModels.Student>("Hopscotch_Model.FK_hopscotch_LessonPlan_Student", "Student", value);
                 }
@@ -181,7 +181,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             {
                 // Null is ignored. The collection is initialized only from a non-null value, as
                 // during deserialization.
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ZendaLio.Web.Hopscotch.DataModels.LessonPlanLessons>("Hopscotch_Model.FK_hopscotch_LessonPlanLesson_LessonPlan", "hopscotch_Lesson_Plan_Lessons", value);
                 }

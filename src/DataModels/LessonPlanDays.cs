@@ -141,7 +141,7 @@ namespace ZendaLio.Web.Hopscotch.DataModels
             }
             set
             {
-                if ((object)value != null)
+                if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ZendaLio.Web.Hopscotch.DataModels.LessonPlanLessons>("Hopscotch_Model.FK_hopscotch_LessonPlanLesson_Days", "hopscotch_Lesson_Plan_Lessons", value);
                 }
