@@ -13,7 +13,7 @@ using ZendaLio.Web.Hopscotch.Repositories;
 namespace ZendaLio.Web.Hopscotch.Tests
 {
     /// <summary>
-    /// J20-J22: achievements (GWK) kept by an admin, their paged list and search with the percents
+    /// Achievements (GWK) kept by an admin, their paged list and search with the percents
     /// their exercises reach, and the achievements a teacher's class has reached in its schedules.
     /// </summary>
     public class AchievementTests
