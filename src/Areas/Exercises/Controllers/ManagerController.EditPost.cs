@@ -52,35 +52,35 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Class = new Guid();
+                        var classId = new Guid();
                         foreach (var g in classSelected)
                         {
-                            Class = Guid.Parse(g);
-                            exercise.Classes.Remove(_repository.First<SchoolClass>(x => x.ClassID == Class));
+                            classId = Guid.Parse(g);
+                            exercise.Classes.Remove(_repository.First<SchoolClass>(x => x.ClassID == classId));
                         }
                     }
                 }
 
                 if (ClassAdd.Count > 0)
                 {
-                    var Class = new Guid();
+                    var classId = new Guid();
 
                     foreach (var item in ClassAdd)
                     {
-                        Class = Guid.Parse(item);
+                        classId = Guid.Parse(item);
 
-                        exercise.Classes.Add(_repository.First<SchoolClass>(x => x.ClassID == Class));
+                        exercise.Classes.Add(_repository.First<SchoolClass>(x => x.ClassID == classId));
                     }
                 }
                 if (ClassDel.Count > 0)
                 {
-                    var Class = new Guid();
+                    var classId = new Guid();
 
                     foreach (var item in ClassDel)
                     {
-                        Class = Guid.Parse(item);
+                        classId = Guid.Parse(item);
 
-                        exercise.Classes.Remove(_repository.First<SchoolClass>(x => x.ClassID == Class));
+                        exercise.Classes.Remove(_repository.First<SchoolClass>(x => x.ClassID == classId));
                     }
                 }
 
@@ -106,11 +106,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Scope = new Guid();
+                        var scopeId = new Guid();
                         foreach (var g in scopeSelected)
                         {
-                            Scope = Guid.Parse(g);
-                            exercise.Scope.Remove(_repository.First<Scope>(x => x.ScopeID == Scope));
+                            scopeId = Guid.Parse(g);
+                            exercise.Scope.Remove(_repository.First<Scope>(x => x.ScopeID == scopeId));
                         }
                     }
 
@@ -118,24 +118,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (scopeAdd.Count > 0)
                 {
-                    var Scope = new Guid();
+                    var scopeId = new Guid();
 
                     foreach (var item in scopeAdd)
                     {
-                        Scope = Guid.Parse(item);
+                        scopeId = Guid.Parse(item);
 
-                        exercise.Scope.Add(_repository.First<Scope>(x => x.ScopeID == Scope));
+                        exercise.Scope.Add(_repository.First<Scope>(x => x.ScopeID == scopeId));
                     }
                 }
                 if (scopeDel.Count > 0)
                 {
-                    var Scope = new Guid();
+                    var scopeId = new Guid();
 
                     foreach (var item in scopeDel)
                     {
-                        Scope = Guid.Parse(item);
+                        scopeId = Guid.Parse(item);
 
-                        exercise.Scope.Remove(_repository.First<Scope>(x => x.ScopeID == Scope));
+                        exercise.Scope.Remove(_repository.First<Scope>(x => x.ScopeID == scopeId));
                     }
                 }
 
@@ -160,35 +160,35 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var IntelligenceType = new Guid();
+                        var intelligenceTypeId = new Guid();
                         foreach (var g in intelligenceTypeSelected)
                         {
-                            IntelligenceType = Guid.Parse(g);
-                            exercise.IntelligenceTypes.Remove(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == IntelligenceType));
+                            intelligenceTypeId = Guid.Parse(g);
+                            exercise.IntelligenceTypes.Remove(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == intelligenceTypeId));
                         }
                     }
                 }
 
                 if (intelligenceTypeAdd.Count > 0)
                 {
-                    var IntelligenceType = new Guid();
+                    var intelligenceTypeId = new Guid();
 
                     foreach (var item in intelligenceTypeAdd)
                     {
-                        IntelligenceType = Guid.Parse(item);
+                        intelligenceTypeId = Guid.Parse(item);
 
-                        exercise.IntelligenceTypes.Add(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == IntelligenceType));
+                        exercise.IntelligenceTypes.Add(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == intelligenceTypeId));
                     }
                 }
                 if (intelligenceTypeDel.Count > 0)
                 {
-                    var IntelligenceType = new Guid();
+                    var intelligenceTypeId = new Guid();
 
                     foreach (var item in intelligenceTypeDel)
                     {
-                        IntelligenceType = Guid.Parse(item);
+                        intelligenceTypeId = Guid.Parse(item);
 
-                        exercise.IntelligenceTypes.Remove(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == IntelligenceType));
+                        exercise.IntelligenceTypes.Remove(_repository.First<IntelligenceType>(x => x.IntelligenceTypeID == intelligenceTypeId));
                     }
                 }
 
@@ -213,11 +213,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Path = new Guid();
+                        var pathId = new Guid();
                         foreach (var g in pathSelected)
                         {
-                            Path = Guid.Parse(g);
-                            exercise.Paths.Remove(_repository.First<Path>(x => x.PathID == Path));
+                            pathId = Guid.Parse(g);
+                            exercise.Paths.Remove(_repository.First<Path>(x => x.PathID == pathId));
                         }
                     }
 
@@ -225,24 +225,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (pathAdd.Count > 0)
                 {
-                    var Path = new Guid();
+                    var pathId = new Guid();
 
                     foreach (var item in pathAdd)
                     {
-                        Path = Guid.Parse(item);
+                        pathId = Guid.Parse(item);
 
-                        exercise.Paths.Add(_repository.First<Path>(x => x.PathID == Path));
+                        exercise.Paths.Add(_repository.First<Path>(x => x.PathID == pathId));
                     }
                 }
                 if (pathDel.Count > 0)
                 {
-                    var Path = new Guid();
+                    var pathId = new Guid();
 
                     foreach (var item in pathDel)
                     {
-                        Path = Guid.Parse(item);
+                        pathId = Guid.Parse(item);
 
-                        exercise.Paths.Remove(_repository.First<Path>(x => x.PathID == Path));
+                        exercise.Paths.Remove(_repository.First<Path>(x => x.PathID == pathId));
                     }
                 }
 
@@ -267,11 +267,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Method = new Guid();
+                        var methodId = new Guid();
                         foreach (var g in methodSelected)
                         {
-                            Method = Guid.Parse(g);
-                            exercise.Methods.Remove(_repository.First<Method>(x => x.MethodID == Method));
+                            methodId = Guid.Parse(g);
+                            exercise.Methods.Remove(_repository.First<Method>(x => x.MethodID == methodId));
                         }
                     }
 
@@ -279,24 +279,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (methodAdd.Count > 0)
                 {
-                    var M = new Guid();
+                    var methodId = new Guid();
 
                     foreach (var item in methodAdd)
                     {
-                        M = Guid.Parse(item);
+                        methodId = Guid.Parse(item);
 
-                        exercise.Methods.Add(_repository.First<Method>(x => x.MethodID == M));
+                        exercise.Methods.Add(_repository.First<Method>(x => x.MethodID == methodId));
                     }
                 }
                 if (methodDel.Count > 0)
                 {
-                    var M = new Guid();
+                    var methodId = new Guid();
 
                     foreach (var item in methodDel)
                     {
-                        M = Guid.Parse(item);
+                        methodId = Guid.Parse(item);
 
-                        exercise.Methods.Remove(_repository.First<Method>(x => x.MethodID == M));
+                        exercise.Methods.Remove(_repository.First<Method>(x => x.MethodID == methodId));
                     }
                 }
 
@@ -320,11 +320,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var M = new Guid();
+                        var modeId = new Guid();
                         foreach (var g in modSelected)
                         {
-                            M = Guid.Parse(g);
-                            exercise.Modes.Remove(_repository.First<Mode>(x => x.ModeID == M));
+                            modeId = Guid.Parse(g);
+                            exercise.Modes.Remove(_repository.First<Mode>(x => x.ModeID == modeId));
                         }
                     }
 
@@ -332,24 +332,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (modAdd.Count > 0)
                 {
-                    var M = new Guid();
+                    var modeId = new Guid();
 
                     foreach (var item in modAdd)
                     {
-                        M = Guid.Parse(item);
+                        modeId = Guid.Parse(item);
 
-                        exercise.Modes.Add(_repository.First<Mode>(x => x.ModeID == M));
+                        exercise.Modes.Add(_repository.First<Mode>(x => x.ModeID == modeId));
                     }
                 }
                 if (modDel.Count > 0)
                 {
-                    var M = new Guid();
+                    var modeId = new Guid();
 
                     foreach (var item in modDel)
                     {
-                        M = Guid.Parse(item);
+                        modeId = Guid.Parse(item);
 
-                        exercise.Modes.Remove(_repository.First<Mode>(x => x.ModeID == M));
+                        exercise.Modes.Remove(_repository.First<Mode>(x => x.ModeID == modeId));
                     }
                 }
 
@@ -373,11 +373,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Tag = new Guid();
+                        var tagId = new Guid();
                         foreach (var g in tagSelected)
                         {
-                            Tag = Guid.Parse(g);
-                            exercise.Tags.Remove(_repository.First<Tag>(x => x.TagID == Tag));
+                            tagId = Guid.Parse(g);
+                            exercise.Tags.Remove(_repository.First<Tag>(x => x.TagID == tagId));
                         }
                     }
 
@@ -385,24 +385,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (tagAdd.Count > 0)
                 {
-                    var Tag = new Guid();
+                    var tagId = new Guid();
 
                     foreach (var item in tagAdd)
                     {
-                        Tag = Guid.Parse(item);
+                        tagId = Guid.Parse(item);
 
-                        exercise.Tags.Add(_repository.First<Tag>(x => x.TagID == Tag));
+                        exercise.Tags.Add(_repository.First<Tag>(x => x.TagID == tagId));
                     }
                 }
                 if (tagDel.Count > 0)
                 {
-                    var Tag = new Guid();
+                    var tagId = new Guid();
 
                     foreach (var item in tagDel)
                     {
-                        Tag = Guid.Parse(item);
+                        tagId = Guid.Parse(item);
 
-                        exercise.Tags.Remove(_repository.First<Tag>(x => x.TagID == Tag));
+                        exercise.Tags.Remove(_repository.First<Tag>(x => x.TagID == tagId));
                     }
                 }
 
@@ -426,11 +426,11 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
                     }
                     else
                     {
-                        var Technic = new Guid();
+                        var technicId = new Guid();
                         foreach (var g in technicSelected)
                         {
-                            Technic = Guid.Parse(g);
-                            exercise.Technics.Remove(_repository.First<Technics>(x => x.TechnicID == Technic));
+                            technicId = Guid.Parse(g);
+                            exercise.Technics.Remove(_repository.First<Technics>(x => x.TechnicID == technicId));
                         }
                     }
 
@@ -438,24 +438,24 @@ namespace ZendaLio.Web.Hopscotch.Areas.Exercises.Controllers
 
                 if (technicAdd.Count > 0)
                 {
-                    var T = new Guid();
+                    var technicId = new Guid();
 
                     foreach (var item in technicAdd)
                     {
-                        T = Guid.Parse(item);
+                        technicId = Guid.Parse(item);
 
-                        exercise.Technics.Add(_repository.First<Technics>(x => x.TechnicID == T));
+                        exercise.Technics.Add(_repository.First<Technics>(x => x.TechnicID == technicId));
                     }
                 }
                 if (technicDel.Count > 0)
                 {
-                    var T = new Guid();
+                    var technicId = new Guid();
 
                     foreach (var item in technicDel)
                     {
-                        T = Guid.Parse(item);
+                        technicId = Guid.Parse(item);
 
-                        exercise.Technics.Remove(_repository.First<Technics>(x => x.TechnicID == T));
+                        exercise.Technics.Remove(_repository.First<Technics>(x => x.TechnicID == technicId));
                     }
                 }
 
