@@ -99,7 +99,7 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
                 // a null or zero repetition count counts as one; for example, 20 minutes with 3
                 // repetitions gives 60, and with 0 gives 20. Exercises with no time add nothing.
                 // The result is a nullable double because the repetition count is nullable.
-                var total = exercisesList.Where(y => y.DelFlg == false).Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions }).ToList().Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0);
+                var total = exercisesList.Where(y => y.DelFlg == false).Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions }).ToList().Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0);
                 classStatistic.TotalMinutes.TotalMinutes = (int)total.Value;
                 // Lesson hours are whole 45-minute periods, and the cast to int drops the
                 // remainder, so 89 minutes gives 1.
@@ -130,16 +130,16 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
                 .ToList();
 
             var allExercisesTime = allExercises
-                    .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
-                    .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0);
+                    .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
+                    .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0);
 
             model.TotalMinutesForAllExercises.TotalMinutes = (int)allExercisesTime.Value;
             model.TotalMinutesForAllExercises.LessonHours = (int)allExercisesTime.Value / 45;
 
             var allExercisesWithNewTechnology = allExercises
                 .Where(x => x.Moderntechnology)
-                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
-                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0);
+                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
+                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0);
 
             model.TotalMinutesForNewTechnology.TotalMinutes = (int)allExercisesWithNewTechnology.Value;
             model.TotalMinutesForNewTechnology.LessonHours = (int)allExercisesWithNewTechnology.Value / 45;
@@ -183,9 +183,9 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
             if (allExercisesForNew.Count > 0)
             {
                 var allExercisesForNewTime = allExercisesForNew
-                    .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                    .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                     .ToList()
-                    .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0);
+                    .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0);
 
                 model.TotalMinutesForInnovative.TotalMinutes = (int)allExercisesForNewTime.Value;
                 model.TotalMinutesForInnovative.LessonHours = (int)allExercisesForNewTime.Value / 45;
@@ -212,13 +212,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
                         TotalMinutes = new TotalMinutesModel()
                         {
                             TotalMinutes = (int)exercisesList
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value,
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value,
                             LessonHours = (int)exercisesList
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value / 45
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value / 45
                         }
                     });
                 }
@@ -240,13 +240,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
                     TotalMinutes = new TotalMinutesModel()
                     {
                         TotalMinutes = (int)exercises
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value,
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value,
                         LessonHours = (int)exercises
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value / 45
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value / 45
                     }
                 });
             }
@@ -286,13 +286,13 @@ namespace ZendaLio.Web.Hopscotch.Areas.Admin.Controllers
                     TotalMinutes = new TotalMinutesModel()
                     {
                         TotalMinutes = (int)exercises
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value,
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value,
                         LessonHours = (int)exercises
-                                .Select(x => new { time = x.EstimatedTime, i = x.NumberOfRepetitions })
+                                .Select(x => new { time = x.EstimatedTime, repetitions = x.NumberOfRepetitions })
                                 .ToList()
-                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.i == 0 || x.i == null ? 1 : x.i) : 0).Value / 45
+                                .Sum(x => x.time.HasValue ? x.time.Value.TotalMinutes * (x.repetitions == 0 || x.repetitions == null ? 1 : x.repetitions) : 0).Value / 45
                     }
                 });
 
